@@ -1,0 +1,9 @@
+namespace Priberex.DmcPlus.Application.Services.Commands;
+
+/// <summary>
+/// A Guid defaults to Guid.Empty when not supplied.
+/// </summary>
+public class CreaSchedaDiLavoroDaVeicoloCommand
+{
+    public Guid IdVeicolo { get; set; }
+}

@@ -1,0 +1,11 @@
+using Priberex.DddInfrastructure.Events;
+using Priberex.DmcPlus.Infrastructure.Services.BuildingBlocks.IdentificativoModule.Model;
+
+namespace Priberex.DmcPlus.CentroServizi.Contracts.Events;
+
+/// <summary>
+/// Raised when work is added to a job sheet; it carries no data.
+/// </summary>
+public sealed class LavoriAggiuntiSchedaDiLavoroEvent : AuditedAggregateRootDomainEvent
+{
+}

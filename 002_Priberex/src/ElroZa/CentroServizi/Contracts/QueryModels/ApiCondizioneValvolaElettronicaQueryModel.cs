@@ -1,0 +1,11 @@
+namespace Priberex.ElroZa.CentroServizi.Contracts.QueryModels
+{
+   public class ApiCondizioneValvolaElettronicaQueryModel
+   {
+      /// <summary>
+      /// EsitoNegativo has no initializer and may be null.
+      /// </summary>
+      public ApiEsitoNegativoQueryModel EsitoNegativo { get; set; }
+      public string Tipo { get; set; } = string.Empty;
+   }
+}

@@ -1,0 +1,12 @@
+namespace Priberex.ElroZa.CentroServizi.Contracts.QueryModels
+{
+   public class ApiUsuraRenvarelQuerModel
+   {
+      /// <summary>
+      /// Wear readings are nullable decimals; null means no reading for that zone.
+      /// </summary>
+      public Nullable<decimal> Centro { get; set; }
+      public Nullable<decimal> Esterno { get; set; }
+      public Nullable<decimal> Interno { get; set; }
+   }
+}

@@ -1,0 +1,12 @@
+using Priberex.DddInfrastructure.Core.Queries;
+using Priberex.ElroZa.CentroServizi.Contracts.QueryModels;
+
+namespace Priberex.ElroZa.CentroServizi.Contracts.QueryParameters;
+
+public class ListaCategorieFaqQueryParameters:PagedQueryParameters<ListaCategorieFaqQueryModel>
+{
+   /// <summary>
+   /// SearchText defaults to empty, never null, unless a caller sets null.
+   /// </summary>
+   public string SearchText { get; set; } = string.Empty;
+}

@@ -1,0 +1,12 @@
+using Priberex.DddInfrastructure.Core.Queries;
+using Priberex.ElroZa.CentroServizi.Contracts.QueryModels;
+
+namespace Priberex.ElroZa.CentroServizi.Contracts.QueryParameters;
+
+public class ListaLavoriQueryParameters:PagedQueryParameters<ListaLavoriQueryModel>
+{
+   /// <summary>
+   /// IdSchedaDiLavoro is a non-nullable Guid; when unset it is Guid.Empty.
+   /// </summary>
+   public Guid IdSchedaDiLavoro { get; set; }
+}

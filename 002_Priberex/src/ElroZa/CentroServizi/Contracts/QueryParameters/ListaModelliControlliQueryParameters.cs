@@ -1,0 +1,13 @@
+using Priberex.DddInfrastructure.Core.Queries;
+using Priberex.ElroZa.CentroServizi.Contracts.QueryModels;
+
+namespace Priberex.ElroZa.CentroServizi.Contracts.QueryParameters;
+
+public class ListaModelliControlliQueryParameters:PagedQueryParameters<ListaModelliControlliQueryModel>
+{
+   public string SearchText { get; set; } = string.Empty;
+    /// <summary>
+    /// CodiceCentro is nullable, unlike SearchText, so null is a distinct unset state.
+    /// </summary>
+    public string? CodiceCentro { get; set; }
+}

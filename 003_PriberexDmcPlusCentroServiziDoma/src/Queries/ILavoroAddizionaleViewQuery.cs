@@ -1,0 +1,13 @@
+using Priberex.DddInfrastructure.Core.Queries;
+using Priberex.DmcPlus.CentroServizi.Contracts.QueryModels;
+using Priberex.DmcPlus.CentroServizi.Contracts.QueryParameters;
+
+namespace Priberex.DmcPlus.CentroServizi.Domain.Queries;
+
+/// <summary>
+/// Paged list of additional jobs.
+/// </summary>
+public interface ILavoroAddizionaleViewQuery
+{
+    Task<PagedQueryResult<ListaLavoriQueryModel>> ListaLavoriAsync(ListaLavoriQueryParameters parameters);
+}

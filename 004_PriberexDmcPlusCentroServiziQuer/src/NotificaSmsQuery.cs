@@ -1,0 +1,98 @@
+using Priberex.DddInfrastructure.EF;
+using Priberex.DmcPlus.CentroServizi.Contracts.QueryModels;
+using Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates;
+using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
+using Priberex.DmcPlus.CentroServizi.Domain.Queries;
+using Microsoft.EntityFrameworkCore;
+using NodaTime;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+
+namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
+{
+    public class NotificaSmsQuery : EFAggregateRootQuery<InvioNotificaSms>, INotificaSmsQuery
+    {
+        public NotificaSmsQuery(IDbContextAccess dbContextAccess) : base(dbContextAccess) { }
+
+        public async Task<IEnumerable<DatiNotificaSms>> ListaNotificheSmsPerSchedaDiLavoroAsync(
+            SchedaDiLavoro schedaDiLavoro,
+            Centro centro,
+            IEnumerable<ConfigurazioneSistemaNotificaSms> configurazioniNotificheSms)
+        {
+            // Times are shown in the server's system default zone, not a zone tied to the centre.
+            DateTimeZone timezone = DateTimeZoneProviders.Tzdb.GetSystemDefault();
+            // All sends for the work order are loaded once, newest first, and split per
+            // notification type in memory, so this loop issues no further queries.
+            List<InvioNotificaSms> invioNotificaSms = await BuildQuery()
+                .Where(x => x.AggregateType == nameof(SchedaDiLavoro) && x.AggregateId == schedaDiLavoro.Id)
+                .OrderByDescending(x => x.DataInvioRichiesta)
+                .ToListAsync();
+
+            List<DatiNotificaSms> datiNotificaSms = new();
+            foreach (ConfigurazioneSistemaNotificaSms configurazioneNotificaSms in configurazioniNotificheSms)
+            {
+                // Centres on the light version see only notification types marked as also used
+                // there.
+                if (centro.UsaVersioneLight && !configurazioneNotificaSms.TipoNotifica.UtilizzataAncheNellaVersioneLight) continue;
+                // A type is listed only while the work order is in one of the states its
+                // configuration allows.
+                if (!configurazioneNotificaSms.StatiSchedaDiLavoroConsentiti.Contains(schedaDiLavoro.Stato)) continue;
+                IEnumerable<InvioNotificaSms> notificheInviate = invioNotificaSms.Where(x => x.TipoNotifica == configurazioneNotificaSms.TipoNotifica);
+
+                // With no text configured for this type on the work order, the default text is an
+                // empty string, never null.
+                string testoDefault = schedaDiLavoro.ConfigurazioneNotificaSms(configurazioneNotificaSms.TipoNotifica)?.Testo ?? string.Empty;
+
+                if (notificheInviate.Any())
+                {
+                    // The list is ordered newest first, so First() is the most recent send, shown
+                    // as local time in the server's default zone.
+                    ZonedDateTime risKey = notificheInviate.First().DataInvioRichiesta.InZone(timezone);
+                    datiNotificaSms.Add(new DatiNotificaSms(
+                            idSchedaDiLavoro: schedaDiLavoro.Id.Value,
+                            codiceTipoNotificaSms: configurazioneNotificaSms.TipoNotifica.Codice,
+                            descrizioneTipoNotificaSms: configurazioneNotificaSms.TipoNotifica.ToString(),
+                            usaVersioneLight: configurazioneNotificaSms.TipoNotifica.UtilizzataAncheNellaVersioneLight,
+                            inviatoOggi: true,
+                            inviabile: configurazioneNotificaSms.NumeroMassimoInviiPerSchedaDiLavoro > notificheInviate.Count(),
+                            numeroInviInTotale: notificheInviate.Count(),
+                            testoInDefault: testoDefault,
+                            dataUltimoInvioSmsUtente: risKey.LocalDateTime,
+                            inviatoAutomaticamente: notificheInviate.First().InviatoAutomaticamente));
+                }
+                else
+                {
+                    datiNotificaSms.Add(new DatiNotificaSms(
+                        idSchedaDiLavoro: schedaDiLavoro.Id.Value,
+                        codiceTipoNotificaSms: configurazioneNotificaSms.TipoNotifica.Codice,
+                        descrizioneTipoNotificaSms: configurazioneNotificaSms.TipoNotifica.ToString(),
+                        usaVersioneLight: configurazioneNotificaSms.TipoNotifica.UtilizzataAncheNellaVersioneLight,
+                        inviatoOggi: false,
+                        inviabile: configurazioneNotificaSms.NumeroMassimoInviiPerSchedaDiLavoro > 0,
+                        numeroInviInTotale: 0,
+                        testoInDefault: testoDefault,
+                        dataUltimoInvioSmsUtente: null,
+                        inviatoAutomaticamente: false));
+                }
+            }
+            return datiNotificaSms;
+        }
+
+        public async Task<IEnumerable<DettaglioNotificaSmsInviata>> ListaNotificheSmsInviatePerSchedaDiLavoroAsync(SchedaDiLavoro schedaDiLavoro)
+        {
+            DateTimeZone timezone = DateTimeZoneProviders.Tzdb.GetSystemDefault();
+            List<InvioNotificaSms> invioNotificaSms = await BuildQuery()
+                .Where(x => x.AggregateType == nameof(SchedaDiLavoro) && x.AggregateId == schedaDiLavoro.Id)
+                .OrderBy(x => x.DataInvioRichiesta)
+                .ToListAsync();
+
+            // Every send is listed, including several of the same type.
+            return invioNotificaSms.Select(x => new DettaglioNotificaSmsInviata(
+                x.AggregateId.Value,
+                x.TipoNotifica.Codice,
+                x.TipoNotifica.ToString(),
+                x.DataInvioRichiesta.InZone(timezone).LocalDateTime));
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
+{
+    [DbContext(typeof(CentroServiziDbContext))]
+    [Migration("20211214215215_y128")]
+    public partial class AddDispositiviAcquisizioneFirmaPassword : Migration
+    {
+    }
+}

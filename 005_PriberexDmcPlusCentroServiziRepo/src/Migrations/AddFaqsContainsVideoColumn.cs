@@ -1,0 +1,15 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL;
+
+#nullable disable
+
+namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
+{
+    [DbContext(typeof(CentroServiziDbContext))]
+    [Migration("20220527081602_y150")]
+    public partial class AddFaqsContainsVideoColumn : Migration
+    {
+    }
+}

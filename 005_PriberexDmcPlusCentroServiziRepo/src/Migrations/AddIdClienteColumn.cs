@@ -1,0 +1,9 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
+{
+    public partial class AddIdClienteColumn : Migration
+    {
+
+    }
+}

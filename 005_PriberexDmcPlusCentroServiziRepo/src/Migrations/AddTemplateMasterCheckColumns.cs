@@ -1,0 +1,8 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
+{
+    public partial class AddTemplateMasterCheckColumns : Migration
+    {
+    }
+}

@@ -1,0 +1,13 @@
+namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
+{
+    using Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL;
+    using Microsoft.EntityFrameworkCore;
+    using Microsoft.EntityFrameworkCore.Infrastructure;
+    using Microsoft.EntityFrameworkCore.Migrations;
+
+    [DbContext(typeof(CentroServiziDbContext))]
+    [Migration("20230927124917_y163")]
+    public partial class y163 : Migration
+    {
+    }
+}
