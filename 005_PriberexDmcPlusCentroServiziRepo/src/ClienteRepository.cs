@@ -1,8 +1,6 @@
 using System.Linq.Expressions;
 using Priberex.DddInfrastructure.Core;
 using Priberex.DddInfrastructure.EF;
-using Priberex.DddInfrastructure.EF.Extensions;
-using Priberex.DddInfrastructure.EF.PostgreSQL.Extensions;
 using Priberex.DddInfrastructure.Events;
 using Priberex.DddInfrastructure.Events.EF;
 using Priberex.DddInfrastructure.Validation;

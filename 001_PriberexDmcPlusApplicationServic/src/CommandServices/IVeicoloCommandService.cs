@@ -1,4 +1,3 @@
-using Priberex.DddInfrastructure.Commands;
 using Priberex.DmcPlus.Application.Services.Commands;
 
 namespace Priberex.DmcPlus.Application.Services.CommandServices;

@@ -1,5 +1,4 @@
 using System;
-using Priberex.DddInfrastructure.Core.Validations;
 using NodaTime;
 
 namespace Priberex.DmcPlus.Application.Services.Commands;

@@ -1,5 +1,4 @@
 using System;
-using Priberex.DddInfrastructure.Core.Validations;
 
 namespace Priberex.DmcPlus.Application.Services.Commands;
 

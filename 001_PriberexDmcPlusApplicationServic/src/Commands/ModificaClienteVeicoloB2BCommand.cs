@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Priberex.DddInfrastructure.Core.Validations;
 using NodaTime;
 
 namespace Priberex.DmcPlus.Application.Services.Commands;

@@ -10,7 +10,6 @@ namespace Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates
 
     using Contracts.Commands;
 
-    using DddInfrastructure;
     using DddInfrastructure.Core;
     using DddInfrastructure.Events;
 

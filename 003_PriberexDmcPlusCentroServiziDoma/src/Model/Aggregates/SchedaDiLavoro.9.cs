@@ -1,7 +1,6 @@
 using System.Collections.Immutable;
 using System.Text;
 using Priberex.DddInfrastructure.Core;
-using Priberex.DddInfrastructure.Core.Errors;
 using Priberex.DddInfrastructure.Events;
 using Priberex.DddInfrastructure.Validation;
 using Priberex.DmcPlus.CentroServizi.Contracts.DomainEvents;
