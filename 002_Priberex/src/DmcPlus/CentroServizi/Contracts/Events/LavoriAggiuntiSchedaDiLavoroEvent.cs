@@ -1,5 +1,4 @@
 using Priberex.DddInfrastructure.Events;
-using Priberex.DmcPlus.Infrastructure.Services.BuildingBlocks.IdentificativoModule.Model;
 
 namespace Priberex.DmcPlus.CentroServizi.Contracts.Events;
 

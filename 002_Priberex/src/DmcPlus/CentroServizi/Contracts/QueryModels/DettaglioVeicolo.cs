@@ -1,4 +1,3 @@
-using Priberex.DmcPlus.Infrastructure.Services.Contracts.QueryModels;
 using NodaTime;
 
 namespace Priberex.DmcPlus.CentroServizi.Contracts.QueryModels;

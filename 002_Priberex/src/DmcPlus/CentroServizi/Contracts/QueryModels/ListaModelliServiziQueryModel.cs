@@ -1,5 +1,4 @@
 using System;
-using Priberex.DmcPlus.CentroServizi.Contracts.Enums;
 using NodaTime;
 
 namespace Priberex.DmcPlus.CentroServizi.Contracts.QueryModels

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Priberex.DmcPlus.CentroServizi.Contracts.Enums;
 using NodaTime;
 
 namespace Priberex.DmcPlus.CentroServizi.Contracts.QueryModels

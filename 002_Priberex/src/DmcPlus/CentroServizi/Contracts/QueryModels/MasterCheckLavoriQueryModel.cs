@@ -30,6 +30,10 @@ public class MasterCheckLavoriQueryModel
         Normale = 0,
         AggiuntoDalTecnico = 1,
         Addizionale = 2,
-        Tutti = 3
+        Tutti = 3,
+
+        // Names of the master check pages for the planned and the additional jobs.
+        PreventivoOfficina = Normale,
+        Approvato = Addizionale
     }
 }

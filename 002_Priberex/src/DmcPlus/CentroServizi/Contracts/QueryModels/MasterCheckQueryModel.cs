@@ -76,9 +76,9 @@ public class MasterCheckQueryModel
             // are never reported.
             if (controlloBase.Tipo == TipoControlloMasterCheckQueryModel.Custom && controlloBase.Obbligatorio)
             {
-                // A missing Esito and a NonVerificabile result both count as not done. For
+                // A missing Esito and a NonEffettuato (not verifiable) result both count as not done. For
                 // example, a mandatory custom check with a null Esito adds its Codice.
-                if (controlloBase.Esito == null || controlloBase.Esito.TipoEsito == TipoEsitoCustomMasterCheckQueryModel.NonVerificabile)
+                if (controlloBase.Esito == null || controlloBase.Esito.TipoEsito == TipoEsitoControlloMasterCheckQueryModel.NonEffettuato)
                 {
                     controlliMancanti.Add(controlloBase.Codice);
                 }

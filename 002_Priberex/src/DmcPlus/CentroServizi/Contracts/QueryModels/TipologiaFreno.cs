@@ -143,3 +143,12 @@ public class TipologiaFrenoLookUp
         return result;
     }
 }
+
+/// <summary>
+/// Brake type. Disco comes first, so a code the lookup does not know parses to Disco.
+/// </summary>
+public enum TipologiaFreno
+{
+    Disco,
+    Tamburo
+}

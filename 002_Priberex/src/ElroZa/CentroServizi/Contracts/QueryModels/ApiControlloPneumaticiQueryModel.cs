@@ -1,4 +1,4 @@
-namespace Priberex.ElroZa.CentroServizi.Contracts.QueryModels
+namespace Priberex.DmcPlus.CentroServizi.Contracts.QueryModels
 {
    /// <summary>
    /// Tyres are split into mounted and removed lists, both initialized empty.
@@ -17,14 +17,17 @@ namespace Priberex.ElroZa.CentroServizi.Contracts.QueryModels
       public ApiMisuraQueryModel Misura { get; set; }
       public ApiCondizioneValvolaElettronicaQueryModel CondizioneValvolaElettronica { get; set; }
       public string Posizione { get; set; } = string.Empty;
-      public ApiUsuraQueryModel Usura { get; set; }
+      public ApiUsuraDmcQuerModel Usura { get; set; }
       /// <summary>
       /// ProfonditaCodolatura is a non-nullable decimal, so an unset value reads as 0.
       /// </summary>
       public decimal ProfonditaCodolatura { get; set; }
-      public string MarcaPrincipale { get; set; } = string.Empty;
-      public string ModelloPrincipale { get; set; } = string.Empty;
+      public string Marca { get; set; } = string.Empty;
+      public string Modello { get; set; } = string.Empty;
+      public string Categoria { get; set; } = string.Empty;
+      public string Dot { get; set; } = string.Empty;
       public ApiCondizionePneumaticoQueryModel CondizionePneumatico { get; set; }
+      public List<ApiProblemaRilevatoQueryModel> ProblemiRilevati { get; set; } = new();
    }
 
    /// <summary>

@@ -1,4 +1,4 @@
-namespace Priberex.ElroZa.CentroServizi.Contracts.QueryModels
+namespace Priberex.DmcPlus.CentroServizi.Contracts.QueryModels
 {
     /// <summary>
     /// This type declares no members.

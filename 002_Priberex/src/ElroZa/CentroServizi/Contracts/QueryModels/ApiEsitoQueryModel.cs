@@ -1,4 +1,4 @@
-namespace Priberex.ElroZa.CentroServizi.Contracts.QueryModels
+namespace Priberex.DmcPlus.CentroServizi.Contracts.QueryModels
 {
    public class ApiEsitoValoreQueryModel
    {

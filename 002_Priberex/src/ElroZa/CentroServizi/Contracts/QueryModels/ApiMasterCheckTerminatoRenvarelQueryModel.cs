@@ -1,19 +1,19 @@
-namespace Priberex.ElroZa.CentroServizi.Contracts.QueryModels
+namespace Priberex.DmcPlus.CentroServizi.Contracts.QueryModels
 {
    /// <summary>
    /// Payload for a finished inspection; identifiers are strings, and nested objects have no
    /// defaults.
    /// </summary>
-   public class ApiMasterCheckTerminatoRenvarelQueryModel
+   public class ApiMasterCheckTerminatoDmcQueryModel
    {
-      public string SchedaLavoroRenvarelId { get; set; } = string.Empty;
+      public string SchedaLavoroDmcId { get; set; } = string.Empty;
       public string SchedaLavoroCrmId { get; set; } = string.Empty;
-      public string MasterCheckRenvarelId { get; set; } = string.Empty;
+      public string MasterCheckDmcId { get; set; } = string.Empty;
       public string CodiceCentro { get; set; } = string.Empty;
       /// <summary>
       /// Veicolo has no initializer, so it is null unless set.
       /// </summary>
-      public VeicoloRenvarelQueryModel Veicolo { get; set; }
+      public VeicoloDmcQueryModel Veicolo { get; set; }
       /// <summary>
       /// Km and both registration and next-inspection dates are nullable and may be absent.
       /// </summary>

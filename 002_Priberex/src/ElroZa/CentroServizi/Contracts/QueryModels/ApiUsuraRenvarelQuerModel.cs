@@ -1,6 +1,6 @@
-namespace Priberex.ElroZa.CentroServizi.Contracts.QueryModels
+namespace Priberex.DmcPlus.CentroServizi.Contracts.QueryModels
 {
-   public class ApiUsuraRenvarelQuerModel
+   public class ApiUsuraDmcQuerModel
    {
       /// <summary>
       /// Wear readings are nullable decimals; null means no reading for that zone.

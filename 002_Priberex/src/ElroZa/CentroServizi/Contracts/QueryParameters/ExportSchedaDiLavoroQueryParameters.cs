@@ -1,8 +1,8 @@
 using Priberex.DddInfrastructure.Core.Queries;
-using Priberex.ElroZa.CentroServizi.Contracts.QueryModels;
+using Priberex.DmcPlus.CentroServizi.Contracts.QueryModels;
 using NodaTime;
 
-namespace Priberex.ElroZa.CentroServizi.Contracts.QueryParameters
+namespace Priberex.DmcPlus.CentroServizi.Contracts.QueryParameters
 {
    public class ExportSchedaDiLavoroQueryParameters:PagedQueryParameters<ExportSchedaDiLavoroQueryModel>
    {

@@ -1,7 +1,7 @@
 using Priberex.DddInfrastructure.Core.Queries;
-using Priberex.ElroZa.CentroServizi.Contracts.QueryModels;
+using Priberex.DmcPlus.CentroServizi.Contracts.QueryModels;
 
-namespace Priberex.ElroZa.CentroServizi.Contracts.QueryParameters;
+namespace Priberex.DmcPlus.CentroServizi.Contracts.QueryParameters;
 
 public class ListaFaqQueryParameters:PagedQueryParameters<ListaFaqQueryModel>
 {

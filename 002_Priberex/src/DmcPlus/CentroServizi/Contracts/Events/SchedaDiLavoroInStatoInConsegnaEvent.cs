@@ -1,0 +1,10 @@
+using Priberex.DddInfrastructure.Events;
+
+namespace Priberex.DmcPlus.CentroServizi.Contracts.Events;
+
+/// <summary>
+/// Raised when a job sheet moves to the delivery state; it carries no data.
+/// </summary>
+public class SchedaDiLavoroInStatoInConsegnaEvent : AuditedAggregateRootDomainEvent
+{
+}

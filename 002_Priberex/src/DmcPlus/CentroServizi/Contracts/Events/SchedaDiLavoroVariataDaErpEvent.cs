@@ -1,0 +1,19 @@
+using Priberex.DddInfrastructure.Events;
+
+namespace Priberex.DmcPlus.CentroServizi.Contracts.Events;
+
+/// <summary>
+/// Same payload as ClienteNotificaHostEvent, raised for a job sheet change coming from the ERP.
+/// </summary>
+public class SchedaDiLavoroVariataDaErpEvent : AuditedAggregateRootDomainEvent
+{
+	public Guid IdCentro { get; init; }
+	public string ErpVersion { get; init; }
+	public string CrmVersion { get; init; }
+	public SchedaDiLavoroVariataDaErpEvent(Guid idCentro, string erpVersion, string crmVersion)
+	{
+		IdCentro = idCentro;
+		ErpVersion = erpVersion;
+		CrmVersion = crmVersion;
+	}
+}
