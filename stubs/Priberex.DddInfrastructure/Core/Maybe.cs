@@ -16,10 +16,13 @@ public abstract class Maybe<T> : IEquatable<Maybe<T>>
     public abstract bool IsJust { get; }
     public bool IsNothing => !IsJust;
 
-    public TR Match<TR>(Func<T, TR> just, TR nothing) => this is Just<T> j ? just(j.Value) : nothing;
+    public TR Match<TR>(Func<T, TR> just, TR defaultValue) => this is Just<T> j ? just(j.Value) : defaultValue;
     public TR Match<TR>(Func<T, TR> just, Func<TR> nothing) => this is Just<T> j ? just(j.Value) : nothing();
     public Task<TR> MatchAsync<TR>(Func<T, Task<TR>> just, TR nothing) => this is Just<T> j ? just(j.Value) : Task.FromResult(nothing);
     public Task<TR> MatchAsync<TR>(Func<T, Task<TR>> just, Func<TR> nothing) => this is Just<T> j ? just(j.Value) : Task.FromResult(nothing());
+
+    public Maybe<TR> Select<TR>(Func<T, TR> f) => this is Just<T> j ? f(j.Value).ToMaybe() : new Nothing<TR>();
+    public Maybe<T> Where(Func<T, bool> predicate) => this is Just<T> j && predicate(j.Value) ? this : new Nothing<T>();
 
     public Maybe<TR> Bind<TR>(Func<T, Maybe<TR>> f) => this is Just<T> j ? f(j.Value) ?? new Nothing<TR>() : new Nothing<TR>();
     public async Task<Maybe<TR>> BindAsync<TR>(Func<T, Task<Maybe<TR>>> f) => this is Just<T> j ? await f(j.Value) ?? new Nothing<TR>() : new Nothing<TR>();
@@ -79,10 +82,16 @@ public static class MaybeExtensions
 
     public static Maybe<T> ToMaybe<T>(this T? value) where T : struct => value.HasValue ? new Just<T>(value.Value) : new Nothing<T>();
 
+    public static Maybe<TR> ToMaybe<T, TR>(this T value, Func<T, TR> f) => value is null ? new Nothing<TR>() : f(value).ToMaybe();
+
+    public static Maybe<TR> ToMaybe<T, TR>(this T? value, Func<T, TR> f) where T : struct => value.HasValue ? f(value.Value).ToMaybe() : new Nothing<TR>();
+
     public static async Task<Maybe<TR>> CombineAsync<T1, T2, TR>(this Maybe<T1> a, Maybe<T2> b, Func<T1, T2, Task<TR>> f)
         => a is Just<T1> ja && b is Just<T2> jb ? (await f(ja.Value, jb.Value)).ToMaybe() : new Nothing<TR>();
 
     public static Maybe<T> Unwrap<T>(this Maybe<Maybe<T>> m) => m is Just<Maybe<T>> j ? j.Value ?? new Nothing<T>() : new Nothing<T>();
+
+    public static async Task<Maybe<T>> Unwrap<T>(this Task<Maybe<Maybe<T>>> m) => (await m).Unwrap();
 
     public static async Task<IEnumerable<TR>> ForEachAsync<T, TR>(this IEnumerable<T> source, Func<T, Task<TR>> f)
     {
