@@ -2,7 +2,6 @@ using Priberex.DddInfrastructure.Core;
 using Priberex.DddInfrastructure.Events;
 using Priberex.DmcPlus.CentroServizi.Contracts.Events;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates;
-using Priberex.DmcPlus.CentroServizi.Domain.Model.Enums;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
 using Priberex.DmcPlus.CentroServizi.Domain.Queries;
 using Priberex.DmcPlus.CentroServizi.Domain.Repositories;

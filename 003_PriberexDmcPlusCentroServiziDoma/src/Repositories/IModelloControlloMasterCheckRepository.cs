@@ -8,7 +8,7 @@ public interface IModelloControlloMasterCheckRepository : IRaiseEventsAuditedRep
     /// <summary>
     /// Each tuple pairs a check model from the template with an int and a bool.
     /// </summary>
-    Task<IEnumerable<(ModelloControlloMasterCheck, int, bool)>> FindByTemplate(TemplateMasterCheck template);
+    Task<IEnumerable<(ModelloControlloMasterCheck ModelloControllo, int Ordine, bool Obbligatorio)>> FindByTemplate(TemplateMasterCheck template);
 
     Task<ModelloControlloMasterCheck> FindByCodice(string codice);
 }

@@ -26,5 +26,5 @@ public interface IVeicoloRepository : IRaiseEventsAuditedRepository<Veicolo>, Dd
     /// <summary>
     /// Returns whether the vehicle may be saved, together with an Identity.
     /// </summary>
-    Task<(bool, Identity)> PuoSalvare(Veicolo veicolo);
+    Task<(bool result, Identity id)> PuoSalvare(Veicolo veicolo);
 }

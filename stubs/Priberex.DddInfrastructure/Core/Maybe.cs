@@ -1,4 +1,5 @@
 // Stand-in for the maker's DDD framework (Priberex.DddInfrastructure): only the members the parts call.
+using System.Runtime.CompilerServices;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 
@@ -16,8 +17,10 @@ public abstract class Maybe<T> : IEquatable<Maybe<T>>
     public abstract bool IsJust { get; }
     public bool IsNothing => !IsJust;
 
+    [OverloadResolutionPriority(1)]
     public TR Match<TR>(Func<T, TR> just, TR defaultValue) => this is Just<T> j ? just(j.Value) : defaultValue;
     public TR Match<TR>(Func<T, TR> just, Func<TR> nothing) => this is Just<T> j ? just(j.Value) : nothing();
+    [OverloadResolutionPriority(1)]
     public Task<TR> MatchAsync<TR>(Func<T, Task<TR>> just, TR nothing) => this is Just<T> j ? just(j.Value) : Task.FromResult(nothing);
     public Task<TR> MatchAsync<TR>(Func<T, Task<TR>> just, Func<TR> nothing) => this is Just<T> j ? just(j.Value) : Task.FromResult(nothing());
 
@@ -27,6 +30,7 @@ public abstract class Maybe<T> : IEquatable<Maybe<T>>
     public Maybe<TR> Bind<TR>(Func<T, Maybe<TR>> f) => this is Just<T> j ? f(j.Value) ?? new Nothing<TR>() : new Nothing<TR>();
     public async Task<Maybe<TR>> BindAsync<TR>(Func<T, Task<Maybe<TR>>> f) => this is Just<T> j ? await f(j.Value) ?? new Nothing<TR>() : new Nothing<TR>();
 
+    [OverloadResolutionPriority(1)]
     public T Else(T fallback) => this is Just<T> j ? j.Value : fallback;
     public Maybe<T> Else(Func<Maybe<T>> fallback) => IsJust ? this : fallback();
 
@@ -82,9 +86,11 @@ public static class MaybeExtensions
 
     public static Maybe<T> ToMaybe<T>(this T? value) where T : struct => value.HasValue ? new Just<T>(value.Value) : new Nothing<T>();
 
-    public static Maybe<TR> ToMaybe<T, TR>(this T value, Func<T, TR> f) => value is null ? new Nothing<TR>() : f(value).ToMaybe();
+    public static Maybe<TR> ToMaybe<T, TR>(this T value, Func<T, TR> f) where T : class => value is null ? new Nothing<TR>() : f(value).ToMaybe();
 
     public static Maybe<TR> ToMaybe<T, TR>(this T? value, Func<T, TR> f) where T : struct => value.HasValue ? f(value.Value).ToMaybe() : new Nothing<TR>();
+
+    public static TR Match<T, TR>(this Maybe<T> maybe, Func<T, TR> just, TR nothing) => maybe.Match(just, nothing);
 
     public static async Task<Maybe<TR>> CombineAsync<T1, T2, TR>(this Maybe<T1> a, Maybe<T2> b, Func<T1, T2, Task<TR>> f)
         => a is Just<T1> ja && b is Just<T2> jb ? (await f(ja.Value, jb.Value)).ToMaybe() : new Nothing<TR>();

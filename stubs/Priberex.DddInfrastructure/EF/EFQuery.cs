@@ -15,6 +15,8 @@ public abstract class EFQuery<T> where T : class
 
     protected EFQuery(IDbContextAccess dbContextAccess) => this.dbContextAccess = dbContextAccess;
 
+    protected DbSet<T> DbSet => dbContextAccess.GetDbSet<T>();
+
     /// <summary>The set with, when asked, every navigation of the aggregate; deleted rows are not filtered.</summary>
     protected IQueryable<T> BuildBaseQuery(bool includeNavigations = true)
         => includeNavigations ? QueryIncludes.IncludeAll(dbContextAccess.GetDbSet<T>(), dbContextAccess.Context) : dbContextAccess.GetDbSet<T>();

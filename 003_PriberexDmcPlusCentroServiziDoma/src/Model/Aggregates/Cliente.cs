@@ -3,7 +3,6 @@ using Priberex.DddInfrastructure.Events;
 using Priberex.DddInfrastructure.Validation;
 using Priberex.DmcPlus.CentroServizi.Contracts.Events;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
-using Priberex.DmcPlus.CentroServizi.Domain.Resources;
 using NodaTime;
 
 namespace Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates;

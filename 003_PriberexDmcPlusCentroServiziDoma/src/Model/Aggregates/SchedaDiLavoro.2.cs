@@ -1,15 +1,10 @@
 using Priberex.DddInfrastructure.Core;
 using Priberex.DddInfrastructure.Events;
 using Priberex.DddInfrastructure.Validation;
-using Priberex.DmcPlus.CentroServizi.CrossCutting.Helpers;
 using Priberex.DmcPlus.CentroServizi.Contracts;
-using Priberex.DmcPlus.CentroServizi.Contracts.Core;
 using Priberex.DmcPlus.CentroServizi.Contracts.Events;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.Entities;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
-using Priberex.DmcPlus.CentroServizi.Domain.Services.Ordini;
-using Priberex.DmcPlus.CentroServizi.Domain.Services.ValidationDomainerrors;
-using Priberex.DmcPlus.Infrastructure.Services.Localization;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -55,7 +50,7 @@ namespace Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates
         /// Raises a state error when the current state is in the given list; an empty array never
         /// fails.
         /// </summary>
-        public void CheckStatiSchedaNonValidi(StatoSchedaDiLavoro[] statoSchedaDiLavoro)
+        public void CheckStatiSchedaNonValidi(params StatoSchedaDiLavoro[] statoSchedaDiLavoro)
         {
             var validationNotificationHandler = new SchedaDiLavoroErrorNotificationHandler();
 
@@ -70,7 +65,7 @@ namespace Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates
         /// Opposite of CheckStatiSchedaNonValidi: fails unless the current state is in the list, so
         /// an empty array always fails.
         /// </summary>
-        public void CheckStatiSchedaValidi(StatoSchedaDiLavoro[] statoSchedaDiLavoro)
+        public void CheckStatiSchedaValidi(params StatoSchedaDiLavoro[] statoSchedaDiLavoro)
         {
             var validationNotificationHandler = new SchedaDiLavoroErrorNotificationHandler();
 

@@ -3,9 +3,7 @@ using Priberex.DddInfrastructure.Events;
 using Priberex.DmcPlus.CentroServizi.Contracts;
 using Priberex.DmcPlus.CentroServizi.Contracts.Events;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.Entities;
-using Priberex.DmcPlus.CentroServizi.Domain.Model.Services;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
-using Priberex.DmcPlus.Infrastructure.Utilita;
 using NodaTime;
 
 namespace Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates
@@ -83,7 +81,7 @@ namespace Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates
                               , modello: modello
                               , cai: cai
                               , categoria: categoria
-                              , misuraPneumatico: misuraPneumatico
+                              , misura: misuraPneumatico
                               , dot: dot);
                         });
 
@@ -98,7 +96,7 @@ namespace Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates
                               , modello: modello
                               , cai: cai
                               , categoria: categoria
-                              , misuraPneumatico: misuraPneumatico
+                              , misura: misuraPneumatico
                               , dot: dot);
                         });
 
@@ -113,7 +111,7 @@ namespace Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates
                               , modello: modello
                               , cai: cai
                               , categoria: categoria
-                              , misuraPneumatico: misuraPneumatico
+                              , misura: misuraPneumatico
                               , dot: dot);
                         });
                 }
@@ -169,17 +167,17 @@ namespace Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates
             {
                 var lav = new Lavoro(
                     id: Identity.NewIdentity(),
-                    categoriaLavoro: l.CategoriaLavoro,
+                    categoria: l.CategoriaLavoro,
                     categoriaErp: l.CategoriaErp,
                     codiceArticolo: l.CodiceArticolo,
                     descrizione: l.Descrizione,
                     commento: l.Commento,
-                    numeroRiga: l.NumeroRiga,
+                    numeroRigaErp: l.NumeroRiga,
                     prezzoUnitario: l.PrezzoUnitario,
                     quantita: l.Quantita,
                     addetto: l.Addetto,
                     ponte: l.Ponte,
-                    eseguito: false);
+                    cambioStagionale: false);
 
                 lavori.Add(lav);
                 foreach (var pneu in l.PneumaticoVenduto)

@@ -123,7 +123,7 @@ public partial class SchedaDiLavoro : RaiseEventsAuditedAggregateRoot, IGestione
             service.HandleImpossibileSpostareSchedaDiLavoroInVeicoliDaFarePercheNonHaVeicolo(context);
         }
 
-        LocalDate? dataAppuntamento = Appuntamento.Match(a => (LocalDate?)a.DataAppuntamento, null);
+        LocalDate? dataAppuntamento = Appuntamento.Match(a => (LocalDate?)a.DataAppuntamento, (LocalDate?)null);
         if (dataAppuntamento == null)
         {
             service.HandleImpossibileSpostareSchedaDiLavoroInVeicoliDaFarePercheMancaDataAppuntamento(context);

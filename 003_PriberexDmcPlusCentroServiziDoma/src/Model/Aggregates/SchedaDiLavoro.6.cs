@@ -3,12 +3,9 @@ namespace Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates
     using CentroServizi.Contracts.Events;
 
     using CentroServizi.Domain.Factories;
-    using CentroServizi.Domain.Interfaces;
-    using CentroServizi.Domain.Interfaces.Queries;
     using CentroServizi.Domain.Model.Entities;
     using CentroServizi.Domain.Model.ValueObjects;
 
-    using Contracts.Commands;
 
     using DddInfrastructure.Core;
     using DddInfrastructure.Events;
@@ -22,7 +19,6 @@ namespace Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates
     using System.Collections.Immutable;
     using System.Linq;
 
-    using Controllo = Priberex.DmcPlus.CentroServizi.Domain.Model.Entities.Controllo;
 
     public partial class SchedaDiLavoro : RaiseEventsAuditedAggregateRoot, IGestioneVersioni
     {
@@ -256,12 +252,12 @@ namespace Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates
                 // A missing disc outcome counts as not negative.
                 if (controllo.EsitoControlloDiscoFreno.Match(ecd => ecd.Tipo == TipoEsitoControlloMasterCheck.Negativo, false))
                 {
-                    var problemaDaModificare = ProblemiRilevati.FirstOrDefault(p => p.TipoModelloControlloMasterCheck == TipoModelloControlloMasterCheck.Freni && p.CodiceControllo == nameof(ControlloDiscoFreno) && p.Posizione.Match(s => s, PosizioneProblema.NonSpecificato) == PosizioneProblema.GetPosizionePerControlloFreno(controllo.PosizionePneumatico));
+                    var problemaDaModificare = ProblemiRilevati.FirstOrDefault(p => p.TipoModelloControlloMasterCheck == TipoModelloControlloMasterCheck.Freni && p.CodiceControllo == ControlloFrenoRuota.CodiceControlloDiscoFreno && p.Posizione.Match(s => s, PosizioneProblema.NonSpecificato) == PosizioneProblema.GetPosizionePerControlloFreno(controllo.PosizionePneumatico));
                     // Unlike the other sections, disc problems take no isLight answer.
                     var descrizioniDisco = controllo.EsitoControlloDiscoFreno.ForceGetValue().EsitoNegativo.ForceGetValue().ListaMotivazioniEsitoNegativo.Select(m => m.Testo);
                     if (problemaDaModificare == null)
                     {
-                        problemiNuovi.Add(ProblemaRilevato.ProblemaDaControlloFreno(controllo.PosizionePneumatico, descrizioniDisco, nameof(ControlloDiscoFreno)));
+                        problemiNuovi.Add(ProblemaRilevato.ProblemaDaControlloFreno(controllo.PosizionePneumatico, descrizioniDisco, ControlloFrenoRuota.CodiceControlloDiscoFreno));
                     }
                     else
                     {
@@ -272,13 +268,13 @@ namespace Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates
                 // A missing pad outcome, or a thickness that is not critical, produces no problem.
                 if (controllo.EsitoControlloPastigliaFreno.Match(ecp => ecp.SpessoreCritico(), false))
                 {
-                    var problemaDaModificare = ProblemiRilevati.FirstOrDefault(p => p.TipoModelloControlloMasterCheck == TipoModelloControlloMasterCheck.Freni && p.CodiceControllo == nameof(ControlloPastigliaFreno) && p.Posizione.Match(s => s, PosizioneProblema.NonSpecificato) == PosizioneProblema.GetPosizionePerControlloFreno(controllo.PosizionePneumatico));
+                    var problemaDaModificare = ProblemiRilevati.FirstOrDefault(p => p.TipoModelloControlloMasterCheck == TipoModelloControlloMasterCheck.Freni && p.CodiceControllo == ControlloFrenoRuota.CodiceControlloPastigliaFreno && p.Posizione.Match(s => s, PosizioneProblema.NonSpecificato) == PosizioneProblema.GetPosizionePerControlloFreno(controllo.PosizionePneumatico));
                     // The only description is the residual thickness value, which is expected to
                     // be present whenever the thickness is critical.
                     var descrizioni = new List<string> { controllo.EsitoControlloPastigliaFreno.ForceGetValue().SpessoreResiduo.ForceGetValue().Value.ToString() };
                     if (problemaDaModificare == null)
                     {
-                        problemaDaModificare = ProblemaRilevato.ProblemaDaControlloFreno(controllo.PosizionePneumatico, descrizioni, nameof(ControlloPastigliaFreno));
+                        problemaDaModificare = ProblemaRilevato.ProblemaDaControlloFreno(controllo.PosizionePneumatico, descrizioni, ControlloFrenoRuota.CodiceControlloPastigliaFreno);
                         if (isLight)
                         {
                             problemaDaModificare.ModificaRisposta(TipoRispostaProblemaRilevato.LavoroPosticipato, addetto);

@@ -5,8 +5,6 @@ using Priberex.DmcPlus.CentroServizi.Domain.Model.Entities;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
 using Microsoft.Extensions.Logging;
 using NodaTime;
-using ApiPneumaticoInUso = Priberex.DmcPlus.CentroServizi.Contracts.Api.SchedeDiLavoro.PneumaticoInUso;
-using InformazioniAddizionali = Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects.InformazioniAddizionali;
 using SchedaDiLavoro = Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates.SchedaDiLavoro;
 
 namespace Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates;
@@ -22,9 +20,9 @@ public partial class SchedaDiLavoro : RaiseEventsAuditedAggregateRoot, IGestione
     Maybe<Note> commento,
     Maybe<Importo> prezzoUnitario,
     Maybe<Quantita> quantita,
-    Maybe<Addetto.Addetto> addetto,
+    Maybe<Addetto> addetto,
     Maybe<Ponte> ponte,
-    Addetto.Addetto addettoCorrente,
+    Addetto addettoCorrente,
     Maybe<ModificaCambioLavoro> cambioLavoro
   )
   {
@@ -68,7 +66,7 @@ public partial class SchedaDiLavoro : RaiseEventsAuditedAggregateRoot, IGestione
   public void ModificaProblemaRilevatoRifutatoOPosticipato(
     Identity id,
     TipoRispostaProblemaRilevato risposta,
-    Addetto.Addetto addetto
+    Addetto addetto
   )
   {
     // An unknown Id is ignored silently, as in the accepted case.
@@ -279,7 +277,7 @@ public partial class SchedaDiLavoro : RaiseEventsAuditedAggregateRoot, IGestione
 
   #region Modifica Informazioni
 
-  public void ImpostaInformativaPrivacyComunicata(Addetto.Addetto addetto)
+  public void ImpostaInformativaPrivacyComunicata(Addetto addetto)
   {
     InformativaPrivacyComunicata = true;
     // The first-save signature is taken once: later calls keep the first staff member's signature
@@ -288,14 +286,14 @@ public partial class SchedaDiLavoro : RaiseEventsAuditedAggregateRoot, IGestione
       FirmaPrimoSalvataggio = FirmaAddetto.Firma(addetto).ToMaybe());
   }
 
-  public void ImpostaInformativaPrivacyNonComunicata(Addetto.Addetto addetto)
+  public void ImpostaInformativaPrivacyNonComunicata(Addetto addetto)
   {
     InformativaPrivacyComunicata = false;
     FirmaPrimoSalvataggio.IfHasNotValueDo(() =>
       FirmaPrimoSalvataggio = FirmaAddetto.Firma(addetto).ToMaybe());
   }
 
-  public void ImpostaAccettazioneLavori(string? firma, Addetto.Addetto addetto)
+  public void ImpostaAccettazioneLavori(string? firma, Addetto addetto)
   {
     if (firma is not null)
     {
@@ -324,7 +322,7 @@ public partial class SchedaDiLavoro : RaiseEventsAuditedAggregateRoot, IGestione
 
   #endregion
 
-  internal void ModificaTipoCliente(Cliente.Cliente cliente)
+  internal void ModificaTipoCliente(Cliente cliente)
   {
     TipoCliente = cliente.Tipo;
   }

@@ -1,13 +1,10 @@
 using Priberex.DddInfrastructure.Core;
 using Priberex.DddInfrastructure.Events;
 using Priberex.DddInfrastructure.Validation;
-using Priberex.DmcPlus.CentroServizi.Domain.Events;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.Entities;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
-using Priberex.DmcPlus.CentroServizi.Domain.Utilities;
 using Priberex.DmcPlus.Infrastructure.Services;
 using NodaTime;
-using LavoroServizio = Priberex.DmcPlus.CentroServizi.Domain.Model.Entities.LavoroServizio;
 using Resources = Priberex.DmcPlus.CentroServizi.Domain.Resources;
 
 namespace Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates;
@@ -17,7 +14,7 @@ public partial class SchedaDiLavoro : RaiseEventsAuditedAggregateRoot, IGestione
     /// Command data for a tyre currently in use. It adds the Nuovo flag on top of the fields shared
     /// with the base record.
     /// </summary>
-    public record CreaOAggiornaDatiPneumaticoInUso : CreaOAggiornaDatiPneumaticoBase
+    public partial record CreaOAggiornaDatiPneumaticoInUso : CreaOAggiornaDatiPneumaticoBase
     {
         public CreaOAggiornaDatiPneumaticoInUso(
             Maybe<Identity> Id,

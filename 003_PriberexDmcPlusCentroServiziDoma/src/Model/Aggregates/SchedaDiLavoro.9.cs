@@ -3,13 +3,8 @@ using System.Text;
 using Priberex.DddInfrastructure.Core;
 using Priberex.DddInfrastructure.Events;
 using Priberex.DddInfrastructure.Validation;
-using Priberex.DmcPlus.CentroServizi.Contracts.DomainEvents;
-using Priberex.DmcPlus.CentroServizi.Contracts.Services;
-using Priberex.DmcPlus.CentroServizi.Domain.Errors;
-using Priberex.DmcPlus.CentroServizi.Domain.Extensions;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.Entities;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
-using Priberex.DmcPlus.Infrastructure.Extensions;
 using static Priberex.DddInfrastructure.Validation.AssertionConcern;
 
 namespace Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates;

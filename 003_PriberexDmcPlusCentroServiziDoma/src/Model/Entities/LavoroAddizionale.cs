@@ -66,7 +66,7 @@ namespace Priberex.DmcPlus.CentroServizi.Domain.Model.Entities
                 CategoriaLavoro.Altro,
                 descrizione,
                 Importo.Zero.ToMaybe(),
-                Quantita.From(1).ToMaybe(),
+                ValueObjects.Quantita.From(1).ToMaybe(),
                 Note.Empty.ToMaybe(),
                 problemaRilevato.Id,
                 new Nothing<Addetto>(),

@@ -1,12 +1,12 @@
 using Priberex.DddInfrastructure.Core;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
-using Priberex.DmcPlus.CentroServizi.Domain.Resources;
 using System;
 using System.Collections.Generic;
 using System.Collections.Immutable;
 using System.Linq;
 using System.Resources;
+using Generico = Priberex.DmcPlus.CentroServizi.Domain.Resources.Generico;
 
 namespace Priberex.DmcPlus.CentroServizi.Domain.Model.Entities
 {

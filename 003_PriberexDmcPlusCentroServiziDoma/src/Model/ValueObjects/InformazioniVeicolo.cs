@@ -1,6 +1,5 @@
 using NodaTime;
 using Priberex.DddInfrastructure.Core;
-using Priberex.DmcPlus.CentroServizi.Domain.Model.Exceptions;
 using System.Text.Json.Serialization;
 
 namespace Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;

@@ -1,5 +1,4 @@
 using Priberex.DddInfrastructure.Core;
-using Priberex.DmcPlus.CentroServizi.Domain.Model.Exceptions;
 using System.Text.Json.Serialization;
 
 namespace Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;

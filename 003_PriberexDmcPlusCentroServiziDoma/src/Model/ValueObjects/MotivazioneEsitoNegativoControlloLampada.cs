@@ -1,4 +1,5 @@
 using System.Text.Json.Serialization;
+using Priberex.DddInfrastructure.Core;
 
 namespace Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
 

@@ -29,13 +29,9 @@ public class StatoSchedaDiLavoro : ValueObject<StatoSchedaDiLavoro>
         Descrizione = descrizione;
     }
 
-    /// <summary>
-    /// Descriptions are looked up in the StatoPonte resources; any description without an entry
-    /// there gives null.
-    /// </summary>
     public override string ToString()
     {
-        return Resources.StatoPonte.ResourceManager.GetString(Descrizione)!;
+        return Resources.StatoSchedaDiLavoro.ResourceManager.GetString(Descrizione)!;
     }
 
     /// <summary>

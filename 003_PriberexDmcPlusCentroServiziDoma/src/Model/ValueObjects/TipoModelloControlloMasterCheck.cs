@@ -1,5 +1,4 @@
 using Priberex.DddInfrastructure.Core;
-using Priberex.DmcPlus.Infrastructure.Services.Utilities;
 using System;
 using System.Reflection;
 using System.Text.Json.Serialization;

@@ -1,0 +1,11 @@
+using Priberex.DddInfrastructure.Validation;
+using Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates;
+
+namespace Priberex.DmcPlus.CentroServizi.Domain.Services;
+
+/// <summary>
+/// Checks that a FAQ category may be deleted, i.e. that nothing still uses it.
+/// </summary>
+public interface IEliminazioneCategoriaFaqValidator : IAggregateRootValidator<CategoriaFaq>
+{
+}
