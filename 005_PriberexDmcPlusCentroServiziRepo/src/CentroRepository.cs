@@ -24,13 +24,8 @@ public class CentroRepository : RaiseEventsAuditedEFRepository<Centro>, ICentroR
 
     public async Task<Maybe<Centro>> FindByCodiceCentroAsync(CodiceCentro codiceCentro)
     {
-        // Loads the whole tree from towers down to slot containers in one query. With no ordering,
-        // if several centres share the code, which one is returned is not fixed.
+        // With no ordering, if several centres share the code, which one is returned is not fixed.
         Centro centro = await BuildBaseQuery(false)
-            .Include(e => e.Towers)
-                .ThenInclude(t => t.Livelli)
-                    .ThenInclude(l => l.Spazi)
-                        .ThenInclude(s => s.SlotContainers)
             .Where(e => e.CodiceCentro == codiceCentro)
             .FirstOrDefaultAsync();
             

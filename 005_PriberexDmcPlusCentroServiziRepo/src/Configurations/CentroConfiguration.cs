@@ -54,6 +54,22 @@ public class CentroConfiguration : AuditedAggregateRootConfiguration<Centro>
             .Property(x => x.NomeErp)
             .HasJsonbColumnType();
 
+        builder
+            .Property(x => x.NomeBreveCentro)
+            .HasJsonbColumnType();
+
+        builder
+            .Property(x => x.TestoIntroduttivoRecensioniGoogle)
+            .HasJsonbColumnType();
+
+        builder
+            .Property(x => x.LinkRecensioniGoogle)
+            .HasJsonbColumnType();
+
+        builder
+            .Property(x => x.AccountSms)
+            .HasJsonbColumnType();
+
         // Indexes on the owning identity and on the centre code support lookups by either column.
         builder.HasIndex(i => i.IdProprieta);
         builder.HasIndex(i => i.CodiceCentro);

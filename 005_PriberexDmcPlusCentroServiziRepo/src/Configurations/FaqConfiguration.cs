@@ -29,7 +29,7 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Configurations
             builder.Property(x => x.DataInizioPubblicazione)
                    .HasJsonbColumnType();
 
-            builder.Property(x => x.DataInizioPubblicazione)
+            builder.Property(x => x.DataFinePubblicazione)
                    .HasJsonbColumnType();
 
             // Lists of links and category identifiers are each stored as a single jsonb value

@@ -45,5 +45,7 @@ internal class LavoroAddizionaleViewConfiguration : IEntityTypeConfiguration<Lav
                .HasJsonbColumnType();
         builder.Property(x => x.Quantita)
                .HasJsonbColumnType();
+        builder.Property(x => x.CambioLavoro)
+               .HasJsonbColumnType();
     }
 }

@@ -43,5 +43,7 @@ internal class LavoroAggiuntoDalTecnicoViewConfiguration : IEntityTypeConfigurat
                .HasJsonbColumnType();
         builder.Property(x => x.Quantita)
                .HasJsonbColumnType();
+        builder.Property(x => x.CambioLavoro)
+               .HasJsonbColumnType();
     }
 }

@@ -19,6 +19,7 @@ public class LavoroSchedaDiLavoroViewConfiguration : IEntityTypeConfiguration<La
 
       builder.Property(x => x.IdSchedaDiLavoro).HasConversion(x => x.Value, x => Identity.From(x)).HasColumnName("IdSchedaDiLavoro").IsRequired();
       builder.Property(x => x.NoteCliente).HasJsonbColumnType();
+      builder.Property(x => x.NoteInterne).HasJsonbColumnType();
       builder.Property(x => x.Id).HasConversion(x => x.Value, x => Identity.From(x)).HasColumnName("Id").IsRequired();
       // Categoria is persisted as its code and rebuilt through CategoriaLavoro.Parse, so any code
       // in the view that Parse rejects makes reading that row fail.

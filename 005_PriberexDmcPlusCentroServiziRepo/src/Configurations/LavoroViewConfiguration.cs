@@ -30,5 +30,6 @@ internal class LavoroViewConfiguration : IEntityTypeConfiguration<LavoroView>
       builder.Property(x => x.Commento).HasJsonbColumnType();
       builder.Property(x => x.Descrizione).HasMaxLength(50);
       builder.Property(x => x.Quantita).HasJsonbColumnType();
+      builder.Property(x => x.CambioLavoro).HasJsonbColumnType();
    }
 }

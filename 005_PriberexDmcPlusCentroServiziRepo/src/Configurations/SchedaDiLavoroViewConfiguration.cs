@@ -67,5 +67,13 @@ public class SchedaDiLavoroViewConfiguration : IEntityTypeConfiguration<SchedaDi
         builder
             .Property(x => x.NoteCliente)
             .HasJsonbColumnType();
+
+        builder
+            .Property(x => x.AccettazioneCliente)
+            .HasJsonbColumnType();
+
+        builder
+            .Property(x => x.DataCancellazione)
+            .HasJsonbColumnType();
     }
 }

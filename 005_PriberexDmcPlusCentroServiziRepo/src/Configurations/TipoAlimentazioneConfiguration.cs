@@ -1,5 +1,6 @@
 using Priberex.DddInfrastructure.EF.PostgreSQL.Defaults;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates;
+using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
 namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Configurations;

@@ -39,6 +39,8 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Configurations
             builder.Property(x => x.Profilo)
                 .HasConversion(x => x.Codice, x => ProfiloUtente.ParseCodice(x))
                 .HasColumnName(nameof(Utente.Profilo));
+            builder.Property(x => x.UltimoAccesso)
+                .HasJsonbColumnType();
         }
     }
 }

@@ -13,7 +13,7 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
     /// </summary>
     [DbContext(typeof(CentroServiziDbContext))]
     [Migration("20210512133049_y124")]
-    public class AddTemplateMasterCheckColumns : Migration
+    public partial class AddTemplateMasterCheckColumns : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {

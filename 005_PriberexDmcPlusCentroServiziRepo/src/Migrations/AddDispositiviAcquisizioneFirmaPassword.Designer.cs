@@ -11,5 +11,9 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
     [Migration("20211214215215_y128")]
     public partial class AddDispositiviAcquisizioneFirmaPassword : Migration
     {
+        // The steps of this migration were not kept; only its id and name are.
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using Priberex.DddInfrastructure.Core;
-using Priberex.DmcPlus.CentroServizi.Domain.Model.Ids;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;

@@ -13,7 +13,7 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
     /// </summary>
     [DbContext(typeof(CentroServiziDbContext))]
     [Migration("20210324072522_y119")]
-    public class AddLongRunningOperationDateColumns : Migration
+    public partial class AddLongRunningOperationDateColumns : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {

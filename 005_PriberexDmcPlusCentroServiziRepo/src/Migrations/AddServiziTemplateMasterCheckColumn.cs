@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Priberex.DddInfrastructure.Core;
-using Priberex.DmcPlus.CentroServizi.Domain.Model;
+using ValueObjects = Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;

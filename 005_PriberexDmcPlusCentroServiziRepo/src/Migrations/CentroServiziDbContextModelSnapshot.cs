@@ -5,5 +5,11 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
 {
     [DbContext(typeof(CentroServiziDbContext))]
-    internal partial class CentroServiziDbContextModelSnapshot : ModelSnapshot { }
+    internal partial class CentroServiziDbContextModelSnapshot : ModelSnapshot
+    {
+        // The model of the last migration was not kept here.
+        protected override void BuildModel(Microsoft.EntityFrameworkCore.ModelBuilder modelBuilder)
+        {
+        }
+    }
 }

@@ -6,5 +6,9 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
 {
     public partial class CentroServiziDbMigration : Migration
     {
+        // The steps of this migration were not kept, nor its id; only its name is.
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
     }
 }

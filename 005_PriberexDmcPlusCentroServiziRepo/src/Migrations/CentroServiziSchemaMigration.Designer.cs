@@ -9,7 +9,7 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
 {
     [DbContext(typeof(CentroServiziDbContext))]
     [Migration("20210322230931_y118")]
-    public class CentroServiziSchemaMigration : Migration
+    public partial class CentroServiziSchemaMigration : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {

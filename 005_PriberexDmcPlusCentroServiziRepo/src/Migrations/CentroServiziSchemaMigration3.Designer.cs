@@ -10,5 +10,9 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
     [Migration("20210512140746_y126")]
     public partial class CentroServiziSchemaMigration3 : Migration
     {
+        // Its target model (in the other Designer file) is the one of y125: there is nothing to apply.
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
     }
 }

@@ -10,5 +10,9 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
 {
     public partial class CreateAllegatiTable : Migration
     {
+        // The steps of this migration were not kept, nor its id; only its name is.
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
     }
 }

@@ -16,7 +16,7 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
     /// </summary>
     [DbContext(typeof(CentroServiziDbContext))]
     [Migration("20210316212937_y116")]
-    public class SchemaUpdateMigration : Migration
+    public partial class SchemaUpdateMigration : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {

@@ -10,7 +10,7 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
     /// </summary>
     [DbContext(typeof(CentroServiziDbContext))]
     [Migration("20210402090413_y122")]
-    public class TargetModelSnapshotMigration : Migration
+    public partial class TargetModelSnapshotMigration : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {

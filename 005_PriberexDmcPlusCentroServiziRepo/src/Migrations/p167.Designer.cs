@@ -14,5 +14,9 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
     [Migration("20241023104432_p167")]
     public partial class p167 : Migration
     {
+        // The steps of this migration were not kept; only its id and name are.
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
     }
 }

@@ -18,6 +18,11 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
 {
     public partial class s122 : Migration
     {
+        // The steps of this migration were not kept, nor its id; only its name and target model are.
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
+
         protected override void BuildTargetModel(ModelBuilder modelBuilder)
         {
             modelBuilder

@@ -4,7 +4,6 @@ using System.Collections.Immutable;
 using Priberex.DddInfrastructure.Core;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
 using Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL;
-using Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Mapping.Converters;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;

@@ -10,5 +10,9 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
     [Migration("20220505205027_y138")]
     public partial class y138 : Migration
     {
+        // The steps of this migration were not kept; only its id and name are.
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
     }
 }

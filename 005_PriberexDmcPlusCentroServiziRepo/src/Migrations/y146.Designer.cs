@@ -14,5 +14,9 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
     [Migration("20220522163805_y146")]
     public partial class y146 : Migration
     {
+        // The steps of this migration were not kept; only its id and name are.
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
     }
 }

@@ -9,5 +9,9 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
     [Migration("20230927124917_y163")]
     public partial class y163 : Migration
     {
+        // The steps of this migration were not kept; only its id and name are.
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
     }
 }

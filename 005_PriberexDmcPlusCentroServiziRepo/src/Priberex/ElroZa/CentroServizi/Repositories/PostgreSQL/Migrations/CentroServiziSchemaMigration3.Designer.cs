@@ -4,10 +4,10 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Immutable;
 using Priberex.DddInfrastructure.Core;
-using Priberex.ElroZa.CentroServizi.Domain.Model.Aggregates;
-using Priberex.ElroZa.CentroServizi.Domain.Model.Entities;
-using Priberex.ElroZa.CentroServizi.Domain.Model.ValueObjects;
-using Priberex.ElroZa.CentroServizi.Domain.QueryModel;
+using Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates;
+using Priberex.DmcPlus.CentroServizi.Domain.Model.Entities;
+using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
+using Priberex.DmcPlus.CentroServizi.Domain.QueryModel;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
@@ -15,7 +15,7 @@ using NodaTime;
 
 #nullable disable
 
-namespace Priberex.ElroZa.CentroServizi.Repositories.PostgreSQL.Migrations
+namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
 {
     public partial class CentroServiziSchemaMigration3 : Migration
     {
