@@ -11,6 +11,8 @@ using NodaTime;
 using AnagraficaClienteB2B = Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects.AnagraficaClienteB2B;
 using AnagraficaClienteB2C = Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects.AnagraficaClienteB2C;
 using ReferenteClienteB2B = Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects.ReferenteClienteB2B;
+using AnagraficaGestore = Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects.AnagraficaGestore;
+using AnagraficaPersona = Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects.AnagraficaPersona;
 
 namespace Priberex.DmcPlus.Application.Services;
 

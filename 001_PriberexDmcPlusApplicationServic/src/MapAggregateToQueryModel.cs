@@ -653,13 +653,13 @@ namespace Priberex.DmcPlus.Application.Services
                     lavoro.PneumaticiVenduti.Add(MapPneumaticoVenduto(p));
                 }
 
-                var lavoriAddizionaliMontati = scheda.PneumaticiSmontati.Where(p => p.IdLavoro == lv.Id);
+                var lavoriAddizionaliMontati = scheda.PneumaticiSmontati.Where(p => p.IdLavoro == lv.Id.ToMaybe());
                 foreach (var p in lavoriAddizionaliMontati)
                 {
                     lavoro.PneumaticiVenduti.Add(MapPneumaticoVenduto(p));
                 }
 
-                var lavoriAddizionaliInUso = scheda.PneumaticiInUso.Where(p => p.IdLavoro == lv.Id);
+                var lavoriAddizionaliInUso = scheda.PneumaticiInUso.Where(p => p.IdLavoro == lv.Id.ToMaybe());
                 foreach (var p in lavoriAddizionaliInUso)
                 {
                     lavoro.PneumaticiVenduti.Add(MapPneumaticoVenduto(p));

@@ -78,5 +78,14 @@ namespace Priberex.DmcPlus.Application.Services.CommandServices
                 throw new System.NotSupportedException();
             }
         }
+
+        public async Task EliminaAllegatoAsync(EliminaAllegatoCommand command)
+        {
+            // Deleting an unknown id does nothing; the repository removes the stored file with the
+            // record.
+            var allegato = await allegatoRepository.FindAsync(Identity.From(command.Id));
+
+            await allegato.IfHasValueDoAsync(async a => await allegatoRepository.RemoveAsync(a));
+        }
     }
 }

@@ -9,6 +9,9 @@ using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
 using Priberex.DmcPlus.CentroServizi.Domain.Repositories;
 using Microsoft.Extensions.Logging;
 using static Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates.SchedaDiLavoro;
+using CategoriaPneumatico = Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects.CategoriaPneumatico;
+using PosizionePneumatico = Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects.PosizionePneumatico;
+using PosizioneLampada = Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects.PosizioneLampada;
 
 namespace Priberex.DmcPlus.Application.Services.CommandServices
 {

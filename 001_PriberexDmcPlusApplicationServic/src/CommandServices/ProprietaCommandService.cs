@@ -1,7 +1,6 @@
 using Priberex.DddInfrastructure.Core;
 using Priberex.DddInfrastructure.Validation;
 using Priberex.DmcPlus.Application.Services.Commands;
-using Priberex.DmcPlus.Application.Services.Validation;
 using Priberex.DmcPlus.CentroServizi.Domain.Factories;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;

@@ -10,8 +10,7 @@ namespace Priberex.DmcPlus.Application.Services.CommandServices;
 public partial class SchedaDiLavoroCommandService : ISchedaDiLavoroCommandService
 {
     /// <summary>
-    /// Adds an unplanned billable job with fixed defaults to a job card of the current user's
-    /// centre.
+    /// Marks the additional jobs of a job card of the current user's centre as done or not done.
     /// </summary>
     public async Task ModificaEseguitoLavoriAddizionali(ModificaEseguitoLavoroCommand command)
     {
@@ -23,27 +22,20 @@ public partial class SchedaDiLavoroCommandService : ISchedaDiLavoroCommandServic
         Maybe<Addetto> addetto = await validator.AddettoDaUtenteCorrenteAsync(context);
         // ForceGetValue is only called inside this callback, which runs only when the context is
         // valid.
-        await context.IfIsValidAsync(() =>
+        await context.IfIsValidAsync(async () =>
         {
             SchedaDiLavoro schedaDiLavoroForzato = schedaDiLavoro.ForceGetValue();
-            const string DescrizioneDefault = "Lavoro non dichiarato preventivamente";
-            Maybe<Ponte> ponte = Maybe<Ponte>.Nothing;
-            Maybe<Addetto> addettoLavoro = Maybe<Addetto>.Nothing;
 
-            // A missing quantity becomes 1, so a command with only Costo = 50 adds one item at 50.
-            // Description and type entry (code 0) share the same fixed text. The unit is none, and
-            // no worker or lift is assigned.
-            schedaDiLavoroForzato.AggiungiLavoroFatturabile(
-                Quantita.FromNullable(command.QuantitaLavori) ?? Quantita.FromDecimalValue(1),
-                Descrizione.Init().ValorizzaWith(DescrizioneDefault),
-                Importo.FromNullable(command.Costo),
-                UnitaDiMisura.Nessuna,
-                addettoLavoro,
-                ponte,
-                TipoDictionaryEntry.Init().ValorizzaWith(0, DescrizioneDefault),
-                addetto.ForceGetValue()
-            );
-            return Task.CompletedTask;
+            foreach (var id in command.Ids)
+            {
+                // As for the planned jobs, the job's assigned worker is credited, else the current
+                // user's worker.
+                var idAddetto = schedaDiLavoroForzato.LavoriAddizionali.FirstOrDefault(x => x.Id == Identity.From(id))?.IdAddettoAssegnato ?? new Nothing<Identity>();
+                var ad = await idAddetto.BindAsync(x => this.addettoRepository.AddettoCentroPerIdAsync(x, centro.ForceGetValue()));
+
+                schedaDiLavoroForzato.VariaStatoEseguitoLavoroAddizionale(Identity.From(id), command.Eseguito, ad.Else(addetto.ForceGetValue()));
+            }
+            await schedaDiLavoroRepository.SaveAsync(schedaDiLavoroForzato);
         });
     }
     

@@ -13,6 +13,7 @@ using Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
 using Priberex.DmcPlus.CentroServizi.Domain.Repositories;
 using Priberex.DmcPlus.Infrastructure.Security;
+using CategoriaPneumatico = Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects.CategoriaPneumatico;
 
 namespace Priberex.DmcPlus.Application.Services.CommandServices;
 

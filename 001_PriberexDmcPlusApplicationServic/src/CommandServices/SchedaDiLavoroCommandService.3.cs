@@ -19,9 +19,12 @@ using SchedaDiLavoro = Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates.Sc
 using Priberex.DmcPlus.CentroServizi.Contracts.QueryModels;
 using Priberex.DmcPlus.CentroServizi.Domain.Queries;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates;
-using Priberex.DmcPlus.Application.Services.DtoModels;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.Entities;
-using Priberex.DmcPlus.CentroServizi.Domain.Specifications;
+using CategoriaPneumatico = Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects.CategoriaPneumatico;
+using PosizionePneumatico = Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects.PosizionePneumatico;
+using PneumaticoInDeposito = Priberex.DmcPlus.CentroServizi.Contracts.QueryModels.PneumaticoInDeposito;
+using PneumaticoInUso = Priberex.DmcPlus.CentroServizi.Contracts.QueryModels.PneumaticoInUso;
+using PneumaticoBase = Priberex.DmcPlus.CentroServizi.Contracts.QueryModels.PneumaticoBase;
 
 namespace Priberex.DmcPlus.Application.Services.CommandServices
 {

@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using Priberex.DddInfrastructure.Core;
 using Priberex.DddInfrastructure.Validation;
 using Priberex.DmcPlus.Application.Services.Commands;
-using Priberex.DmcPlus.CentroServizi.Contracts.Commands;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
 using Priberex.DmcPlus.CentroServizi.Domain.Repositories;

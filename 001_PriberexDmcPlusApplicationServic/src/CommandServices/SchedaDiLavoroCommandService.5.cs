@@ -14,14 +14,8 @@ using Priberex.DmcPlus.CentroServizi.Domain.Services;
 /// Each operation validates its inputs in one context and changes and saves the order only when
 /// that context is valid.
 /// </summary>
-public class SchedaDiLavoroCommandService : ISchedaDiLavoroCommandService
+public partial class SchedaDiLavoroCommandService : ISchedaDiLavoroCommandService
 {
-    private readonly DmcApplicationServiceValidator validator;
-    private readonly CentroServizi.Domain.Repositories.ISchedaDiLavoroRepository schedaDiLavoroRepository;
-    private readonly IVeicoloCommandService veicoloCommandService;
-    private readonly CentroServizi.Domain.Factories.ILavoroFactory lavoroFactory;
-    private readonly IConfigurazioneSistemaQuery configurazioneSistemaQuery;
-
     public async Task SpostaSchedDiLavoroInVeicoliTerminatiAsync(SpostaSchedaDiLavoroInVeicoliTerminatiCommand command)
     {
         using var context = this.validator.CreateContext();

@@ -1,11 +1,8 @@
 using Priberex.DddInfrastructure.Core;
 using Priberex.DddInfrastructure.Validation;
 using Priberex.DmcPlus.Application.Services.Commands;
-using Priberex.DmcPlus.CentroServizi.Contracts.Enums;
-using Priberex.DmcPlus.CentroServizi.Contracts.InputTypes;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.Entities;
-using Priberex.DmcPlus.CentroServizi.Domain.Model.Services;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
 using Priberex.DmcPlus.CentroServizi.Domain.Repositories;
 using NodaTime;

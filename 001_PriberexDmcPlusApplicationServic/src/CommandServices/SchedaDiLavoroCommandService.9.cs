@@ -2,7 +2,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Priberex.DddInfrastructure.Core;
 using Priberex.DmcPlus.Application.Services.Commands;
-using Priberex.DmcPlus.CentroServizi.Contracts.ApplicationServices;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
 
@@ -63,44 +62,9 @@ public partial class SchedaDiLavoroCommandService : ISchedaDiLavoroCommandServic
     }
 
     /// <inheritdoc />
-    public async Task ModificaEseguitoLavori(ModificaEseguitoLavoroCommand command)
-    {
-        using var context = this.validator.CreateContext();
-        var centro = await this.validator.CentroDaUtenteCorrenteAsync(context);
-        // Unlike tyre handling, the sheet is found by its UuId instead of its numeric id.
-        var schedaDiLavoro = await centro.BindAsync(async c => await this.validator.SchedaDiLavoroDaUuIdECentroAsync(context, command.UuIdSchedaDiLavoro, c));
-        var addetto = await this.validator.AddettoDaUtenteCorrenteAsync(context);
-        await context.IfIsValidAsync(async () =>
-        {
-            var eventiSchedaLavoro = schedaDiLavoro.ForceGetValue();
-            eventiSchedaLavoro.ModificaEseguitiLavori(
-                command.Lavori.Select(l =>
-                    (Identity.From(l.IdLavoro), l.NumeroProgressivoLavoro, Identity.From(l.IdLavoroLavorazione), l.DescrizioneLavoroLavorazione, l.DescrizioneEseguito,
-                     l.IdRicambio != null ? Identity.From(l.IdRicambio.Value) : new Nothing<Identity>(), l.CodiceARicambio,
-                     l.DescrizioneARicambio, l.QuantitaAggiuntiva, l.NaturaMotivazioneAggiunta, l.NotaMotivazioneAggiunta, l.NaturaSostituzione, l.NotaSostituzione)),
-                addetto.ForceGetValue());
-            await this.schedaDiLavoroRepository.SaveAsync(eventiSchedaLavoro);
-        });
-    }
+    public Task ModificaEseguitoLavori(ModificaEseguitoLavoroCommand command) => ModificaEseguitoLavoroAsync(command);
 
     /// <inheritdoc />
-    public async Task ModificaEseguitoLavoriAggiuntiDaTecnico(
-        ModificaEseguitoLavoroCommand command)
-    {
-        using var context = this.validator.CreateContext();
-        var centro = await this.validator.CentroDaUtenteCorrenteAsync(context);
-        var schedaDiLavoro = await centro.BindAsync(async c => await this.validator.SchedaDiLavoroDaUuIdECentroAsync(context, command.UuIdSchedaDiLavoro, c));
-        var addetto = await this.validator.AddettoDaUtenteCorrenteAsync(context);
-        await context.IfIsValidAsync(async () =>
-        {
-            var eventiSchedaLavoro = schedaDiLavoro.ForceGetValue();
-            eventiSchedaLavoro.ModificaEseguitiLavoriAggiuntiDaTecnico(
-                command.Lavori.Select(l =>
-                    (Identity.From(l.IdLavoro), l.NumeroProgressivoLavoro, Identity.From(l.IdLavoroLavorazione), l.DescrizioneLavoroLavorazione,
-                        l.DescrizioneEseguito, l.IdRicambio != null ? Identity.From(l.IdRicambio.Value) : new Nothing<Identity>(), l.CodiceARicambio, l.DescrizioneARicambio, l.QuantitaAggiuntiva,
-                        l.NaturaMotivazioneAggiunta, l.NotaMotivazioneAggiunta, l.NaturaSostituzione, l.NotaSostituzione)),
-                addetto.ForceGetValue());
-            await this.schedaDiLavoroRepository.SaveAsync(eventiSchedaLavoro);
-        });
-    }
+    public Task ModificaEseguitoLavoriAggiuntiDaTecnico(
+        ModificaEseguitoLavoroCommand command) => ModificaEseguitoLavoroAggiuntoDaTecnicoAsync(command);
 }

@@ -12,7 +12,7 @@ using Priberex.DmcPlus.Infrastructure.Security;
 using System.Text.Json;
 using Priberex.DmcPlus.Application.Services.ImageService;
 using NodaTime;
-using Lavoro = Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates.Lavoro;
+using Lavoro = Priberex.DmcPlus.CentroServizi.Domain.Model.Entities.Lavoro;
 
 namespace Priberex.DmcPlus.Application.Services.CommandServices;
 

@@ -89,5 +89,17 @@ namespace Priberex.DmcPlus.Application.Services.CommandServices
                 await utenteRepository.SaveAsync(utenteAggiornato);
             });
         }
+
+        public async Task EliminaUtenteAsync(EliminaUtenteCommand command)
+        {
+            using var context = validator.CreateContext();
+            // An unknown id is recorded in the context (DMCAS-42) and nothing is deleted.
+            var utente = await validator.UtentePerIdAsync(context, Identity.From(command.Id));
+
+            await context.IfIsValidAsync(async () =>
+            {
+                await utenteRepository.RemoveAsync(utente.ForceGetValue());
+            });
+        }
     }
 }

@@ -61,7 +61,7 @@ namespace Priberex.DmcPlus.Application.Services.CommandServices
                 command.Cliente?.DmcId,
                 command.Cliente?.CrmId,
                 command.Cliente?.ErpId,
-                required: false);
+                includeSoftDelete: false);
 
             this.validator.ControlloChiavi(context, command.Identificativo.DmcId, command.Identificativo.CrmId, command.Identificativo.ErpId);
             var veicolo = await this.validator.FindOrDefaultVeicoloFormContextAsync(
@@ -70,7 +70,7 @@ namespace Priberex.DmcPlus.Application.Services.CommandServices
                 command.Identificativo.DmcId,
                 command.Identificativo.CrmId,
                 command.Identificativo.ErpId,
-                required: false);
+                includeSoftDelete: false);
 
             // The version check runs only when a vehicle was found by its identifiers. With no
             // match the result is provisionally Aggiornamento, and it is overwritten below by

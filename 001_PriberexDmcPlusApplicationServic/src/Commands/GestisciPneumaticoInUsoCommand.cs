@@ -1,4 +1,3 @@
-using Priberex.DmcPlus.CentroServizi.Domain.Aggregates.SchedaDiLavoroAggregate;
 
 namespace Priberex.DmcPlus.Application.Services.Commands;
 

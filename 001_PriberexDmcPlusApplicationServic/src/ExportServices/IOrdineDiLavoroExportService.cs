@@ -8,7 +8,7 @@ namespace Priberex.DmcPlus.Application.Services.ExportServices;
 /// </summary>
 public interface IOrdineDiLavoroExportService
 {
-    (bool isSuccess, byte[] Document, string ErrorMessage) ExportOrdiniDiLavoroToExcel(IEnumerable<ExportOrdineDiLavoroQueryModel> ordiniDiLavoro);
+    (bool isSuccess, byte[] Document, string FileName) ExportOrdiniDiLavoroToExcel(IEnumerable<ExportOrdineDiLavoroQueryModel> ordiniDiLavoro);
     /// <summary>
     /// Queues the export from query parameters instead of rows; the returned Task ends when
     /// queueing ends, not when the file exists.

@@ -8,7 +8,7 @@ namespace Priberex.DmcPlus.Application.Services.ExportServices;
 /// </summary>
 public interface ISchedaDiLavoroExportService
 {
-    (bool isSuccess, byte[] Document, string ErrorMessage) ExportSchedeDiLavoroToExcel(IEnumerable<ExportSchedaDiLavoroQueryModel> schedeDiLavoro, IEnumerable<ExportAddettiCentroQueryModel> tecnici,
+    (bool isSuccess, byte[] Document, string FileName) ExportSchedeDiLavoroToExcel(IEnumerable<ExportSchedaDiLavoroQueryModel> schedeDiLavoro, IEnumerable<ExportAddettiCentroQueryModel> tecnici,
         IEnumerable<ExportAddettiCentroQueryModel> accettatori);
 
     (bool isSuccess, byte[] Document) ExportSchedeDiLavoroToCsv(IEnumerable<ExportSchedaDiLavoroQueryModel> schedeDiLavoro);

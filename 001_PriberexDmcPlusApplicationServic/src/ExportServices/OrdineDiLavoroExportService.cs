@@ -30,7 +30,7 @@ namespace Priberex.DmcPlus.Application.Services.ExportServices
         /// <summary>
         /// On failure the file and name are null, so callers must check success first.
         /// </summary>
-        public (bool success, byte[] excelFile, string filename) ExportOrdiniDiLavoroToExcel(IEnumerable<ExportOrdineDiLavoroQueryModel> ordiniDiLavoro)
+        public (bool isSuccess, byte[] Document, string FileName) ExportOrdiniDiLavoroToExcel(IEnumerable<ExportOrdineDiLavoroQueryModel> ordiniDiLavoro)
         {
             var result = excelExport.Export(ordiniDiLavoro);
 

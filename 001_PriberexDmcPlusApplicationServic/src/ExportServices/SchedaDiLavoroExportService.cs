@@ -36,7 +36,7 @@ public class SchedaDiLavoroExportService : ISchedaDiLavoroExportService {
     /// up in one workbook; the first failed step returns (false, null, null) and skips the
     /// remaining sheets.
     /// </summary>
-    public (bool success, byte[] file, string filename) ExportSchedeDiLavoroToExcel(
+    public (bool isSuccess, byte[] Document, string FileName) ExportSchedeDiLavoroToExcel(
         IEnumerable<ExportSchedaDiLavoroQueryModel> schedeDiLavoro,
         IEnumerable<ExportAddettiCentroQueryModel> tecnici,
         IEnumerable<ExportAddettiCentroQueryModel> accettatori) {
@@ -75,23 +75,23 @@ public class SchedaDiLavoroExportService : ISchedaDiLavoroExportService {
         return (false, null, null);
     }
 
-    public (bool success, byte[] file) ExportSchedeDiLavoroToCsv(IEnumerable<ExportSchedaDiLavoroQueryModel> schedeDiLavoro) {
+    public (bool isSuccess, byte[] Document) ExportSchedeDiLavoroToCsv(IEnumerable<ExportSchedaDiLavoroQueryModel> schedeDiLavoro) {
         var results = WriteCsvFile(schedeDiLavoro);
         return results;
     }
 
-    public (bool success, byte[] file) ExportControlliSchedeDiLavoroToCsv(IEnumerable<ExportSchedaDiLavoroQueryModel> schedeDiLavoro) {
+    public (bool isSuccess, byte[] Document) ExportControlliSchedeDiLavoroToCsv(IEnumerable<ExportSchedaDiLavoroQueryModel> schedeDiLavoro) {
         var results = WriteCsvFile(
             schedeDiLavoro.SelectMany(x => x.Controlli).OrderBy(x => x.IdSchedaDiLavoro));
         return results;
     }
 
-    public (bool success, byte[] file) ExportTecniciToCsv(IEnumerable<ExportAddettiCentroQueryModel> tecnici) {
+    public (bool isSuccess, byte[] Document) ExportTecniciToCsv(IEnumerable<ExportAddettiCentroQueryModel> tecnici) {
         var results = WriteCsvFile(tecnici);
         return results;
     }
 
-    public (bool success, byte[] file) ExportAccettatoriToCsv(IEnumerable<ExportAddettiCentroQueryModel> accettatori) {
+    public (bool isSuccess, byte[] Document) ExportAccettatoriToCsv(IEnumerable<ExportAddettiCentroQueryModel> accettatori) {
         var results = WriteCsvFile(accettatori);
         return results;
     }

@@ -2,7 +2,6 @@ using Priberex.DddInfrastructure.Core;
 using Priberex.DddInfrastructure.Core.Queries;
 using Priberex.DmcPlus.CentroServizi.Contracts.QueryModels;
 using Priberex.DmcPlus.CentroServizi.Contracts.QueryParameters;
-using Priberex.DmcPlus.CentroServizi.Domain.Model.SharedKernel;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
 
 namespace Priberex.DmcPlus.Application.Services.QueryServices;

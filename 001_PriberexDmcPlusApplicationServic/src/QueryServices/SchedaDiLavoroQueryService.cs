@@ -126,9 +126,9 @@ namespace Priberex.DmcPlus.Application.Services.QueryServices
             Maybe<SchedaLavoroDmcQueryModel> schedaLavoroDmc = new Nothing<SchedaLavoroDmcQueryModel>();
 
             // The work order id is passed as a string because the validator's finder also accepts
-            // a part or a reference, both left null here.
-            Maybe<RiepilogoSchedaDiLavoroApiQueryModel> schedaLavoro = await validator.FindSchedaLavoroApiAsync(context, centro: new Nothing<Centro>(), id: dmcId.ToString(),
-                    parte: null, riferimento: null, includeSoftDelete: includeSoftDelete);
+            // a CRM or an ERP code, both left null here.
+            Maybe<RiepilogoSchedaDiLavoroApiQueryModel> schedaLavoro = await validator.FindSchedaLavoroApiAsync(context, centro: new Nothing<Centro>(), dmcId: dmcId.ToString(),
+                    crmId: null, erpId: null, includeSoftDelete: includeSoftDelete);
 
             await context.IfIsValidAsync(async () =>
             {
@@ -142,9 +142,9 @@ namespace Priberex.DmcPlus.Application.Services.QueryServices
                 var cliente = await validator.FindClienteFromContextAsync(
                     internalContext,
                     centro: new Nothing<Centro>(),
-                    id: scheda.IdCliente.ToString(),
-                    parte: null,
-                    riferimento: null,
+                    dmcId: scheda.IdCliente.ToString(),
+                    crmId: null,
+                    erpId: null,
                     includeSoftDelete: scheda.Cancellata);
 
                 Maybe<Veicolo> veicolo = new Nothing<Veicolo>();
@@ -155,9 +155,9 @@ namespace Priberex.DmcPlus.Application.Services.QueryServices
                     veicolo = await validator.FindOrDefaultVeicoloFormContextAsync(
                         internalContext,
                         centro: new Nothing<Centro>(),
-                        id: scheda.IdVeicolo.Value.ToString(),
-                        parte: null,
-                        riferimento: null,
+                        dmcId: scheda.IdVeicolo.Value.ToString(),
+                        crmId: null,
+                        erpId: null,
                         includeSoftDelete: scheda.Cancellata);
                 }
 
@@ -207,8 +207,8 @@ namespace Priberex.DmcPlus.Application.Services.QueryServices
             using var context = validator.CreateContext();
             Maybe<LavoriPneumaticiDmcQueryModel> lavoriPneumatici = new Nothing<LavoriPneumaticiDmcQueryModel>();
             // Unlike DatiSchedaLavoro, soft-deleted work orders are never included here.
-            Maybe<SchedaDiLavoro> schedaLavoro = await validator.FindSchedaLavoroAsync(context, centro: new Nothing<Centro>(), id: dmcId.ToString(),
-                    parte: null, riferimento: null, includeSoftDelete: false);
+            Maybe<SchedaDiLavoro> schedaLavoro = await validator.FindSchedaLavoroAsync(context, centro: new Nothing<Centro>(), dmcId: dmcId.ToString(),
+                    crmId: null, erpId: null, includeSoftDelete: false);
 
             await context.IfIsValidAsync(async () =>
             {

@@ -21,7 +21,7 @@ public class AuthenticationSecurityService : IAuthenticationSecurityService
     /// Returns null claims when authentication fails; the second element is always empty on every
     /// path.
     /// </summary>
-    public async Task<(IEnumerable<Claim> Claims, IEnumerable<CentroUtenteEsterno>)> TryAuthenticateUserAsync(
+    public async Task<(IEnumerable<Claim>, IEnumerable<CentroUtenteEsterno>)> TryAuthenticateUserAsync(
         string username, string password)
     {
         // A malformed user name is rejected before any repository lookup.

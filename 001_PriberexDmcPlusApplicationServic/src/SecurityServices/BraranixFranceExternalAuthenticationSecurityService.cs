@@ -62,7 +62,7 @@ namespace Priberex.DmcPlus.Application.Services.SecurityServices
         /// Signs the user in with their own credentials and always picks the first available
         /// centre. On any failure the claims are null and the centre list is empty, never null.
         /// </summary>
-        public async Task<(IEnumerable<Claim>? userClaims, IEnumerable<CentroUtenteEsterno>? centriDisponibili)> TryAuthenticateUserAsync(string username, string password)
+        public async Task<(IEnumerable<Claim>?, IEnumerable<CentroUtenteEsterno>?)> TryAuthenticateUserAsync(string username, string password)
         {
             try
             {
@@ -143,7 +143,7 @@ namespace Priberex.DmcPlus.Application.Services.SecurityServices
         /// user's password, so the caller must have already identified the user. An unknown or
         /// missing selected code falls back to the first centre.
         /// </summary>
-        public async Task<(IEnumerable<Claim>? userClaims, IEnumerable<CentroUtenteEsterno>? centriDisponibili)> TryGetUserClaimsAsync(string username, string? codiceCentroSelezionato = null)
+        public async Task<(IEnumerable<Claim>?, IEnumerable<CentroUtenteEsterno>?)> TryGetUserClaimsAsync(string username, string? codiceCentroSelezionato = null)
         {
             try
             {

@@ -31,7 +31,7 @@ public class ExternalAuthenticationSecurityService : IAuthenticationSecurityServ
         this.logger = logger;
     }
 
-    public async Task<(IEnumerable<Claim>? Claims, IEnumerable<CentroUtenteEsterno>? CentriUtenteEsterno)> TryAuthenticateUserAsync(string username, string password)
+    public async Task<(IEnumerable<Claim>?, IEnumerable<CentroUtenteEsterno>?)> TryAuthenticateUserAsync(string username, string password)
     {
         try
         {
@@ -136,7 +136,7 @@ public class ExternalAuthenticationSecurityService : IAuthenticationSecurityServ
     /// With no selected centre code, the first centre found is used. Unlike
     /// TryAuthenticateUserAsync, no password is sent.
     /// </summary>
-    public async Task<(IEnumerable<Claim>? Claims, IEnumerable<CentroUtenteEsterno>? CentriUtenteEsterno)> TryGetUserClaimsAsync(string username, string? codiceCentroSelezionato = null)
+    public async Task<(IEnumerable<Claim>?, IEnumerable<CentroUtenteEsterno>?)> TryGetUserClaimsAsync(string username, string? codiceCentroSelezionato = null)
     {
         try
         {

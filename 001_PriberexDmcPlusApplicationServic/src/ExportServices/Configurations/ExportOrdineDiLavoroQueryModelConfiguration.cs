@@ -15,6 +15,6 @@ internal class ExportOrdineDiLavoroQueryModelConfiguration : ConventionBasedImpo
         base.ExcludeCollection();
 
         base.OverrideProperty(x => x.DataOraAppuntamento)
-            .DateTimeFormat(x => x.ShortDatePattern + " hh:mm");
+            .DateTimeFormat(x => x.ShortDatePattern + " HH:mm");
     }
 }

@@ -14,8 +14,7 @@ internal class ExportSchedaDiLavoroQueryModelConfiguration : ConventionBasedImpo
         // to their own sheet.
         base.ExcludeCollection();
 
-        // "hh" is the 12-hour clock with no AM/PM marker, so 14:30 is written as 02:30.
         base.OverrideProperty(x => x.DataOraAppuntamento)
-            .DateTimeFormat(x => x.ShortDatePattern + " hh:mm");
+            .DateTimeFormat(x => x.ShortDatePattern + " HH:mm");
     }
 }
