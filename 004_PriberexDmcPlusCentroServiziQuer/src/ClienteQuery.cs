@@ -201,7 +201,7 @@ public class ClienteQuery: EFAggregateRootQuery<Cliente>, IClienteQuery
 	/// Returns similar clients of the same property in two lists, one per type. The client itself
 	/// is excluded only from the list of its own type.
 	/// </summary>
-	public async Task<(IEnumerable<Identity> ClientiSimiliTipoB2C, IEnumerable<Identity> ClientiSimiliTipoB2B)> ClientiSimiliPerProprietaAsync(Cliente cliente)
+	public async Task<(IEnumerable<Identity> ClientiDuplicati, IEnumerable<Identity> ClientiSimiliti)> ClientiSimiliPerProprietaAsync(Cliente cliente)
 	{
 		IQueryable<Identity> queryB2B;
 		if (cliente.Tipo == TipoCliente.B2C)

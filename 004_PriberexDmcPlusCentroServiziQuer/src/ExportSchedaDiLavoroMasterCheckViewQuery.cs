@@ -7,6 +7,7 @@ using Priberex.DmcPlus.CentroServizi.Domain.Queries;
 using Priberex.DmcPlus.CentroServizi.Domain.QueryModel;
 using Microsoft.EntityFrameworkCore;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
+using PosizionePneumatico = Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects.PosizionePneumatico;
 using NodaTime;
 using System;
 using System.Threading.Tasks;
@@ -127,7 +128,7 @@ public class ExportSchedaDiLavoroMasterCheckViewQuery : EFQuery<ExportSchedaDiLa
                 ComuneCentro = scheda.ComuneCentro,
                 ProvinciaCentro = scheda.ProvinciaCentro,
                 DataCreazione = scheda.DataCreazione.ToDateTimeUnspecified(),
-                DataOraAppuntamento = scheda.DataAppuntamento?.ToDateTimeUnspecified()?.AddHours(scheda.OraAppuntamento?.Hour ?? 0)?.AddMinutes(scheda.OraAppuntamento?.Minute ?? 0),
+                DataOraAppuntamento = scheda.DataAppuntamento?.ToDateTimeUnspecified().AddHours(scheda.OraAppuntamento?.Hour ?? 0).AddMinutes(scheda.OraAppuntamento?.Minute ?? 0),
                 DataChiusura = scheda.DataChiusura?.ToDateTimeUnspecified(),
                 TipoCliente = scheda.TipoCliente.Codice,
                 RagioneSociale = scheda.RagioneSociale,
@@ -194,7 +195,7 @@ public class ExportSchedaDiLavoroMasterCheckViewQuery : EFQuery<ExportSchedaDiLa
                         ValidatoDa = validatoDaEsitoCabina,
                         CodiceCentro = scheda.CodiceCentro.Codice,
                         Configurazione = scheda.VersioneLight ? "Light" : "Standard",
-                        DataOraAppuntamento = scheda.DataAppuntamento?.ToDateTimeUnspecified()?.AddHours(scheda.OraAppuntamento?.Hour ?? 0)?.AddMinutes(scheda.OraAppuntamento?.Minute ?? 0),
+                        DataOraAppuntamento = scheda.DataAppuntamento?.ToDateTimeUnspecified().AddHours(scheda.OraAppuntamento?.Hour ?? 0).AddMinutes(scheda.OraAppuntamento?.Minute ?? 0),
                         PrimaValidazioneDa = scheda.PrimaValidazioneDa,
                         Stato = scheda.Stato.Codice,
                         Targa = scheda.Targa.Valore,
@@ -237,7 +238,7 @@ public class ExportSchedaDiLavoroMasterCheckViewQuery : EFQuery<ExportSchedaDiLa
                             ValidatoDa = validatoDaPneumatici,
                             CodiceCentro = scheda.CodiceCentro.Codice,
                             Configurazione = scheda.VersioneLight ? "Light" : "Standard",
-                            DataOraAppuntamento = scheda.DataAppuntamento?.ToDateTimeUnspecified()?.AddHours(scheda.OraAppuntamento?.Hour ?? 0)?.AddMinutes(scheda.OraAppuntamento?.Minute ?? 0),
+                            DataOraAppuntamento = scheda.DataAppuntamento?.ToDateTimeUnspecified().AddHours(scheda.OraAppuntamento?.Hour ?? 0).AddMinutes(scheda.OraAppuntamento?.Minute ?? 0),
                             PrimaValidazioneDa = scheda.PrimaValidazioneDa,
                             Stato = scheda.Stato.Codice,
                             Targa = scheda.Targa.Valore,
@@ -266,7 +267,7 @@ public class ExportSchedaDiLavoroMasterCheckViewQuery : EFQuery<ExportSchedaDiLa
                             ValidatoDa = validatoDaLampade,
                             CodiceCentro = scheda.CodiceCentro.Codice,
                             Configurazione = scheda.VersioneLight ? "Light" : "Standard",
-                            DataOraAppuntamento = scheda.DataAppuntamento?.ToDateTimeUnspecified()?.AddHours(scheda.OraAppuntamento?.Hour ?? 0)?.AddMinutes(scheda.OraAppuntamento?.Minute ?? 0),
+                            DataOraAppuntamento = scheda.DataAppuntamento?.ToDateTimeUnspecified().AddHours(scheda.OraAppuntamento?.Hour ?? 0).AddMinutes(scheda.OraAppuntamento?.Minute ?? 0),
                             PrimaValidazioneDa = scheda.PrimaValidazioneDa,
                             Stato = scheda.Stato.Codice,
                             Targa = scheda.Targa.Valore,
@@ -310,7 +311,7 @@ public class ExportSchedaDiLavoroMasterCheckViewQuery : EFQuery<ExportSchedaDiLa
                             ValidatoDa = validatoDaDiscoFrenoDaAnteriore,
                             CodiceCentro = scheda.CodiceCentro.Codice,
                             Configurazione = scheda.VersioneLight ? "Light" : "Standard",
-                            DataOraAppuntamento = scheda.DataAppuntamento?.ToDateTimeUnspecified()?.AddHours(scheda.OraAppuntamento?.Hour ?? 0)?.AddMinutes(scheda.OraAppuntamento?.Minute ?? 0),
+                            DataOraAppuntamento = scheda.DataAppuntamento?.ToDateTimeUnspecified().AddHours(scheda.OraAppuntamento?.Hour ?? 0).AddMinutes(scheda.OraAppuntamento?.Minute ?? 0),
                             PrimaValidazioneDa = scheda.PrimaValidazioneDa,
                             Stato = scheda.Stato.Codice,
                             Targa = scheda.Targa.Valore,
@@ -342,7 +343,7 @@ public class ExportSchedaDiLavoroMasterCheckViewQuery : EFQuery<ExportSchedaDiLa
                             ValidatoDa = validatoDaPastigliaFrenoDaAnteriore,
                             CodiceCentro = scheda.CodiceCentro.Codice,
                             Configurazione = scheda.VersioneLight ? "Light" : "Standard",
-                            DataOraAppuntamento = scheda.DataAppuntamento?.ToDateTimeUnspecified()?.AddHours(scheda.OraAppuntamento?.Hour ?? 0)?.AddMinutes(scheda.OraAppuntamento?.Minute ?? 0),
+                            DataOraAppuntamento = scheda.DataAppuntamento?.ToDateTimeUnspecified().AddHours(scheda.OraAppuntamento?.Hour ?? 0).AddMinutes(scheda.OraAppuntamento?.Minute ?? 0),
                             PrimaValidazioneDa = scheda.PrimaValidazioneDa,
                             Stato = scheda.Stato.Codice,
                             Targa = scheda.Targa.Valore,
@@ -376,7 +377,7 @@ public class ExportSchedaDiLavoroMasterCheckViewQuery : EFQuery<ExportSchedaDiLa
                             ValidatoDa = validatoDaDiscoFrenoDaPosteriori,
                             CodiceCentro = scheda.CodiceCentro.Codice,
                             Configurazione = scheda.VersioneLight ? "Light" : "Standard",
-                            DataOraAppuntamento = scheda.DataAppuntamento?.ToDateTimeUnspecified()?.AddHours(scheda.OraAppuntamento?.Hour ?? 0)?.AddMinutes(scheda.OraAppuntamento?.Minute ?? 0),
+                            DataOraAppuntamento = scheda.DataAppuntamento?.ToDateTimeUnspecified().AddHours(scheda.OraAppuntamento?.Hour ?? 0).AddMinutes(scheda.OraAppuntamento?.Minute ?? 0),
                             PrimaValidazioneDa = scheda.PrimaValidazioneDa,
                             Stato = scheda.Stato.Codice,
                             Targa = scheda.Targa.Valore,
@@ -406,7 +407,7 @@ public class ExportSchedaDiLavoroMasterCheckViewQuery : EFQuery<ExportSchedaDiLa
                             ValidatoDa = validatoDaPastigliaFrenoDaPosteriori,
                             CodiceCentro = scheda.CodiceCentro.Codice,
                             Configurazione = scheda.VersioneLight ? "Light" : "Standard",
-                            DataOraAppuntamento = scheda.DataAppuntamento?.ToDateTimeUnspecified()?.AddHours(scheda.OraAppuntamento?.Hour ?? 0)?.AddMinutes(scheda.OraAppuntamento?.Minute ?? 0),
+                            DataOraAppuntamento = scheda.DataAppuntamento?.ToDateTimeUnspecified().AddHours(scheda.OraAppuntamento?.Hour ?? 0).AddMinutes(scheda.OraAppuntamento?.Minute ?? 0),
                             PrimaValidazioneDa = scheda.PrimaValidazioneDa,
                             Stato = scheda.Stato.Codice,
                             Targa = scheda.Targa.Valore,

@@ -4,17 +4,11 @@ using System.Linq;
 using System.Threading.Tasks;
 using Priberex.DddInfrastructure.Core;
 using Priberex.DddInfrastructure.EF;
-using Priberex.DmcPlus.CentroServizi.Domain.Extensions.Queries;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates;
-using Priberex.DmcPlus.CentroServizi.Domain.Model.Arts.Aggregates;
-using Priberex.DmcPlus.CentroServizi.Domain.Model.Enums;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
 using Priberex.DmcPlus.CentroServizi.Domain.Queries;
 using Priberex.DmcPlus.CentroServizi.Domain.QueryModel;
 using Priberex.DmcPlus.CentroServizi.Domain.Services;
-using Priberex.DmcPlus.CentroServizi.Infrastructure.Queries.PostgreSQL;
-using Priberex.DmcPlus.CentroServizi.Queries.Services;
-using Priberex.DmcPlus.Infrastructure.Services.Services;
 using Microsoft.EntityFrameworkCore;
 using NodaTime;
 
@@ -22,6 +16,36 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
 {
     public partial class MasterCheckQuery : EFAggregateRootQuery<MasterCheck>, IMasterCheckQuery
     {
+        /// <summary>
+        /// Drops the data of the previous call, then loads it again through LoadData for this work
+        /// order, so each public call reads only its own work order.
+        /// </summary>
+        private Task<bool> InitBaseComponents(Identity idSchedaDiLavoro, bool useFullScheda = false, bool addVeicolo = false)
+        {
+            this.schedaDiLavoroFull = null;
+            this.schedaDiLavoro = null;
+            this.masterCheck = null;
+            this.dettaglioVeicolo = null;
+            return this.LoadData(idSchedaDiLavoro, useFullScheda, addVeicolo);
+        }
+
+        /// <summary>
+        /// The full work order is used for the tyre positions only when GetPosizione asks for it.
+        /// </summary>
+        private readonly bool useNewFlow = false;
+
+        /// <summary>
+        /// Tyre positions of the loaded vehicle; null until its detail is loaded.
+        /// </summary>
+        private VeicoloAttrezzatura veicoloAttrezzatura =>
+            this.dettaglioVeicolo == null ? null : new VeicoloAttrezzatura(TipoVeicolo.ParseCodice(this.dettaglioVeicolo.Tipo));
+
+        /// <summary>
+        /// Tyres of the light work order, in use ("I") and removed ("S"); empty until it is loaded.
+        /// </summary>
+        private IEnumerable<MasterCheckSchedaDiLavoroPneumaticoViewModel> ListPneumatici =>
+            this.schedaDiLavoro?.Pneumatici ?? Enumerable.Empty<MasterCheckSchedaDiLavoroPneumaticoViewModel>();
+
         /// <summary>
         /// Each cached field is fetched only while it is still null, so repeated calls reuse
         /// earlier results even with a different id. Returns true only when a job sheet of either

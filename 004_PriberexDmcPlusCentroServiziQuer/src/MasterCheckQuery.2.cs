@@ -8,7 +8,6 @@ using Priberex.DmcPlus.CentroServizi.Domain;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates;
 using Priberex.DmcPlus.CentroServizi.Domain.Queries;
 using Priberex.DmcPlus.CentroServizi.Domain.QueryModel;
-using Literal = Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates.Literal;
 
 namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
 {

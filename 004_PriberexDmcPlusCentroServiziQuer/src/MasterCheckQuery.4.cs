@@ -7,14 +7,11 @@ using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
 using Priberex.DmcPlus.CentroServizi.Domain.Queries;
 using Microsoft.EntityFrameworkCore;
 using Priberex.DmcPlus.CentroServizi.Domain.QueryModel;
-using Priberex.DmcPlus.Infrastructure.Services.Core.QueryableExtensions;
-using Controllo = Priberex.DmcPlus.CentroServizi.Domain.ValueObjects.Controllo;
-using ModelloEsitoNegativoControlloCustom = Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects.ModelloEsitoNegativoControlloCustom;
-using ModelloValoreControlloCustom = Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects.ModelloValoreControlloCustom;
-using ModelloVisualizzazioneControlloCustom = Priberex.DmcPlus.CentroServizi.Domain.ValueObjects.ModelloVisualizzazioneControlloCustom;
-using ModelloCategoriaControlloCustom = Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects.ModelloCategoriaControlloCustom;
 using System.Linq.Expressions;
-using EsitoControllo = Priberex.DmcPlus.CentroServizi.Domain.ValueObjects.EsitoControllo;
+using PosizionePneumatico = Priberex.DmcPlus.CentroServizi.Contracts.QueryModels.PosizionePneumatico;
+using PosizionePneumaticoControllo = Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects.PosizionePneumatico;
+using PosizioneLampada = Priberex.DmcPlus.CentroServizi.Contracts.QueryModels.PosizioneLampada;
+using PosizioneLampadaControllo = Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects.PosizioneLampada;
 
 namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL;
 
@@ -64,23 +61,23 @@ public partial class
                     controlloMasterCheckQueryModel.ModelloEsitoNegativo = c.ModelloEsitoNegativo.Match(
                         modello => new ModelloEsitoNegativoControlloCustomMasterCheckQueryModel
                         {
-                            Tipo = modello.Tipo.Codice,
-                            Valori = modello.Valori.Select(v => v.Codice).ToList()
+                            TipoSceltaMotivazioni = TipoSceltaMotivazioniLookUp.Parse(modello.TipoSceltaMotivazioni.Codice),
+                            Motivazioni = modello.MotivazioniEsitoNegativo.Select(v => v.Testo).ToList()
                         },
                         () => null);
                     controlloMasterCheckQueryModel.ModelloValore = c.ModelloValore.Match(
                         modello => new ValoreModelloControlloMasterCheckQueryModel
                         {
-                            Tipo = modello.Tipo.Codice,
-                            Valori = modello.Valori.Select(v => v.Codice).ToList()
+                            ValoreRichiesto = modello.ValoreRichiesto,
+                            Controlli = modello.Controlli.Select(v => new ControlloValoreModelloControlloMasterCheckQueryModel { Tipo = TipoControlloValoreModelloControlloMasterCheckQeryModelLookUp.Parse(v.Tipo.Codice) }).ToList()
                         },
                         () => null);
                     // A null Esito means the check has no recorded outcome yet.
                     controlloMasterCheckQueryModel.Esito = c.Esito.Match(
                         esito => new EsitoControlloMasterCheckQueryModel
                         {
-                            Codice = esito.Codice,
-                            Note = esito.Note
+                            TipoEsito = TipoEsitoControlloMasterCheckQueryModelLookUp.Parse(esito.Tipo.Codice),
+                            Valore = esito.EsitoValore.Match(e => e.Valore.Match(s => s, () => default(string)), () => default(string))
                         },
                         () => null);
                     break;
@@ -103,12 +100,12 @@ public partial class
                         // Only tyres still mounted are considered here. The first one recorded at
                         // the position wins, and any duplicates are ignored.
                         var pneumatico = scheda.Pneumatici
-                            .Where(p => !p.Smontato)
-                            .FirstOrDefault(p => p.Posizione == (i == 0 ? PosizionePneumatico.AnterioreSinistro : PosizionePneumatico.AnterioreDestro));
+                            .Where(p => p.Tipo != "S")
+                            .FirstOrDefault(p => p.Posizione == (i == 0 ? PosizionePneumaticoControllo.AnterioreSinistro : PosizionePneumaticoControllo.AnterioreDestro));
                         // A saved result is linked to the tyre by id, not by position. With no
                         // tyre at the position the result stays null even if results exist.
                         var controllo = mc.ControlloPneumatici.ControlliPneumaticiInUso
-                            .FirstOrDefault(cp => pneumatico != null && cp.IdPneumatico == pneumatico.Id.Value);
+                            .FirstOrDefault(cp => pneumatico != null && cp.IdPneumatico == pneumatico.Id);
                         // Guid.Empty marks a slot with no tyre on the job sheet, so the screen
                         // must not treat it as a real id.
                         controlloPneumatico.IdPneumatico = pneumatico != null ? pneumatico.Id.Value : Guid.Empty;
@@ -142,10 +139,10 @@ public partial class
                         controlloPneumatico.TipoPneumatico = TipoPneumatico.InUso;
                         controlloPneumatico.Posizione = i % 2 == 0 ? PosizionePneumatico.PosterioreSinistro : PosizionePneumatico.PosterioreDestro;
                         var pneumatico = scheda.Pneumatici
-                            .Where(p => !p.Smontato)
-                            .FirstOrDefault(p => p.Posizione == (i % 2 == 0 ? PosizionePneumatico.PosterioreSinistro : PosizionePneumatico.PosterioreDestro));
+                            .Where(p => p.Tipo != "S")
+                            .FirstOrDefault(p => p.Posizione == (i % 2 == 0 ? PosizionePneumaticoControllo.PosterioreSinistro : PosizionePneumaticoControllo.PosterioreDestro));
                         var controllo = mc.ControlloPneumatici.ControlliPneumaticiInUso
-                            .FirstOrDefault(cp => pneumatico != null && cp.IdPneumatico == pneumatico.Id.Value);
+                            .FirstOrDefault(cp => pneumatico != null && cp.IdPneumatico == pneumatico.Id);
                         controlloPneumatico.IdPneumatico = pneumatico != null ? pneumatico.Id.Value : Guid.Empty;
                         controlloPneumatico.Controlli.Add(CreateControlloNuovo(pneumaticiInSolaLettura, pneumatico?.Nuovo ?? false));
                         controlloPneumatico.Controlli.Add(CreateControlloCategoria(pneumaticiInSolaLettura, pneumatico));
@@ -170,8 +167,8 @@ public partial class
                         controlloPneumatico.TipoPneumatico = TipoPneumatico.Smontato;
                         controlloPneumatico.Posizione = i == 0 ? PosizionePneumatico.AnterioreSinistro : PosizionePneumatico.AnterioreDestro;
                         var pneumaticiSmontati = scheda.Pneumatici
-                            .Where(p => p.Smontato)
-                            .Where(p => p.Posizione == (i == 0 ? PosizionePneumatico.AnterioreSinistro : PosizionePneumatico.AnterioreDestro));
+                            .Where(p => p.Tipo == "S")
+                            .Where(p => p.Posizione == (i == 0 ? PosizionePneumaticoControllo.AnterioreSinistro : PosizionePneumaticoControllo.AnterioreDestro));
                         // Several removed tyres can share a position. The tyre with the most
                         // destination details filled in is preferred: destination, rim type and
                         // location first, then fewer. The last fallback takes any tyre with an Id.
@@ -182,7 +179,7 @@ public partial class
                         // Removed tyres look up their saved results in their own list, separate
                         // from the mounted ones.
                         var controllo = mc.ControlloPneumatici.ControlliPneumaticiSmontati
-                            .FirstOrDefault(cp => pneumatico != null && cp.IdPneumatico == pneumatico.Id.Value);
+                            .FirstOrDefault(cp => pneumatico != null && cp.IdPneumatico == pneumatico.Id);
                         controlloPneumatico.IdPneumatico = pneumatico != null ? pneumatico.Id.Value : Guid.Empty;
                         // The "new" flag is always false for a removed tyre, whatever the job
                         // sheet records.
@@ -214,14 +211,14 @@ public partial class
                         // Same parity rule as the mounted rear loop, with the same best-filled
                         // preference as the removed front loop.
                         var pneumaticiSmontati = scheda.Pneumatici
-                            .Where(p => p.Smontato)
-                            .Where(p => p.Posizione == (i % 2 == 0 ? PosizionePneumatico.PosterioreSinistro : PosizionePneumatico.PosterioreDestro));
+                            .Where(p => p.Tipo == "S")
+                            .Where(p => p.Posizione == (i % 2 == 0 ? PosizionePneumaticoControllo.PosterioreSinistro : PosizionePneumaticoControllo.PosterioreDestro));
                         var pneumatico = pneumaticiSmontati.FirstOrDefault(p => p.Destinazione != null && p.TipoCerchio != null && p.Ubicazione != null)
                             ?? pneumaticiSmontati.FirstOrDefault(p => p.Destinazione != null && p.TipoCerchio != null)
                             ?? pneumaticiSmontati.FirstOrDefault(p => p.Destinazione != null)
                             ?? pneumaticiSmontati.FirstOrDefault(p => p.Id != null);
                         var controllo = mc.ControlloPneumatici.ControlliPneumaticiSmontati
-                            .FirstOrDefault(cp => pneumatico != null && cp.IdPneumatico == pneumatico.Id.Value);
+                            .FirstOrDefault(cp => pneumatico != null && cp.IdPneumatico == pneumatico.Id);
                         controlloPneumatico.IdPneumatico = pneumatico != null ? pneumatico.Id.Value : Guid.Empty;
                         controlloPneumatico.Controlli.Add(CreateControlloNuovo(pneumaticiInSolaLettura, false));
                         controlloPneumatico.Controlli.Add(CreateControlloCategoria(pneumaticiInSolaLettura, pneumatico));
@@ -255,7 +252,7 @@ public partial class
                         var controlloFreno = new ControlloFrenoQueryModel();
                         controlloFreno.Posizione = i == 0 ? PosizionePneumatico.AnterioreSinistro : PosizionePneumatico.AnterioreDestro;
                         var controllo = mc.ControlloFreni.ControlliFreni
-                            .FirstOrDefault(f => f.Posizione == (i == 0 ? PosizionePneumatico.AnterioreSinistro : PosizionePneumatico.AnterioreDestro));
+                            .FirstOrDefault(f => f.PosizionePneumatico == (i == 0 ? PosizionePneumaticoControllo.AnterioreSinistro : PosizionePneumaticoControllo.AnterioreDestro));
                         controlloFreno.Controlli.Add(CreateControlloInSostituzione(controllo));
                         controlloFreno.Controlli.Add(CreateControlloDiscoFreno(controllo));
                         // The pad field is built with false in both loops, so front and rear pads
@@ -271,7 +268,7 @@ public partial class
                         var controlloFreno = new ControlloFrenoQueryModel();
                         controlloFreno.Posizione = i == 0 ? PosizionePneumatico.PosterioreSinistro : PosizionePneumatico.PosterioreDestro;
                         var controllo = mc.ControlloFreni.ControlliFreni
-                            .FirstOrDefault(f => f.Posizione == (i == 0 ? PosizionePneumatico.PosterioreSinistro : PosizionePneumatico.PosterioreDestro));
+                            .FirstOrDefault(f => f.PosizionePneumatico == (i == 0 ? PosizionePneumaticoControllo.PosterioreSinistro : PosizionePneumaticoControllo.PosterioreDestro));
                         controlloFreno.Controlli.Add(CreateControlloInSostituzione(controllo));
                         controlloFreno.Controlli.Add(CreateControlloATamburo(controllo));
                         controlloFreno.Controlli.Add(CreateControlloDiscoFreno(controllo));
@@ -292,7 +289,7 @@ public partial class
                         var controlloLampade = new ControlloLampadeQueryModel();
                         controlloLampade.Posizione = i == 0 ? PosizioneLampada.AnterioreSinistra : PosizioneLampada.AnterioreDestra;
                         var lampada = mc.ControlloLampade.Lampade
-                            .FirstOrDefault(l => l.Posizione == (i == 0 ? PosizioneLampada.AnterioreSinistra : PosizioneLampada.AnterioreDestra));
+                            .FirstOrDefault(l => l.Posizione == (i == 0 ? PosizioneLampadaControllo.AnterioreSinistro : PosizioneLampadaControllo.AnterioreDestro));
                         // The string key names the lamp within its position. Rear lamps use
                         // "IndicazioneDiDirezione" while front lamps use "IndicatoreDiDirezione",
                         // so the keys differ even though the label text is shared.
@@ -312,7 +309,7 @@ public partial class
                         var controlloLampade = new ControlloLampadeQueryModel();
                         controlloLampade.Posizione = i == 0 ? PosizioneLampada.LateraleSinistra : PosizioneLampada.LateraleDestra;
                         var lampada = mc.ControlloLampade.Lampade
-                            .FirstOrDefault(l => l.Posizione == (i == 0 ? PosizioneLampada.LateraleSinistra : PosizioneLampada.LateraleDestra));
+                            .FirstOrDefault(l => l.Posizione == (i == 0 ? PosizioneLampadaControllo.LateraleSinistro : PosizioneLampadaControllo.LateraleDestro));
                         controlloLampade.Controlli.Add(CreateControlloLampada(lampada, "DirezioneLaterale", Resources.MasterCheckQuery.DirezioneLaterale));
                         controlloLampade.Controlli.Add(CreateControlloLampada(lampada, "Altro", Resources.MasterCheckQuery.Altro));
                         controlloMasterCheckQueryModel.Lampade.Add(controlloLampade);
@@ -323,7 +320,7 @@ public partial class
                         var controlloLampade = new ControlloLampadeQueryModel();
                         controlloLampade.Posizione = i == 0 ? PosizioneLampada.PosterioreSinistra : PosizioneLampada.PosterioreDestra;
                         var lampada = mc.ControlloLampade.Lampade
-                            .FirstOrDefault(l => l.Posizione == (i == 0 ? PosizioneLampada.PosterioreSinistra : PosizioneLampada.PosterioreDestra));
+                            .FirstOrDefault(l => l.Posizione == (i == 0 ? PosizioneLampadaControllo.PosterioreSinistro : PosizioneLampadaControllo.PosterioreDestro));
                         controlloLampade.Controlli.Add(CreateControlloLampada(lampada, "Posizione", Resources.MasterCheckQuery.Posizione));
                         controlloLampade.Controlli.Add(CreateControlloLampada(lampada, "Freno", Resources.MasterCheckQuery.Freno));
                         controlloLampade.Controlli.Add(CreateControlloLampada(lampada, "Retromarcia", Resources.MasterCheckQuery.Retromarcia));
@@ -336,7 +333,7 @@ public partial class
                     // plate lamp and "other".
                     var controlloLampadeCentrali = new ControlloLampadeQueryModel();
                     var lampadaCentrale = mc.ControlloLampade.Lampade
-                        .FirstOrDefault(l => l.Posizione == PosizioneLampada.PosterioreCentrale);
+                        .FirstOrDefault(l => l.Posizione == PosizioneLampadaControllo.Centrale);
                     controlloLampadeCentrali.Posizione = PosizioneLampada.PosterioreCentrale;
                     controlloLampadeCentrali.Controlli.Add(CreateControlloLampada(lampadaCentrale, "FrenoCentrale", Resources.MasterCheckQuery.FrenoCentrale));
                     controlloLampadeCentrali.Controlli.Add(CreateControlloLampada(lampadaCentrale, "Targa", Resources.MasterCheckQuery.Targa));

@@ -10,7 +10,6 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
     using Priberex.DmcPlus.CentroServizi.Domain.Model.Entities;
     using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
     using Priberex.DmcPlus.CentroServizi.Domain.Queries;
-    using Priberex.DmcPlus.CentroServizi.Domain.SearchFilters;
     using Priberex.DmcPlus.Infrastructure.Services;
     using Microsoft.EntityFrameworkCore;
 

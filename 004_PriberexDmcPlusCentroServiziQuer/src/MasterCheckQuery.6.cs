@@ -74,18 +74,18 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
                     // Only the first tyre at this position is taken. If there is none, pneumatico
                     // is null, IdPneumatico becomes Guid.Empty, and each check is built with a
                     // null tyre.
-                    var pneumatico = schedaDiLavoro.Pneumatici.FirstOrDefault(m => m.PosizionePneumatico == GetPosizioneValueObjects(i, numeroPneumaticiAnteriori, true));
+                    var pneumatico = GetAnteriorePneumatico(i, numeroPneumaticiAnteriori);
 
                     var controlloPneumatico = new ControlloPneumaticoQueryModel
                     {
-                        TipoPneumatico = TipoPneumatico.Anteriore,
+                        TipoPneumatico = TipoPneumatico.InUso,
                         Posizione = GetPosizioneQueryModels(i, numeroPneumaticiAnteriori, true),
                         IdPneumatico = pneumatico?.Id.Value ?? Guid.Empty
                     };
 
                     // Mounted tyres read their saved results from ControlliPneumaticiInUso. A
                     // missing entry gives null to the conformity and valve checks.
-                    var controlloPneumaticoValueObject = masterCheck.ControlloPneumatici.ControlliPneumaticiInUso.FirstOrDefault(m => m.PosizionePneumatico == GetPosizioneValueObjects(i, numeroPneumaticiAnteriori, true));
+                    var controlloPneumaticoValueObject = masterCheck.ControlloPneumatici.ControlliPneumaticiInUso.FirstOrDefault(m => m.IdPneumatico == pneumatico?.Id);
                     // A missing tyre counts as not new.
                     var pneumaticoNuovo = pneumatico?.Nuovo ?? false;
 
@@ -129,16 +129,16 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
                 {
                     // This is the rear counterpart of the front loop. It uses front = false, so
                     // the rear positions are looked up.
-                    var pneumatico = schedaDiLavoro.Pneumatici.FirstOrDefault(m => m.PosizionePneumatico == GetPosizioneValueObjects(i, numeroPneumaticiPosteriori, false));
+                    var pneumatico = GetPosterioirePneumatico(i, numeroPneumaticiPosteriori);
 
                     var controlloPneumatico = new ControlloPneumaticoQueryModel
                     {
-                        TipoPneumatico = TipoPneumatico.Anteriore,
+                        TipoPneumatico = TipoPneumatico.InUso,
                         Posizione = GetPosizioneQueryModels(i, numeroPneumaticiPosteriori, false),
                         IdPneumatico = pneumatico?.Id.Value ?? Guid.Empty
                     };
 
-                    var controlloPneumaticoValueObject = masterCheck.ControlloPneumatici.ControlliPneumaticiInUso.FirstOrDefault(m => m.PosizionePneumatico == GetPosizioneValueObjects(i, numeroPneumaticiPosteriori, false));
+                    var controlloPneumaticoValueObject = masterCheck.ControlloPneumatici.ControlliPneumaticiInUso.FirstOrDefault(m => m.IdPneumatico == pneumatico?.Id);
                     var pneumaticoNuovo = pneumatico?.Nuovo ?? false;
 
                     if (!isLight)
@@ -179,12 +179,8 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
                 {
                     for (int i = 0; i < numeroPneumaticiAnteriori; i++)
                     {
-                        // A removed tyre is chosen by priority: first a tyre being sold at this
-                        // position, then one from a seasonal change, then any tyre at the
-                        // position. If none is found, the result is null.
-                        var pneumatico = schedaDiLavoro.Pneumatici.Where(m => m.Vendita && m.PosizionePneumatico == GetPosizioneValueObjects(i, numeroPneumaticiAnteriori, true)).FirstOrDefault()
-                                         ?? schedaDiLavoro.Pneumatici.Where(m => m.CambioStagionale && m.PosizionePneumatico == GetPosizioneValueObjects(i, numeroPneumaticiAnteriori, true)).FirstOrDefault()
-                                         ?? schedaDiLavoro.Pneumatici.Where(m => m.PosizionePneumatico == GetPosizioneValueObjects(i, numeroPneumaticiAnteriori, true)).FirstOrDefault();
+                        // The removed tyre at this position; null when there is none.
+                        var pneumatico = GetSteroAnteriorePneumatico(i, numeroPneumaticiAnteriori);
 
                         var controlloPneumatico = new ControlloPneumaticoQueryModel
                         {
@@ -195,7 +191,7 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
 
                         // Removed tyres read their saved results from ControlliPneumaticiSmontati,
                         // not from the in-use list.
-                        var controlloPneumaticoValueObject = masterCheck.ControlloPneumatici.ControlliPneumaticiSmontati.FirstOrDefault(m => m.PosizionePneumatico == GetPosizioneValueObjects(i, numeroPneumaticiAnteriori, true));
+                        var controlloPneumaticoValueObject = masterCheck.ControlloPneumatici.ControlliPneumaticiSmontati.FirstOrDefault(m => m.IdPneumatico == pneumatico?.Id);
 
                         // A removed tyre is never marked new, whatever its own flag says.
                         controlloPneumatico.Controlli.Add(CreateControlloNuovo(inSolaLettura, false));
@@ -212,9 +208,9 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
 
                         // Wear and conformity are always built in full mode with nuovo set to
                         // false for removed tyres.
-                        controlloPneumatico.Controlli.Add(CreateControlloUsura(pneumatico != null ? pneumatico.Usura : new Nothing<UsuraPneumatico>(), isLight: false, nuovo: false));
+                        controlloPneumatico.Controlli.Add(CreateControlloUsura(pneumatico != null ? pneumatico.Usura : new Nothing<UsuraPneumatico>(), isLight: false, isNuovo: false));
 
-                        controlloPneumatico.Controlli.Add(CreateControlloCondizioneConformita(controlloPneumaticoValueObject, nuovo: false));
+                        controlloPneumatico.Controlli.Add(CreateControlloCondizioneConformita(controlloPneumaticoValueObject, isNuovo: false));
                         
                         if (mostraValvoleElettroniche)
                         {
@@ -234,9 +230,7 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
 
                     for (int i = 0; i < numeroPneumaticiPosteriori; i++)
                     {
-                        var pneumatico = schedaDiLavoro.Pneumatici.Where(m => m.Vendita && m.PosizionePneumatico == GetPosizioneValueObjects(i, numeroPneumaticiPosteriori, false)).FirstOrDefault()
-                                         ?? schedaDiLavoro.Pneumatici.Where(m => m.CambioStagionale && m.PosizionePneumatico == GetPosizioneValueObjects(i, numeroPneumaticiPosteriori, false)).FirstOrDefault()
-                                         ?? schedaDiLavoro.Pneumatici.Where(m => m.PosizionePneumatico == GetPosizioneValueObjects(i, numeroPneumaticiPosteriori, false)).FirstOrDefault();
+                        var pneumatico = GetSteroPosterioirePneumatico(i, numeroPneumaticiPosteriori);
 
                         var controlloPneumatico = new ControlloPneumaticoQueryModel
                         {
@@ -245,7 +239,7 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
                             IdPneumatico = pneumatico?.Id.Value ?? Guid.Empty
                         };
 
-                        var controlloPneumaticoValueObject = masterCheck.ControlloPneumatici.ControlliPneumaticiSmontati.FirstOrDefault(m => m.PosizionePneumatico == GetPosizioneValueObjects(i, numeroPneumaticiPosteriori, false));
+                        var controlloPneumaticoValueObject = masterCheck.ControlloPneumatici.ControlliPneumaticiSmontati.FirstOrDefault(m => m.IdPneumatico == pneumatico?.Id);
 
                         controlloPneumatico.Controlli.Add(CreateControlloNuovo(inSolaLettura, false));
 
@@ -259,9 +253,9 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
 
                         controlloPneumatico.Controlli.Add(CreateControlloDOT(inSolaLettura, pneumatico));
 
-                        controlloPneumatico.Controlli.Add(CreateControlloUsura(pneumatico != null ? pneumatico.Usura : new Nothing<UsuraPneumatico>(), isLight: false, nuovo: false));
+                        controlloPneumatico.Controlli.Add(CreateControlloUsura(pneumatico != null ? pneumatico.Usura : new Nothing<UsuraPneumatico>(), isLight: false, isNuovo: false));
 
-                        controlloPneumatico.Controlli.Add(CreateControlloCondizioneConformita(controlloPneumaticoValueObject, nuovo: false));
+                        controlloPneumatico.Controlli.Add(CreateControlloCondizioneConformita(controlloPneumaticoValueObject, isNuovo: false));
                         
                         if (mostraValvoleElettroniche)
                         {

@@ -12,6 +12,7 @@ using Priberex.DmcPlus.CentroServizi.Domain.Queries;
 using Priberex.DmcPlus.CentroServizi.Domain.QueryModel;
 using PosizioneLampada = Priberex.DmcPlus.CentroServizi.Contracts.QueryModels.PosizioneLampada;
 using PosizioneLampadaControllo = Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects.PosizioneLampada;
+using CategoriaPneumatico = Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects.CategoriaPneumatico;
 #pragma warning disable 1591
 
 namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL

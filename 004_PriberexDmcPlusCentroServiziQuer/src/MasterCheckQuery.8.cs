@@ -6,22 +6,15 @@ using System.Text.Json;
 using Priberex.DddInfrastructure.Core;
 using Priberex.DddInfrastructure.EF;
 using Priberex.DmcPlus.CentroServizi.Contracts;
-using Priberex.DmcPlus.CentroServizi.Contracts.Commands;
 using Priberex.DmcPlus.CentroServizi.Contracts.QueryModels;
-using Priberex.DmcPlus.CentroServizi.Domain.CQRS.Model;
 using Priberex.DmcPlus.CentroServizi.Domain.Model;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates;
-using Priberex.DmcPlus.CentroServizi.Domain.Model.Query;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
-using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects.Catalogo;
-using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects.Fornitore;
 using Priberex.DmcPlus.CentroServizi.Domain.QueryModel;
 using Priberex.DmcPlus.CentroServizi.Domain.Queries;
 using Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL.Resources;
-using Priberex.DmcPlus.Infrastructure.Services.Models;
 using Microsoft.EntityFrameworkCore;
 using NodaTime;
-using IStringLocalizer = Priberex.DmcPlus.Infrastructure.Services.Interfaces.Localization.IStringLocalizer;
 using MasterCheckQueryResources = Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL.Resources.MasterCheckQuery;
 
 namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL

@@ -10,8 +10,6 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
 {
     public partial class MasterCheckQuery : EFAggregateRootQuery<MasterCheck>, IMasterCheckQuery
     {
-        private readonly IPneumaticoQuery pneumaticoQuery;
-        
         private ControlloMasterCheckQueryModel CreateControlloUsura(global::Priberex.DddInfrastructure.Core.Maybe<global::Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects.UsuraPneumatico> usura, bool isLight = false, bool isNuovo = false)
         {
             var controlloUsura = new ControlloMasterCheckQueryModel()

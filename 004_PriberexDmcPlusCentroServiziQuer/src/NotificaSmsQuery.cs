@@ -50,30 +50,30 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
                     // as local time in the server's default zone.
                     ZonedDateTime risKey = notificheInviate.First().DataInvioRichiesta.InZone(timezone);
                     datiNotificaSms.Add(new DatiNotificaSms(
-                            idSchedaDiLavoro: schedaDiLavoro.Id.Value,
-                            codiceTipoNotificaSms: configurazioneNotificaSms.TipoNotifica.Codice,
-                            descrizioneTipoNotificaSms: configurazioneNotificaSms.TipoNotifica.ToString(),
-                            usaVersioneLight: configurazioneNotificaSms.TipoNotifica.UtilizzataAncheNellaVersioneLight,
-                            inviatoOggi: true,
-                            inviabile: configurazioneNotificaSms.NumeroMassimoInviiPerSchedaDiLavoro > notificheInviate.Count(),
-                            numeroInviInTotale: notificheInviate.Count(),
-                            testoInDefault: testoDefault,
-                            dataUltimoInvioSmsUtente: risKey.LocalDateTime,
-                            inviatoAutomaticamente: notificheInviate.First().InviatoAutomaticamente));
+                            IdSchedaDiLavoro: schedaDiLavoro.Id.Value,
+                            CodiceTipoNotifica: configurazioneNotificaSms.TipoNotifica.Codice,
+                            DescrizioneTipoNotifica: configurazioneNotificaSms.TipoNotifica.ToString(),
+                            UtilizzataAncheNellaVersioneLight: configurazioneNotificaSms.TipoNotifica.UtilizzataAncheNellaVersioneLight,
+                            Inviata: true,
+                            Inviabile: configurazioneNotificaSms.NumeroMassimoInviiPerSchedaDiLavoro > notificheInviate.Count(),
+                            NumeroInvii: notificheInviate.Count(),
+                            Testo: testoDefault,
+                            UltimoInvioDataOra: risKey.LocalDateTime,
+                            UltimoInvioAutomatico: notificheInviate.First().InviatoAutomaticamente));
                 }
                 else
                 {
                     datiNotificaSms.Add(new DatiNotificaSms(
-                        idSchedaDiLavoro: schedaDiLavoro.Id.Value,
-                        codiceTipoNotificaSms: configurazioneNotificaSms.TipoNotifica.Codice,
-                        descrizioneTipoNotificaSms: configurazioneNotificaSms.TipoNotifica.ToString(),
-                        usaVersioneLight: configurazioneNotificaSms.TipoNotifica.UtilizzataAncheNellaVersioneLight,
-                        inviatoOggi: false,
-                        inviabile: configurazioneNotificaSms.NumeroMassimoInviiPerSchedaDiLavoro > 0,
-                        numeroInviInTotale: 0,
-                        testoInDefault: testoDefault,
-                        dataUltimoInvioSmsUtente: null,
-                        inviatoAutomaticamente: false));
+                        IdSchedaDiLavoro: schedaDiLavoro.Id.Value,
+                        CodiceTipoNotifica: configurazioneNotificaSms.TipoNotifica.Codice,
+                        DescrizioneTipoNotifica: configurazioneNotificaSms.TipoNotifica.ToString(),
+                        UtilizzataAncheNellaVersioneLight: configurazioneNotificaSms.TipoNotifica.UtilizzataAncheNellaVersioneLight,
+                        Inviata: false,
+                        Inviabile: configurazioneNotificaSms.NumeroMassimoInviiPerSchedaDiLavoro > 0,
+                        NumeroInvii: 0,
+                        Testo: testoDefault,
+                        UltimoInvioDataOra: null,
+                        UltimoInvioAutomatico: false));
                 }
             }
             return datiNotificaSms;

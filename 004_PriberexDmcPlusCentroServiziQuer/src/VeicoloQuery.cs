@@ -2,7 +2,6 @@ using Priberex.DddInfrastructure.Core;
 using Priberex.DddInfrastructure.EF;
 using Priberex.DmcPlus.CentroServizi.Contracts.QueryModels;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates;
-using Priberex.DmcPlus.CentroServizi.Domain.Model.Ids;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
 using Priberex.DmcPlus.CentroServizi.Domain.Queries;
 using Microsoft.EntityFrameworkCore;

@@ -60,7 +60,7 @@ namespace Priberex.DmcPlus.CentroServizi.Domain.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Esiste già un cliente con gli stessi dati nella stessa proprietà..
+        ///   Looks up a localized string similar to Esiste già un cliente con lo stesso codice CRM o ERP nel centro..
         /// </summary>
         internal static string CL_02 {
             get {

@@ -30,6 +30,14 @@ public class SchedaDiLavoroApiViewConfiguration : IEntityTypeConfiguration<Sched
         builder.Property(x => x.IdCliente)
             .HasConversion(x => x.Value, x => Identity.From(x))
             .HasColumnName("IdCliente");
+        // The CRM and ERP codes stay jsonb, as the lookups test them by JSON containment; a read
+        // gives the code itself.
+        builder.Property(x => x.CodiceCrm)
+            .HasColumnType("jsonb")
+            .HasConversion(x => x, x => JsonbSerialization.Deserialize<Maybe<CodiceEsterno>>(x!).Match(c => c.Codice, (string?)null));
+        builder.Property(x => x.CodiceErp)
+            .HasColumnType("jsonb")
+            .HasConversion(x => x, x => JsonbSerialization.Deserialize<Maybe<CodiceEsterno>>(x!).Match(c => c.Codice, (string?)null));
         // Optional vehicle, unlike IdCentro and IdCliente which are plain identity columns.
         builder.Property(x => x.IdVeicolo)
             .HasJsonbColumnType<Maybe<Identity>>();

@@ -100,7 +100,7 @@ WHERE NOT f."Deleted";
 -- Control models with the templates that use them.
 CREATE OR REPLACE VIEW "ViewGestioneModelliControlli" AS
 SELECT m."Id", m."Codice", m."Nome", m."Testo", m."Stato", m."Tipo",
-       (m."IdCentro"->>'Value')::uuid AS "IdCentro", c."CodiceCentro", m."NonModificabile",
+       (m."IdCentro"->>'Value')::uuid AS "IdCentro", COALESCE(c."CodiceCentro", '') AS "CodiceCentro", m."NonModificabile",
        cardinality(u."Ids") AS "NumeroTemplateMasterCheckUtilizzatori", u."Ids" AS "IdsTemplateMasterCheckUtilizzatori"
 FROM "ModelliControlloMasterCheck" m
 LEFT JOIN "Centri" c ON c."Id" = (m."IdCentro"->>'Value')::uuid
@@ -128,7 +128,7 @@ WHERE NOT m."Deleted";
 -- Master check templates with the centres that use them (and that use them as default).
 CREATE OR REPLACE VIEW "ViewGestioneTemplateMasterCheck" AS
 SELECT t."Id", t."Codice", t."Nome", t."Stato",
-       (t."IdCentro"->>'Value')::uuid AS "IdCentro", c."CodiceCentro",
+       (t."IdCentro"->>'Value')::uuid AS "IdCentro", COALESCE(c."CodiceCentro", '') AS "CodiceCentro",
        cardinality(u."Ids") AS "NumeroCentriUtilizzatori", u."Ids" AS "IdsCentriUtilizzatori", u."Codici" AS "CodiciCentriUtilizzatori",
        cardinality(p."Ids") AS "NumeroCentriUtilizzanoComePredefinito", p."Ids" AS "IdsCentriUtilizzanoComePredefinito"
 FROM "TemplateMasterCheck" t
@@ -185,7 +185,7 @@ WHERE NOT t."Deleted" AND NOT m."Deleted";
 -- data that the job summaries repeat.
 CREATE OR REPLACE VIEW "ViewLavoriSchedaDiLavoro" AS
 SELECT l."Id", l."TipoLavoro", s."TipoCliente", s."Id" AS "IdSchedaDiLavoro", s."NoteCliente", s."NoteInterne",
-       l."IdAddettoAssegnato", COALESCE(concat_ws(' ', a."Cognome", a."Nome"), '') AS "AddettoAssegnato",
+       l."IdAddettoAssegnato", concat_ws(' ', a."Cognome", a."Nome") AS "AddettoAssegnato",
        l."IdPonteAssegnato", COALESCE(p."Nome", '') AS "PonteAssegnato",
        l."Commento", l."Descrizione", l."Categoria", l."Quantita",
        (l."PrezzoUnitario"->'Value'->>'Value')::numeric AS "PrezzoUnitario",
@@ -194,7 +194,7 @@ SELECT l."Id", l."TipoLavoro", s."TipoCliente", s."Id" AS "IdSchedaDiLavoro", s.
        (s."Appuntamento"->'Value'->'DataRestituzione'->>'Value')::date AS "DataRestituzione",
        (s."Appuntamento"->'Value'->'OraRestituzione'->>'Value')::time AS "OraRestituzione",
        concat_ws(' ', l."FirmaEsecuzione"->'Value'->>'CognomeAddetto', l."FirmaEsecuzione"->'Value'->>'NomeAddetto') AS "AddettoEsecuzione",
-       v."Targa", COALESCE(s."TipoVeicolo"->'Value'->>'Codice', v."Tipo") AS "TipoVeicolo",
+       COALESCE(v."Targa", '') AS "Targa", COALESCE(s."TipoVeicolo"->'Value'->>'Codice', v."Tipo", 'A') AS "TipoVeicolo",
        concat_ws(' ', v."Informazioni"->'Value'->'Marca'->>'Value', v."Informazioni"->'Value'->'Modello'->>'Value') AS "DescrizioneVeicolo",
        l."NumeroRigaErp", l."CategoriaErp", l."CodiceArticolo",
        (l."FirmaEsecuzione"->'Value'->>'Data')::timestamp AS "DataEsecuzione",
@@ -247,13 +247,13 @@ CREATE OR REPLACE VIEW "ViewLavoriSchedaDiLavoroConDatiPneumaticiVenduti" AS
 SELECT COALESCE(pv."Id", l."Id") AS "Id", l."TipoLavoro", l."IdSchedaDiLavoro", l."NumeroRigaErp", l."Categoria", l."CategoriaErp",
        l."CodiceArticolo", l."IdAddettoAssegnato", l."AddettoAssegnato", l."Commento", l."Descrizione", l."Quantita",
        l."PrezzoUnitario", l."PrezzoComplessivo", l."Eseguito", l."DataEsecuzione", l."AddettoEsecuzione",
-       COALESCE(pv."Categoria", 'NI') AS "CategoriaPneumatico", pv."NomeMarca" AS "Marca", pv."Modello"->>'Value' AS "Modello",
-       pv."Cai"->>'Value' AS "Cai",
+       COALESCE(pv."Categoria", '-') AS "CategoriaPneumatico", COALESCE(pv."NomeMarca", '') AS "Marca", COALESCE(pv."Modello"->>'Value', '') AS "Modello",
+       COALESCE(pv."Cai"->>'Value', '') AS "Cai",
        (pv."Misura"->'Larghezza'->'Value'->>'Value')::int AS "Larghezza",
        (pv."Misura"->'Rapporto'->'Value'->>'Value')::int AS "Rapporto",
        (pv."Misura"->'Diametro'->'Value'->>'Value')::int AS "Diametro",
        (pv."Misura"->'IndiceCarico'->'Value'->>'Value')::int AS "IndiceCarico",
-       pv."Misura"->'IndiceVelocita'->'Value'->>'Valore' AS "IndiceVelocita"
+       COALESCE(pv."Misura"->'IndiceVelocita'->'Value'->>'Valore', '') AS "IndiceVelocita"
 FROM "ViewLavoriSchedaDiLavoro" l
 LEFT JOIN "PneumaticiVenduti" pv ON pv."IdLavoro" = l."Id";
 
@@ -278,15 +278,15 @@ FROM "ProblemiRilevati" p;
 CREATE OR REPLACE VIEW "ViewMasterCheckSchedaDiLavoroConPneumatici" AS
 SELECT s."Id", s."IdVeicolo", s."KilometriAttuali", s."Vendita", s."VenditaGestita", s."CambioStagionale",
        s."CambioStagionaleGestito", s."NoteCliente", s."NoteInterne", s."LavoriEPneumaticiInSolaLettura", s."NumeroChiave",
-       t."Posizione", COALESCE(t."Usura", '{}'::jsonb) AS "Usura", COALESCE(t."Modello", '{}'::jsonb) AS "Modello",
-       COALESCE(t."Categoria", 'NI') AS "Categoria", COALESCE(t."Cai", '{}'::jsonb) AS "Cai",
+       COALESCE(t."Posizione", 'AS') AS "Posizione", COALESCE(t."Usura", '{}'::jsonb) AS "Usura", COALESCE(t."Modello", '{}'::jsonb) AS "Modello",
+       COALESCE(t."Categoria", '-') AS "Categoria", COALESCE(t."Cai", '{}'::jsonb) AS "Cai",
        COALESCE(t."Misura", '{}'::jsonb) AS "Misura", COALESCE(t."Dot", '{}'::jsonb) AS "Dot",
-       COALESCE(t."Tipo", 'I') AS "Tipo", t."Destinazione",
+       COALESCE(t."Tipo", 'I') AS "Tipo", COALESCE(t."Destinazione", '-') AS "Destinazione",
        COALESCE(t."TipoCerchio", '{}'::jsonb) AS "TipoCerchio", COALESCE(t."Ubicazione", '{}'::jsonb) AS "Ubicazione",
-       t."IdPneumatico", t."IdMarca", t."NomeMarca", COALESCE(t."Nuovo", false) AS "Nuovo"
+       t."IdPneumatico", t."IdMarca", COALESCE(t."NomeMarca", '') AS "NomeMarca", COALESCE(t."Nuovo", false) AS "Nuovo"
 FROM "SchedeDiLavoro" s
 LEFT JOIN (SELECT 'I' AS "Tipo", u."SchedaDiLavoroId", u."Id" AS "IdPneumatico", u."IdMarca", u."NomeMarca", u."Modello",
-                  u."Categoria", u."Cai", u."Misura", u."Dot", u."Posizione", u."Usura", NULL::text AS "Destinazione",
+                  u."Categoria", u."Cai", u."Misura", u."Dot", u."Posizione", u."Usura", '-' AS "Destinazione",
                   '{}'::jsonb AS "TipoCerchio", '{}'::jsonb AS "Ubicazione", u."Nuovo"
            FROM "PneumaticiInUso" u
            UNION ALL
@@ -365,33 +365,33 @@ LEFT JOIN LATERAL (SELECT x."RichiediAccettazioneInformativaPrivacy", x."Richied
 -- Work orders for the master check export (not deleted, with a vehicle, of centres not left out of
 -- the exports).
 CREATE OR REPLACE VIEW "ViewExportSchedaDiLavoroMasterCheck" AS
-SELECT s."Id", s."VersioneLight", t."Nome" AS "NomeTemplateMasterCheck", s."Stato", ce."IdProprieta", s."IdCentro",
-       ce."CodiceCentro", ce."NomeCentro", ce."Recapito"->>'Comune' AS "ComuneCentro", ce."Recapito"->>'Provincia' AS "ProvinciaCentro",
+SELECT s."Id", s."VersioneLight", COALESCE(t."Nome", '') AS "NomeTemplateMasterCheck", s."Stato", ce."IdProprieta", s."IdCentro",
+       ce."CodiceCentro", ce."NomeCentro", COALESCE(ce."Recapito"->>'Comune', '') AS "ComuneCentro", COALESCE(ce."Recapito"->>'Provincia', '') AS "ProvinciaCentro",
        s."CreationDate"::date AS "DataCreazione", s."LastModifiedDate"::date AS "DataUltimaModifica",
        (s."Appuntamento"->'Value'->>'DataAppuntamento')::date AS "DataAppuntamento",
        (s."Appuntamento"->'Value'->'OraAppuntamento'->>'Value')::time AS "OraAppuntamento",
        (s."DataTermine"->>'Value')::timestamp::date AS "DataChiusura",
-       s."IdCliente", c."CodiceCrm"->'Value'->>'Codice' AS "IdClienteCrm", c."CodiceErp"->'Value'->>'Codice' AS "IdClienteErp",
-       s."TipoCliente", c."AnagraficaB2B"->'Value'->>'RagioneSociale' AS "RagioneSociale",
-       c."AnagraficaB2C"->'Value'->>'Cognome' AS "Cognome", c."AnagraficaB2C"->'Value'->'Nome'->>'Value' AS "Nome",
+       s."IdCliente", COALESCE(c."CodiceCrm"->'Value'->>'Codice', '') AS "IdClienteCrm", COALESCE(c."CodiceErp"->'Value'->>'Codice', '') AS "IdClienteErp",
+       s."TipoCliente", COALESCE(c."AnagraficaB2B"->'Value'->>'RagioneSociale', '') AS "RagioneSociale",
+       COALESCE(c."AnagraficaB2C"->'Value'->>'Cognome', '') AS "Cognome", COALESCE(c."AnagraficaB2C"->'Value'->'Nome'->>'Value', '') AS "Nome",
        (c."AnagraficaB2C"->'Value'->'Cellulare'->'Value' IS NOT NULL OR c."AnagraficaB2C"->'Value'->'Telefono'->'Value' IS NOT NULL
         OR c."AnagraficaB2B"->'Value'->'Cellulare'->'Value' IS NOT NULL OR c."AnagraficaB2B"->'Value'->'Telefono'->'Value' IS NOT NULL) AS "TelefonoValorizzato",
        (c."AnagraficaB2C"->'Value'->'Email'->'Value' IS NOT NULL
         OR c."AnagraficaB2B"->'Value'->'Email'->'Value' IS NOT NULL) AS "EmailValorizzata",
-       c."InformativaPrivacy"->'Risposta'->>'Codice' AS "Privacy",
-       v."Id" AS "IdVeicolo", v."CodiceCrm"->'Value'->>'Codice' AS "IdVeicoloCrm", v."CodiceErp"->'Value'->>'Codice' AS "IdVeicoloErp",
-       v."Targa", v."Informazioni"->'Value'->'Marca'->>'Value' AS "Marca", v."Informazioni"->'Value'->'Modello'->>'Value' AS "Modello",
+       COALESCE(c."InformativaPrivacy"->'Risposta'->>'Codice', '') AS "Privacy",
+       v."Id" AS "IdVeicolo", COALESCE(v."CodiceCrm"->'Value'->>'Codice', '') AS "IdVeicoloCrm", COALESCE(v."CodiceErp"->'Value'->>'Codice', '') AS "IdVeicoloErp",
+       v."Targa", COALESCE(v."Informazioni"->'Value'->'Marca'->>'Value', '') AS "Marca", COALESCE(v."Informazioni"->'Value'->'Modello'->>'Value', '') AS "Modello",
        COALESCE((v."Informazioni"->'Value'->'RichiamiPerLeInversioni'->>'Value')::boolean, false) AS "RichiamoPerInversione",
        s."DataProssimaRevisione", s."KilometriAttuali" AS "ChilometriAttuali",
-       v."Informazioni"->'Value'->'LivelloConsumoPneumaticiFreni'->>'Descrizione' AS "LivelloConsumoFreni",
+       COALESCE(v."Informazioni"->'Value'->'LivelloConsumoPneumaticiFreni'->>'Descrizione', '') AS "LivelloConsumoFreni",
        COALESCE(v."Informazioni"->'Value'->'KilometriPercorrenzaAnnui', '{}'::jsonb) AS "ChilometriPercorrenzaAnnui",
-       NULLIF(concat_ws(' ', s."FirmaPrimoSalvataggio"->'Value'->>'CognomeAddetto', s."FirmaPrimoSalvataggio"->'Value'->>'NomeAddetto'), '') AS "CreataDa",
-       NULLIF(concat_ws(' ', s."FirmaSpostamentoInTerminati"->'Value'->>'CognomeAddetto', s."FirmaSpostamentoInTerminati"->'Value'->>'NomeAddetto'), '') AS "TerminataDa",
-       NULLIF(concat_ws(' ', m."FirmaPrimaValidazione"->'Value'->>'CognomeAddetto', m."FirmaPrimaValidazione"->'Value'->>'NomeAddetto'), '') AS "PrimaValidazioneDa",
-       NULLIF(concat_ws(' ', m."FirmaUltimaValidazione"->'Value'->>'CognomeAddetto', m."FirmaUltimaValidazione"->'Value'->>'NomeAddetto'), '') AS "UltimaValidazioneDa",
-       NULLIF(concat_ws(' ', m."FirmaValidazioneChilometri"->'Value'->>'CognomeAddetto', m."FirmaValidazioneChilometri"->'Value'->>'NomeAddetto'), '') AS "ValidazioneKmDa",
+       concat_ws(' ', s."FirmaPrimoSalvataggio"->'Value'->>'CognomeAddetto', s."FirmaPrimoSalvataggio"->'Value'->>'NomeAddetto') AS "CreataDa",
+       concat_ws(' ', s."FirmaSpostamentoInTerminati"->'Value'->>'CognomeAddetto', s."FirmaSpostamentoInTerminati"->'Value'->>'NomeAddetto') AS "TerminataDa",
+       concat_ws(' ', m."FirmaPrimaValidazione"->'Value'->>'CognomeAddetto', m."FirmaPrimaValidazione"->'Value'->>'NomeAddetto') AS "PrimaValidazioneDa",
+       concat_ws(' ', m."FirmaUltimaValidazione"->'Value'->>'CognomeAddetto', m."FirmaUltimaValidazione"->'Value'->>'NomeAddetto') AS "UltimaValidazioneDa",
+       concat_ws(' ', m."FirmaValidazioneChilometri"->'Value'->>'CognomeAddetto', m."FirmaValidazioneChilometri"->'Value'->>'NomeAddetto') AS "ValidazioneKmDa",
        ARRAY(SELECT DISTINCT n."TipoNotifica" FROM "InviiNotificheSms" n WHERE n."AggregateId" = s."Id" AND NOT n."Deleted") AS "TipiNotificheSmsInviate",
-       NULLIF(concat_ws(' ', s."FirmaSpostamentoInConsegna"->'Value'->>'CognomeAddetto', s."FirmaSpostamentoInConsegna"->'Value'->>'NomeAddetto'), '') AS "InConsegnaDa"
+       concat_ws(' ', s."FirmaSpostamentoInConsegna"->'Value'->>'CognomeAddetto', s."FirmaSpostamentoInConsegna"->'Value'->>'NomeAddetto') AS "InConsegnaDa"
 FROM "SchedeDiLavoro" s
 JOIN "Centri" ce ON ce."Id" = s."IdCentro"
 JOIN "Clienti" c ON c."Id" = s."IdCliente"
@@ -419,9 +419,9 @@ SELECT COALESCE(p."Id", cm."Id") AS "Id", s."IdCentro",
        cm."Id" AS "IdControlloMasterCheck", m."Id" AS "IdMasterCheck", s."Id" AS "IdSchedaDiLavoro",
        cm."CodiceControllo", cm."Testo" AS "DescrizioneControllo", cm."Esito" AS "EsitoControllo",
        m."ControlloPneumatici", m."ControlloFreni", m."ControlloLampade",
-       COALESCE(p."Risposta", 'NC') AS "RispostaProblemaRilevato", p."CodiceControllo" AS "CodiceControlloProblema",
+       COALESCE(p."Risposta", 'NC') AS "RispostaProblemaRilevato", COALESCE(p."CodiceControllo", '') AS "CodiceControlloProblema",
        COALESCE(p."Posizione", '{}'::jsonb) AS "PosizioneProblema",
-       NULLIF(concat_ws(' ', p."FirmaRisposta"->'Value'->>'CognomeAddetto', p."FirmaRisposta"->'Value'->>'NomeAddetto'), '') AS "ValidatoDa"
+       concat_ws(' ', p."FirmaRisposta"->'Value'->>'CognomeAddetto', p."FirmaRisposta"->'Value'->>'NomeAddetto') AS "ValidatoDa"
 FROM "MasterCheck" m
 JOIN "SchedeDiLavoro" s ON s."Id" = m."IdSchedaDiLavoro"
 JOIN "ControlliMasterCheck" cm ON cm."MasterCheckId" = m."Id"
@@ -432,10 +432,10 @@ SELECT p."Id", s."IdCentro",
        (s."Appuntamento"->'Value'->>'DataAppuntamento')::date,
        (s."DataTermine"->>'Value')::timestamp::date,
        '00000000-0000-0000-0000-000000000000'::uuid, m."Id", s."Id",
-       NULL, NULL, '{}'::jsonb,
+       '', '', '{}'::jsonb,
        m."ControlloPneumatici", m."ControlloFreni", m."ControlloLampade",
        p."Risposta", p."CodiceControllo", p."Posizione",
-       NULLIF(concat_ws(' ', p."FirmaRisposta"->'Value'->>'CognomeAddetto', p."FirmaRisposta"->'Value'->>'NomeAddetto'), '')
+       concat_ws(' ', p."FirmaRisposta"->'Value'->>'CognomeAddetto', p."FirmaRisposta"->'Value'->>'NomeAddetto')
 FROM "MasterCheck" m
 JOIN "SchedeDiLavoro" s ON s."Id" = m."IdSchedaDiLavoro"
 JOIN "ProblemiRilevati" p ON p."SchedaDiLavoroId" = s."Id" AND p."IdControlloMasterCheck"->>'Value' IS NULL

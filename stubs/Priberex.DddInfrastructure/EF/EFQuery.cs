@@ -17,9 +17,15 @@ public abstract class EFQuery<T> where T : class
 
     protected DbSet<T> DbSet => dbContextAccess.GetDbSet<T>();
 
-    /// <summary>The set with, when asked, every navigation of the aggregate; deleted rows are not filtered.</summary>
+    /// <summary>
+    /// The set with, when asked, every navigation of the aggregate; deleted rows are not filtered. Rows of a view
+    /// are read untracked, so rows sharing an id (one per tyre, say) stay distinct.
+    /// </summary>
     protected IQueryable<T> BuildBaseQuery(bool includeNavigations = true)
-        => includeNavigations ? QueryIncludes.IncludeAll(dbContextAccess.GetDbSet<T>(), dbContextAccess.Context) : dbContextAccess.GetDbSet<T>();
+    {
+        IQueryable<T> set = typeof(Entity).IsAssignableFrom(typeof(T)) ? dbContextAccess.GetDbSet<T>() : dbContextAccess.GetDbSet<T>().AsNoTracking();
+        return includeNavigations ? QueryIncludes.IncludeAll(set, dbContextAccess.Context) : set;
+    }
 
     protected virtual IQueryable<T> BuildQuery() => BuildBaseQuery();
 
