@@ -29,7 +29,12 @@ public static class ServiceCollectionExtensions
         services.AddScoped<IDbContextAccess, DbContextAccess<CentroServiziDbContext>>();
         services.AddScoped<IDomainEventBus, DomainEventBus>();
         services.AddScoped<IValidationContextFactory, ValidationContextFactory>();
-        services.AddSingleton<IJsonSerializerService>(new JsonSerializerService(o => JsonbSerialization.Configure(o)));
+        // The serializer's options are shared by every instance and cannot change once used: configured once.
+        services.AddSingleton<IJsonSerializerService>(_ => new JsonSerializerService(o =>
+        {
+            if (!o.IsReadOnly)
+                JsonbSerialization.Configure(o);
+        }));
         services.AddSingleton<IPoliciesService, PoliciesService>();
         services.AddSingleton<IFileService, FileService>();
         services.AddSingleton<IExcelExport, ExcelExport>();
