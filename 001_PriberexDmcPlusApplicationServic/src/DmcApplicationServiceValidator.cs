@@ -86,7 +86,7 @@ public class DmcApplicationServiceValidator : ApplicationServiceValidator<DmcApp
     }
 
     /// <summary>
-    /// Reports a blank plate but still goes on to Targa.Parse, so the caller must check the
+    /// Reports a blank plate and then gives no plate (null), so the caller must check the
     /// notifications before trusting the result.
     /// </summary>
     internal async Task<Targa> ValidaTarga(IValidationContext context, string targa)
@@ -94,6 +94,7 @@ public class DmcApplicationServiceValidator : ApplicationServiceValidator<DmcApp
         if (string.IsNullOrWhiteSpace(targa))
         {
             this.notificationHandler.HandleCampoObbligatorio(context.NotificationContext, "Targa");
+            return null!;
         }
 
         var targaVo = Targa.Parse(targa);
@@ -793,15 +794,15 @@ public class DmcApplicationServiceValidator : ApplicationServiceValidator<DmcApp
     }
 
     /// <summary>
-    /// Unlike the other lookups, this returns the bare value through ForceGetValue even after
-    /// reporting not-found, so it depends on how ForceGetValue handles Nothing.
+    /// Unlike the other lookups, this returns the bare value: null after reporting not-found, which
+    /// leaves the context invalid, so callers use it only inside IfIsValid.
     /// </summary>
     internal async Task<Proprieta> ProprietaPerCodiceAsync(IValidationContext context, CodiceProprieta codiceProprieta)
     {
         var proprieta = await this.proprietaRepository.FindByCodiceProprietaAsync(codiceProprieta);
         proprieta.IfHasNotValueDo(() => this.notificationHandler.HandleProprietaNonTrovataPerCodice(context.NotificationContext, codiceProprieta));
 
-        return proprieta.ForceGetValue();
+        return proprieta.Else((Proprieta)null!);
     }
 
     internal async Task<Maybe<Centro>> CentroPerIdAsync(IValidationContext context, Identity id)

@@ -57,7 +57,7 @@ public class FileService : IFileService
         }
     }
 
-    public async Task<(byte[]? Contenuto, string? MimeType, bool IsImmagine)> LeggiFileAsync(Guid id, string estensione, bool soloSeImmagine)
+    public async Task<(byte[]? Contenuto, string? MimeType, bool IsImmagine)> LeggiFileAsync(Guid id, string estensione, bool verificaImmagine)
     {
         var path = PercorsoFile(id, estensione);
         if (!File.Exists(path) || !mimeTypes.TryGetValue(estensione ?? string.Empty, out var mimeType))
@@ -65,18 +65,13 @@ public class FileService : IFileService
             return (null, null, false);
         }
 
-        var isImmagine = mimeType.StartsWith("image/", StringComparison.Ordinal);
-        if (soloSeImmagine && !isImmagine)
-        {
-            return (null, mimeType, false);
-        }
-
+        var isImmagine = verificaImmagine && mimeType.StartsWith("image/", StringComparison.Ordinal);
         return (await File.ReadAllBytesAsync(path), mimeType, isImmagine);
     }
 
-    public async Task<(string? Base64, string? MimeType, bool IsImmagine)> LeggiFileBase64Async(Guid id, string estensione, bool soloSeImmagine)
+    public async Task<(string? Base64, string? MimeType, bool IsImmagine)> LeggiFileBase64Async(Guid id, string estensione, bool verificaImmagine)
     {
-        var (contenuto, mimeType, isImmagine) = await LeggiFileAsync(id, estensione, soloSeImmagine);
+        var (contenuto, mimeType, isImmagine) = await LeggiFileAsync(id, estensione, verificaImmagine);
         return (contenuto is null ? null : Convert.ToBase64String(contenuto), mimeType, isImmagine);
     }
 

@@ -18,15 +18,14 @@ public interface IFileService
     void EliminaFile(Guid id, string estensione);
 
     /// <summary>
-    /// Content, MIME type and whether the file is an image. Content and MIME type are null when the
-    /// file is missing or its extension has no known MIME type. With soloSeImmagine (list pages,
-    /// which show a preview of images only) the content of a file that is not an image is not read
-    /// and comes back null.
+    /// Content, MIME type and, when verificaImmagine is asked (list pages, which show images as
+    /// such), whether the file is an image. Content and MIME type are null when the file is missing
+    /// or its extension has no known MIME type.
     /// </summary>
-    Task<(byte[]? Contenuto, string? MimeType, bool IsImmagine)> LeggiFileAsync(Guid id, string estensione, bool soloSeImmagine);
+    Task<(byte[]? Contenuto, string? MimeType, bool IsImmagine)> LeggiFileAsync(Guid id, string estensione, bool verificaImmagine);
 
     /// <summary>
     /// As LeggiFileAsync, with the content in Base64.
     /// </summary>
-    Task<(string? Base64, string? MimeType, bool IsImmagine)> LeggiFileBase64Async(Guid id, string estensione, bool soloSeImmagine);
+    Task<(string? Base64, string? MimeType, bool IsImmagine)> LeggiFileBase64Async(Guid id, string estensione, bool verificaImmagine);
 }

@@ -90,8 +90,8 @@ public class ClienteCommandService : IClienteCommandService
         b2c = this.validator.CreaAnagraficaB2C(context, command.ClienteB2C).ToMaybe();
       }
 
-      // esegue configurazione
-      await cliente.DoAsync(c =>
+      // esegue configurazione, only while the context is valid: a new client needs the centre
+      await context.IfIsValidAsync(() => cliente.DoAsync(c =>
       {
         b2b.IfHasValueDo(a => c.AggiornaB2B(a));
         b2c.IfHasValueDo(a => c.AggiornaB2C(a));
@@ -119,7 +119,7 @@ public class ClienteCommandService : IClienteCommandService
         // Consent is applied only on creation; an update of an existing client never touches its
         // privacy state.
         cliente.IfHasValueDo(cc => cc.AggiornaInformativaPrivacy(informativaPrivacy));
-      });
+      }));
 
       // Runs for both updated and newly created clients, so external codes and versions are
       // stamped either way.

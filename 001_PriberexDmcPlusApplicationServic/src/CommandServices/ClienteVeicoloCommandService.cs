@@ -333,6 +333,9 @@ public class ClienteVeicoloCommandService : IClienteVeicoloCommandService
             });
         }
 
+        // A customer the first context did not find is reported there; there is no vehicle to handle.
+        if (cliente.IsNothing) return;
+
         using (var veicoloContext = this.validator.CreateContext())
         {
             var tipoVeicolo = Maybe<TipoVeicolo>.Nothing;
@@ -489,6 +492,9 @@ public class ClienteVeicoloCommandService : IClienteVeicoloCommandService
 
             });
         }
+
+        // A customer the first context did not find is reported there; there is no vehicle to handle.
+        if (cliente.IsNothing) return;
 
         using (var veicoloContext = this.validator.CreateContext())
         {

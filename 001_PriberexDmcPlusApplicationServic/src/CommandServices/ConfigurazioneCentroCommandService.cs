@@ -54,7 +54,7 @@ public class ConfigurazioneCentroCommandService : IConfigurazioneCentroCommandSe
     public async Task CommutaUtilizzoTemplateMasterCheckPerCentroCorrenteAsync(
         CommutaUtilizzoTemplateMasterCheckPerCentroCommand command)
     {
-        var context = this.validator.CreateContext();
+        using var context = this.validator.CreateContext();
 
         var templateMasterCheck =
             await this.validator.TemplateMasterCheckDaIdAsync(context,

@@ -32,7 +32,7 @@ public class ModelloControlloCommandService : IModelloControlloCommandService
 
     public async Task CreaModelloControlloAsync(ModelloControlloCommand command)
     {
-        var context = validator.CreateContext();
+        using var context = validator.CreateContext();
 
         // The centre is looked up only for centre-specific templates and through the validation
         // context, so a failed lookup is recorded there before the validity check. Otherwise

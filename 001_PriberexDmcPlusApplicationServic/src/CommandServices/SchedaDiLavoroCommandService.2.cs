@@ -140,9 +140,8 @@ public partial class SchedaDiLavoroCommandService : ISchedaDiLavoroCommandServic
         var centro = await validator
             .FindCentroFromContextAsync(context, CodiceCentro.Parse(command.CodiceCentro));
 
-        // An unknown work order does not stop validation here. What happens to a missing order
-        // then depends on the context check below.
-        var schedaLavoro = await validator.FindOrDefaultSchedaLavoroAsync(
+        // An unknown work order is recorded in the context, so nothing is deleted.
+        var schedaLavoro = await validator.FindSchedaLavoroAsync(
             context,
             centro,
             command.Identificativo.DmcId,

@@ -114,8 +114,8 @@ namespace Priberex.DmcPlus.Application.Services.CommandServices
 
             // The first branch runs when a vehicle was found by identifier or plate. The second
             // branch runs when neither lookup matched, and only then does the factory create a new
-            // vehicle.
-            await veicolo.DoAsync(async v =>
+            // vehicle. Neither runs once the context is invalid (no centre, customer or plate).
+            await context.IfIsValidAsync(() => veicolo.DoAsync(async v =>
             {
                 tipoOperazione = OperazioneEffettuata.Aggiornamento;
                 await this.validator.ValidaPossibilitaModificareVeicolo(context, v);
@@ -128,7 +128,7 @@ namespace Priberex.DmcPlus.Application.Services.CommandServices
                     cliente.ForceGetValue(),
                     tipoVeicolo.ForceGetValue(),
                     targa)).ToMaybe();
-            });
+            }));
 
             var alimentazione = command.Alimentazione;
             // ERP callers send fuel types as ERP codes, so the code is translated with the ERP

@@ -38,7 +38,7 @@ namespace Priberex.DmcPlus.Application.Services.QueryServices
 
         public async Task<Dictionary<Guid, string>> DropDownTemplateMasterCheckAsync()
         {
-            var context = validator.CreateContext();
+            using var context = validator.CreateContext();
             // The centre is resolved before IfIsValidAsync so that a failed lookup marks the
             // context invalid and the query below is skipped.
             var centro = await validator.CentroDaUtenteCorrenteAsync(context);

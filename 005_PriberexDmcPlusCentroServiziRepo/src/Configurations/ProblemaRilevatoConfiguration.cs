@@ -37,7 +37,7 @@ internal class ProblemaRilevatoConfiguration : EntityConfiguration<ProblemaRilev
 
         builder.Property(x => x.TipoPneumatico)
             .HasJsonbColumnType<Maybe<TipologiaPneumatico>>();
-        builder.Property(x => x.CodiceControllo);
+        builder.Property(x => x.CodiceControllo).IsRequired(false);
         
         // Required answer stored by code; every stored code must be accepted by ParseCodice or the
         // row cannot be materialized.

@@ -32,6 +32,9 @@ public abstract class ValueObject<T> : IEquatable<T> where T : ValueObject<T>
         return hash.ToHashCode();
     }
 
+    /// <summary>The compared values, in order: a one-value object reads as its value.</summary>
+    public override string ToString() => string.Join(" ", ComparisonValues());
+
     public static bool operator ==(ValueObject<T>? a, ValueObject<T>? b) => a is null ? b is null : b is T tb && a.Equals(tb);
     public static bool operator !=(ValueObject<T>? a, ValueObject<T>? b) => !(a == b);
 

@@ -48,7 +48,8 @@ public static class JsonbSerialization
     public static JsonSerializerOptions Configure(JsonSerializerOptions options)
     {
         options.ConfigureForNodaTime(DateTimeZoneProviders.Tzdb);
-        options.IncludeFields = false;
+        // Just<T> and Nothing<T> serialized as such (not as Maybe<T>) take the Maybe form too.
+        options.Converters.Add(new MaybeJsonConverterFactory());
         return options;
     }
 

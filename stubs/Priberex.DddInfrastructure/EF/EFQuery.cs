@@ -29,23 +29,34 @@ public abstract class EFQuery<T> where T : class
 
     protected virtual IQueryable<T> BuildQuery() => BuildBaseQuery();
 
-    /// <summary>Orders by the parameters' sortings, counts, then takes the page and projects it.</summary>
+    /// <summary>
+    /// Counts, orders by the parameters' sortings, takes the page on the database and projects the rows read (the
+    /// projections call Maybe and value-object members, which run in memory). A sorting that names a property of the
+    /// model only is applied after the projection, on every row.
+    /// </summary>
     protected async Task<PagedQueryResult<TModel>> QueryAsync<TModel>(IQueryable<T> query, PagedQueryParameters<TModel> parameters,
         Expression<Func<T, TModel>> projection)
     {
         var total = await query.CountAsync();
         var sortings = parameters.Sortings ?? new List<QuerySorting>();
-        var onSource = sortings.All(s => typeof(T).GetProperty(s.PropertyName) is not null);
-        if (onSource)
+        var project = projection.Compile();
+        if (sortings.All(s => typeof(T).GetProperty(s.PropertyName) is not null))
+        {
             query = QuerySortings.Apply(query, sortings);
-        var projected = query.Select(projection);
-        if (!onSource)
-            projected = QuerySortings.Apply(projected, sortings.Where(s => typeof(TModel).GetProperty(s.PropertyName) is not null));
+            if (parameters.Skip > 0)
+                query = query.Skip(parameters.Skip);
+            if (parameters.Take > 0)
+                query = query.Take(parameters.Take);
+            return new PagedQueryResult<TModel>((await query.ToListAsync()).Select(project).ToList(), total);
+        }
+
+        var models = QuerySortings.Apply((await query.ToListAsync()).Select(project).AsQueryable(),
+            sortings.Where(s => typeof(TModel).GetProperty(s.PropertyName) is not null));
         if (parameters.Skip > 0)
-            projected = projected.Skip(parameters.Skip);
+            models = models.Skip(parameters.Skip);
         if (parameters.Take > 0)
-            projected = projected.Take(parameters.Take);
-        return new PagedQueryResult<TModel>(await projected.ToListAsync(), total);
+            models = models.Take(parameters.Take);
+        return new PagedQueryResult<TModel>(models.ToList(), total);
     }
 }
 

@@ -32,7 +32,7 @@ public partial class SchedaDiLavoro : RaiseEventsAuditedAggregateRoot, IGestione
         {
             // Sold and stored tyres to mount share one position space, so a position code used
             // twice across both lists is an error; blank codes are ignored and may repeat.
-            if (pneumaticiVendutiDaMontare.Select(x => x.Item2).Union(pneumaticiInDepositoDaMontare.Select(x => x.Item2)).GroupBy(x => x.Codice)
+            if (pneumaticiVendutiDaMontare.Select(x => x.Item2).Concat(pneumaticiInDepositoDaMontare.Select(x => x.Item2)).GroupBy(x => x.Codice)
                 .Any(g => !string.IsNullOrWhiteSpace(g.Key) && g.Count() > 1))
             {
                 errorHandler.HandleImpossibileGestirePneumaticiConPosizioniRipetute(errorContext);

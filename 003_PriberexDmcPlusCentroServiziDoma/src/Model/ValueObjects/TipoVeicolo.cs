@@ -60,24 +60,24 @@ public class TipoVeicolo : ValueObject<TipoVeicolo>
     }
 
     /// <summary>
-    /// Matching ignores case, so "tl" yields TrasportoLeggero; a null code throws
-    /// NullReferenceException rather than returning false.
+    /// Matching ignores case, so "tl" yields TrasportoLeggero; a null code, like any unknown one,
+    /// returns false.
     /// </summary>
     public static bool TryParseCodice(string codice, out Maybe<TipoVeicolo> tipoVeicolo)
     {
-        if (codice.Equals(Auto.Codice, StringComparison.InvariantCultureIgnoreCase))
+        if (string.Equals(codice, Auto.Codice, StringComparison.InvariantCultureIgnoreCase))
         {
             tipoVeicolo = Auto.ToMaybe();
             return true;
         }
 
-        if (codice.Equals(Moto.Codice, StringComparison.InvariantCultureIgnoreCase))
+        if (string.Equals(codice, Moto.Codice, StringComparison.InvariantCultureIgnoreCase))
         {
             tipoVeicolo = Moto.ToMaybe();
             return true;
         }
 
-        if (codice.Equals(TrasportoLeggero.Codice, StringComparison.InvariantCultureIgnoreCase))
+        if (string.Equals(codice, TrasportoLeggero.Codice, StringComparison.InvariantCultureIgnoreCase))
         {
             tipoVeicolo = TrasportoLeggero.ToMaybe();
             return true;

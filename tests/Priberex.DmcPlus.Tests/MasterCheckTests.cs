@@ -1,0 +1,394 @@
+using Microsoft.Extensions.DependencyInjection;
+using Npgsql;
+using Priberex.DddInfrastructure.Core;
+using Priberex.DddInfrastructure.Core.Queries;
+using Priberex.DddInfrastructure.Validation;
+using Priberex.DmcPlus.Application.Services.CommandServices;
+using Priberex.DmcPlus.Application.Services.Commands;
+using Priberex.DmcPlus.Application.Services.QueryServices;
+using Priberex.DmcPlus.CentroServizi.Contracts.QueryModels;
+using Priberex.DmcPlus.CentroServizi.Contracts.QueryParameters;
+using Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates;
+using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
+using Priberex.DmcPlus.CentroServizi.Domain.Repositories;
+using Xunit;
+using PosizionePneumatico = Priberex.DmcPlus.CentroServizi.Contracts.QueryModels.PosizionePneumatico;
+using PosizioneLampada = Priberex.DmcPlus.CentroServizi.Contracts.QueryModels.PosizioneLampada;
+
+namespace Priberex.DmcPlus.Tests;
+
+/// <summary>
+/// Jobs of the master check (filled in on a work order moved to "to do"), of the check models and of the
+/// master-check templates.
+/// </summary>
+[Collection(CollezioneDatabase.Nome)]
+public class MasterCheckTests
+{
+    private readonly AmbienteDiProva ambiente;
+
+    public MasterCheckTests(AmbienteDiProva ambiente) => this.ambiente = ambiente;
+
+    // ---- Master check -------------------------------------------------------------------------------
+
+    [Fact]
+    public async Task ValidaMasterCheck_registra_esiti_e_firma_porta_i_problemi_sulla_scheda_e_la_sposta_in_svolgimento()
+    {
+        var p = await PreparaMasterCheckAsync("Livello olio", "Tergicristalli");
+
+        Assert.Empty(await ambiente.EseguiAsync<IMasterCheckCommandService>(s => s.ValidaMasterCheckAsync(new ModificaMasterCheckCommand
+        {
+            Id = p.IdMasterCheck, Validato = true, HaErrori = true,
+            Controlli = [Negativo(p.IdControlli[0], "Basso"), new ModificaControlloMasterCheckCommand { Id = p.IdControlli[1], TipoEsito = "P" }],
+            Lampade = [Lampada(PosizioneLampada.AnterioreSinistro, "P")]
+        })));
+
+        var mc = await LeggiMasterCheckAsync(p.IdMasterCheck);
+        Assert.True(mc.Validato && mc.ValidatoConErrori && mc.FirmaPrimaValidazione.IsJust);
+        Assert.Equal(["N", "P"], mc.Controlli.OrderBy(c => c.Ordine).Select(c => c.Esito.ForceGetValue().Tipo.Codice));
+        Assert.Single(mc.ControlloLampade.Lampade);
+        var scheda = await LeggiSchedaAsync(p.IdScheda);
+        Assert.Equal(StatoSchedaDiLavoro.InSvolgimento, scheda.Stato);
+        Assert.Equal(p.IdControlli[0], Assert.Single(scheda.ProblemiRilevati).IdControlloMasterCheck.ForceGetValue().Value);
+    }
+
+    [Fact]
+    public async Task ValidaMasterCheck_light_porta_sulla_scheda_solo_i_problemi_posticipati_e_la_lascia_da_fare()
+    {
+        var p = await PreparaMasterCheckAsync("Livello olio", "Tergicristalli");
+        var posticipato = Negativo(p.IdControlli[1], "Rotti");
+        posticipato.ProblemaPosticipato = true;
+
+        Assert.Empty(await ambiente.EseguiAsync<IMasterCheckCommandService>(s => s.ValidaMasterCheckAsync(new ModificaMasterCheckCommand
+        {
+            Id = p.IdMasterCheck, Validato = true, Controlli = [Negativo(p.IdControlli[0], "Basso"), posticipato],
+            PneumaticiInUso = [], Freni = []
+        }, isLight: true)));
+
+        var scheda = await LeggiSchedaAsync(p.IdScheda);
+        Assert.Equal(StatoSchedaDiLavoro.DaFare, scheda.Stato);
+        var problema = Assert.Single(scheda.ProblemiRilevati);
+        Assert.Equal(p.IdControlli[1], problema.IdControlloMasterCheck.ForceGetValue().Value);
+        Assert.Equal(TipoRispostaProblemaRilevato.LavoroPosticipato, problema.Risposta);
+    }
+
+    [Fact]
+    public async Task ValidaChilometri_aggiorna_scheda_master_check_e_chilometri_del_veicolo()
+    {
+        var p = await PreparaMasterCheckAsync();
+
+        Assert.Empty(await ambiente.EseguiAsync<IMasterCheckCommandService>(s => s.ValidaChilometriMasterCheckAsync(
+            new ValidaChilometriMasterCheckCommand { IdMasterCheck = p.IdMasterCheck, Chilometri = 61000, NumeroChiave = "K12" })));
+
+        Assert.True((await LeggiMasterCheckAsync(p.IdMasterCheck)).ChilometriValidati);
+        var scheda = await LeggiSchedaAsync(p.IdScheda);
+        Assert.Equal(61000, scheda.KilometriAttuali.ForceGetValue().Value);
+        Assert.Equal("K12", scheda.NumeroChiave.ForceGetValue());
+        var veicolo = await ambiente.LeggiAsync(async sp => (await sp.GetRequiredService<IVeicoloRepository>().FindAsync(Identity.From(p.IdVeicolo))).ForceGetValue());
+        Assert.Equal(61000, veicolo.Informazioni.Bind(i => i.KilometriAttuali).ForceGetValue().Value);
+    }
+
+    [Fact]
+    public async Task SalvaPneumatici_registra_i_controlli_e_crea_sulla_scheda_gli_stessi_pneumatici()
+    {
+        var p = await PreparaMasterCheckAsync();
+
+        Assert.Empty(await ambiente.EseguiAsync<IMasterCheckCommandService>(s => s.SalvaPneumaticiAsync(new ModificaMasterCheckCommand
+        {
+            Id = p.IdMasterCheck,
+            PneumaticiInUso = [Pneumatico(PosizionePneumatico.AnterioreSinistro, "N"), Pneumatico(PosizionePneumatico.AnterioreDestro, "P")],
+            PneumaticiSmontati = [Pneumatico(PosizionePneumatico.PosterioreSinistro, "P", destinazione: "D")]
+        })));
+
+        var mc = await LeggiMasterCheckAsync(p.IdMasterCheck);
+        var scheda = await LeggiSchedaAsync(p.IdScheda);
+        Assert.Equal(scheda.PneumaticiInUso.Select(x => x.Id).Order(), mc.ControlloPneumatici.ControlliPneumaticiInUso.Select(x => x.IdPneumatico).Order());
+        Assert.Equal(scheda.PneumaticiSmontati.Single().Id, mc.ControlloPneumatici.ControlliPneumaticiSmontati.Single().IdPneumatico);
+        Assert.Single(mc.ControlloPneumatici.ControlliPneumaticiInUso, c => c.CondizionePneumatico.Tipo == TipoEsitoControlloMasterCheck.Negativo);
+    }
+
+    [Fact]
+    public async Task SalvaFreni_registra_i_soli_freni()
+    {
+        var p = await PreparaMasterCheckAsync();
+
+        Assert.Empty(await ambiente.EseguiAsync<IMasterCheckCommandService>(s => s.SalvaFreniAsync(new ModificaMasterCheckCommand
+        {
+            Id = p.IdMasterCheck,
+            Freni =
+            [
+                new ModificaControlloFrenoCommand
+                {
+                    Posizione = PosizionePneumatico.Anteriore, Tipo = TipologiaFreno.Disco, DiscoFrenoMisuraRilevata = 21.5m,
+                    EsitoControlloDiscoFreno = Negativo(Guid.Empty, "Usurato"),
+                    EsitoControlloPastigliaFreno = new ModificaControlloPastigliaFrenoCommand { TipoEsito = "P", Valore = 6 }
+                },
+                new ModificaControlloFrenoCommand { Posizione = PosizionePneumatico.Posteriore, Tipo = TipologiaFreno.Tamburo }
+            ]
+        })));
+
+        var freni = (await LeggiMasterCheckAsync(p.IdMasterCheck)).ControlloFreni.ControlliFreni;
+        var anteriore = Assert.Single(freni, f => f.Tipo == TipoFreno.Disco);
+        Assert.Equal(TipoEsitoControlloMasterCheck.Negativo, anteriore.EsitoControlloDiscoFreno.ForceGetValue().Tipo);
+        Assert.Equal(TipoEsitoControlloMasterCheck.Positivo, anteriore.EsitoControlloPastigliaFreno.ForceGetValue().Tipo);
+        Assert.True(Assert.Single(freni, f => f.Tipo == TipoFreno.Tamburo).EsitoControlloDiscoFreno.IsNothing);
+    }
+
+    [Fact]
+    public async Task SalvaLampade_registra_le_sole_lampade()
+    {
+        var p = await PreparaMasterCheckAsync();
+
+        Assert.Empty(await ambiente.EseguiAsync<IMasterCheckCommandService>(s => s.SalvaLampadeAsync(new ModificaMasterCheckCommand
+        {
+            Id = p.IdMasterCheck, Lampade = [Lampada(PosizioneLampada.AnterioreSinistro, "N"), Lampada(PosizioneLampada.Centrale, "P")]
+        })));
+
+        var lampade = (await LeggiMasterCheckAsync(p.IdMasterCheck)).ControlloLampade.Lampade;
+        Assert.Equal(2, lampade.Count);
+        Assert.Contains(lampade, l => l.Controlli.Single().TipoEsito == TipoEsitoControlloMasterCheck.Negativo && l.Controlli.Single().EsitoNegativo.IsJust);
+    }
+
+    [Fact]
+    public async Task Un_master_check_sconosciuto_o_di_un_altro_centro_torna_come_messaggio()
+    {
+        var p = await PreparaMasterCheckAsync();
+        var sconosciuto = new ModificaMasterCheckCommand { Id = Guid.NewGuid(), PneumaticiInUso = [], Freni = [], Lampade = [], Controlli = [] };
+        Func<IMasterCheckCommandService, ModificaMasterCheckCommand, Task>[] chiamate =
+        [
+            (s, c) => s.ValidaMasterCheckAsync(c), (s, c) => s.ValidaMasterCheckAsync(c, isLight: true),
+            (s, c) => s.ValidaChilometriMasterCheckAsync(new ValidaChilometriMasterCheckCommand { IdMasterCheck = c.Id, Chilometri = 1 }),
+            (s, c) => s.SalvaPneumaticiAsync(c), (s, c) => s.SalvaFreniAsync(c), (s, c) => s.SalvaLampadeAsync(c)
+        ];
+
+        foreach (var chiamata in chiamate)
+            Assert.Contains("DMCAS-17", (await ambiente.EseguiAsync<IMasterCheckCommandService>(s => chiamata(s, sconosciuto))).Select(m => m.Code));
+
+        await ambiente.CreaCentroAsync();
+        sconosciuto.Id = p.IdMasterCheck;
+        foreach (var chiamata in chiamate)
+            Assert.NotEmpty(await ambiente.EseguiAsync<IMasterCheckCommandService>(s => chiamata(s, sconosciuto)));
+        Assert.False((await LeggiMasterCheckAsync(p.IdMasterCheck)).ChilometriValidati);
+    }
+
+    [Fact]
+    public async Task DatiMasterCheckTerminato_dà_i_controlli_di_una_scheda_terminata_prima_di_oggi()
+    {
+        var p = await PreparaMasterCheckAsync("Livello olio");
+        Assert.Empty(await ambiente.EseguiAsync<IMasterCheckCommandService>(s => s.ValidaMasterCheckAsync(new ModificaMasterCheckCommand
+        {
+            Id = p.IdMasterCheck, Validato = true, Controlli = [Negativo(p.IdControlli[0], "Basso")],
+            PneumaticiInUso = [Pneumatico(PosizionePneumatico.AnterioreSinistro, "N")]
+        })));
+        var chiamata = (Guid id) => ambiente.EseguiAsync<IMasterCheckQueryService, Maybe<ApiMasterCheckTerminatoDmcQueryModel>>(s => s.DatiMasterCheckTerminato(id));
+        Assert.Contains("DMCAS-36", (await chiamata(p.IdScheda)).Messaggi.Select(m => m.Code));
+
+        var idsLavori = (await LeggiSchedaAsync(p.IdScheda)).Lavori.Select(l => l.Id.Value).ToList();
+        Assert.Empty(await ambiente.EseguiAsync<ISchedaDiLavoroCommandService>(s => s.ModificaEseguitoLavori(new ModificaEseguitoLavoroCommand { IdSchedaDiLavoro = p.IdScheda, Ids = idsLavori, Eseguito = true })));
+        Assert.Empty(await ambiente.EseguiAsync<ISchedaDiLavoroCommandService>(s => s.CompletaLavoriAsync(new CompletaLavoriCommand { Id = p.IdScheda })));
+        Assert.Empty(await ambiente.EseguiAsync<ISchedaDiLavoroCommandService>(s => s.SpostaSchedDiLavoroInVeicoliTerminatiAsync(new SpostaSchedaDiLavoroInVeicoliTerminatiCommand { Id = p.IdScheda })));
+        // Terminated today: handed out only from tomorrow.
+        var oggi = await chiamata(p.IdScheda);
+        Assert.True(oggi.Risultato.IsNothing);
+        Assert.Contains("DMCAS-37", oggi.Messaggi.Select(m => m.Code));
+
+        await EseguiSqlAsync("""UPDATE "SchedeDiLavoro" SET "DataTermine" = jsonb_set("DataTermine", '{Value}', to_jsonb(to_char(now() - interval '1 day', 'YYYY-MM-DD"T"HH24:MI:SS'))) WHERE "Id" = @id""", p.IdScheda);
+        var dati = await chiamata(p.IdScheda);
+
+        Assert.Empty(dati.Messaggi);
+        var mc = dati.Risultato.ForceGetValue();
+        Assert.Equal((p.IdScheda.ToString(), p.IdMasterCheck.ToString(), ambiente.Utente.CodiceCentro), (mc.SchedaLavoroDmcId, mc.MasterCheckDmcId, mc.CodiceCentro));
+        Assert.Equal(DateTime.Today.AddDays(-1), mc.DataTermineSchedaLavoro.Date);
+        Assert.Single(Assert.Single(mc.ControlliGenerici).ProblemiRilevati);
+        Assert.Single(mc.ControlliPneumatici.ControlliPneumaticiInUso);
+        Assert.Contains("DMCAS-09", (await chiamata(Guid.NewGuid())).Messaggi.Select(m => m.Code));
+    }
+
+    // ---- Check models -------------------------------------------------------------------------------
+
+    [Fact]
+    public async Task CreaModelloControllo_generale_o_del_centro_compare_nella_lista_giusta()
+    {
+        await ambiente.CreaCentroAsync();
+        var codice = NuovoCodice("MC");
+
+        Assert.Empty(await ambiente.EseguiAsync<IModelloControlloCommandService>(s => s.CreaModelloControlloAsync(ComandoModello(codice + "G", "Livello olio"))));
+        Assert.Empty(await ambiente.EseguiAsync<IModelloControlloCommandService>(s => s.CreaModelloControlloAsync(ComandoModello(codice + "C", "Livello olio", specificoPerCentro: true))));
+
+        var generale = Assert.Single(await ListaModelliAsync(codice, perCentro: false));
+        Assert.Equal((codice + "G", "Livello olio", "A", 0, (Guid?)null), (generale.Codice, generale.Nome, generale.Stato, generale.NumeroTemplateMasterCheckUtilizzatori, generale.IdCentro));
+        Assert.Equal(codice + "C", Assert.Single(await ListaModelliAsync(codice, perCentro: true)).Codice);
+    }
+
+    [Fact]
+    public async Task ModificaModelloControllo_cambia_nome_e_stato()
+    {
+        await ambiente.CreaCentroAsync();
+        var idModello = await CreaModelloAsync("Livello olio");
+        var codice = (await ModelloAsync(idModello)).Codice.Codice;
+
+        Assert.Empty(await ambiente.EseguiAsync<IModelloControlloCommandService>(s => s.ModificaModelloControlloAsync(ComandoModello(codice, "Livello liquido freni", id: idModello, stato: "I"))));
+
+        var modello = Assert.Single(await ListaModelliAsync(codice, perCentro: false));
+        Assert.Equal(("Livello liquido freni", "I"), (modello.Nome, modello.Stato));
+    }
+
+    [Fact]
+    public async Task EliminaModelloControllo_lo_toglie_dalla_lista()
+    {
+        await ambiente.CreaCentroAsync();
+        var idModello = await CreaModelloAsync("Livello olio");
+        var codice = (await ModelloAsync(idModello)).Codice.Codice;
+
+        Assert.Empty(await ambiente.EseguiAsync<IModelloControlloCommandService>(s => s.EliminaModelloControlloAsync(new EliminaModelloControlloCommand(idModello))));
+
+        Assert.Empty(await ListaModelliAsync(codice, perCentro: false));
+    }
+
+    [Fact]
+    public async Task Modelli_utilizzati_e_disponibili_per_un_template()
+    {
+        await ambiente.CreaCentroAsync();
+        var (usato, libero) = (await CreaModelloAsync("Livello olio"), await CreaModelloAsync("Tergicristalli"));
+        var idTemplate = await CreaTemplateAsync(usato);
+
+        var usati = await ambiente.EseguiAsync<IModelloControlloQueryService, IEnumerable<RiepilogoModelloControlloTemplateMasterCheck>>(s => s.ModelliControlloPerTemplateMasterCheckAsync(idTemplate));
+        var disponibili = await ambiente.EseguiAsync<IModelloControlloQueryService, IEnumerable<RiepilogoModelloControlloDisponibilePerTemplateMasterCheck>>(s => s.ModelliControlloDisponibiliPerTemplateMasterCheckAsync(idTemplate));
+
+        var riga = Assert.Single(usati.Risultato);
+        Assert.Equal((usato, 1, "Livello olio"), (riga.Id, riga.Ordine, riga.Nome));
+        Assert.Contains(disponibili.Risultato, m => m.Id == libero);
+        Assert.DoesNotContain(disponibili.Risultato, m => m.Id == usato);
+    }
+
+    [Fact]
+    public async Task Codice_doppio_modello_in_uso_e_template_sconosciuto_tornano_come_messaggi()
+    {
+        await ambiente.CreaCentroAsync();
+        var idModello = await CreaModelloAsync("Livello olio");
+        var altro = await CreaModelloAsync("Tergicristalli");
+        var codice = (await ModelloAsync(idModello)).Codice.Codice;
+        await CreaTemplateAsync(idModello);
+
+        Assert.Equal(["MCM-01"], (await ambiente.EseguiAsync<IModelloControlloCommandService>(s => s.CreaModelloControlloAsync(ComandoModello(codice, "Copia")))).Select(m => m.Code));
+        Assert.Equal(["MCM-01"], (await ambiente.EseguiAsync<IModelloControlloCommandService>(s => s.ModificaModelloControlloAsync(ComandoModello(codice, "Copia", id: altro)))).Select(m => m.Code));
+        Assert.Equal(["MCM-03"], (await ambiente.EseguiAsync<IModelloControlloCommandService>(s => s.EliminaModelloControlloAsync(new EliminaModelloControlloCommand(idModello)))).Select(m => m.Code));
+        Assert.Single(await ListaModelliAsync(codice, perCentro: false));
+        Assert.Equal("Tergicristalli", (await ModelloAsync(altro)).Nome);
+
+        var sconosciuto = Guid.NewGuid();
+        Assert.Equal(["DMCAS-38"], (await ambiente.EseguiAsync<IModelloControlloQueryService, IEnumerable<RiepilogoModelloControlloTemplateMasterCheck>>(s => s.ModelliControlloPerTemplateMasterCheckAsync(sconosciuto))).Messaggi.Select(m => m.Code));
+        Assert.Equal(["DMCAS-38"], (await ambiente.EseguiAsync<IModelloControlloQueryService, IEnumerable<RiepilogoModelloControlloDisponibilePerTemplateMasterCheck>>(s => s.ModelliControlloDisponibiliPerTemplateMasterCheckAsync(sconosciuto))).Messaggi.Select(m => m.Code));
+    }
+
+    // ---- Templates ----------------------------------------------------------------------------------
+
+    // ---- Helpers ------------------------------------------------------------------------------------
+
+    private sealed record MasterCheckDiProva(Guid IdVeicolo, Guid IdScheda, Guid IdMasterCheck, Guid[] IdControlli);
+
+    private static string NuovoCodice(string prefisso) => prefisso + Guid.NewGuid().ToString("N")[..8].ToUpperInvariant();
+
+    private static ModificaControlloMasterCheckCommand Negativo(Guid id, string motivazione) =>
+        new() { Id = id, TipoEsito = "N", MotivazioniAnteriori = [motivazione], Commento = "da rivedere" };
+
+    private static ModificaControlloLampadaCommand Lampada(PosizioneLampada posizione, string esito) => new()
+    {
+        Posizione = posizione,
+        Controlli = [new ModificaEsitoControlloLampadaCommand { Codice = ControlloLampada.CodiceAltro, TipoEsito = esito, Motivazioni = esito == "N" ? ["Spenta"] : [] }]
+    };
+
+    private static ModificaControlloPneumaticoCommand Pneumatico(PosizionePneumatico posizione, string esito, string destinazione = "-") => new()
+    {
+        Posizione = posizione, Categoria = "E", Destinazione = destinazione, Modello = "Energy", Dot = "2223",
+        MisuraLarghezza = 205, MisuraSerie = 55, MisuraDiametro = 16, MisuraIndiceCarico = 91, MisuraIndiceVelocita = "V",
+        UsuraInterno = 4, UsuraCentro = 4, UsuraEsterno = 4,
+        CondizionePneumatico = esito == "N" ? Negativo(Guid.Empty, "Usurato") : new ModificaControlloMasterCheckCommand { TipoEsito = esito }
+    };
+
+    private ModelloControlloCommand ComandoModello(string codice, string nome, bool specificoPerCentro = false, Guid id = default, string stato = "A") =>
+        new(specificoPerCentro, id, "C", stato, codice, nome, nome + "?", "A", "A", true, true, false, false, "S",
+            [new MotivazioneEsitoNegativoCommand("Basso"), new MotivazioneEsitoNegativoCommand("Rotti")], true, false, false, []);
+
+    private async Task<Guid> CreaModelloAsync(string nome)
+    {
+        var codice = NuovoCodice("MC");
+        Assert.Empty(await ambiente.EseguiAsync<IModelloControlloCommandService>(s => s.CreaModelloControlloAsync(ComandoModello(codice, nome))));
+        return await ambiente.LeggiAsync(async sp => (await sp.GetRequiredService<IModelloControlloMasterCheckRepository>().FindByCodice(codice)).Id.Value);
+    }
+
+    private async Task<Guid> CreaTemplateAsync(params Guid[] idsModelli)
+    {
+        var codice = NuovoCodice("T");
+        Assert.Empty(await ambiente.EseguiAsync<ITemplateMasterCheckCommandService>(s => s.CreaTemplateMasterCheckAsync(new CreaTemplateMasterCheckCommand(true, codice, "Template " + codice))));
+        var idTemplate = Assert.Single(await ListaTemplateAsync(codice)).Id;
+        if (idsModelli.Length > 0)
+            Assert.Empty(await ambiente.EseguiAsync<ITemplateMasterCheckCommandService>(s => s.ImpostaModelliControlliUtilizzatiAsync(
+                new ImpostaModelliControlliUtilizzatiTemplateMasterCheckCommand(idTemplate,
+                    idsModelli.Select((id, i) => new ImpostaModelloControlloUtilizzatoTemplateMasterCheckCommand(id, i + 1, false)).ToList()))));
+        return idTemplate;
+    }
+
+    private async Task<ListaModelliControlliQueryModel[]> ListaModelliAsync(string testo, bool perCentro) =>
+        (await ambiente.EseguiAsync<IModelloControlloQueryService, ListaModelliControlliQueryModel[]>(async s => (await s.ListaModelliControlliAsync(
+            new ListaModelliControlliQueryParameters { SearchText = testo, CodiceCentro = perCentro ? ambiente.Utente.CodiceCentro : null })).Items.ToArray())).Risultato;
+
+    private Task<ModelloControlloMasterCheck> ModelloAsync(Guid id) =>
+        ambiente.LeggiAsync(async sp => (await sp.GetRequiredService<IModelloControlloMasterCheckRepository>().FindAsync(Identity.From(id))).ForceGetValue());
+
+    private async Task<ListaTemplateMasterCheckQueryModel[]> ListaTemplateAsync(string testo) =>
+        (await ambiente.EseguiAsync<ITemplateMasterCheckQueryService, ListaTemplateMasterCheckQueryModel[]>(async s => (await s.ListaTemplateMasterCheckAsync(
+            new ListaTemplateMasterCheckQueryParameters { SearchText = testo, CodiceCentro = ambiente.Utente.CodiceCentro })).Items.ToArray())).Risultato;
+
+    /// <summary>The template becomes the default of the current centre: new work orders take it.</summary>
+    private async Task UsaTemplateComePredefinitoAsync(Guid idTemplate)
+    {
+        var idConfigurazione = await ambiente.LeggiAsync(async sp =>
+        {
+            var centro = (await sp.GetRequiredService<ICentroRepository>().FindByCodiceCentroAsync(CodiceCentro.Parse(ambiente.Utente.CodiceCentro!))).ForceGetValue();
+            return (await sp.GetRequiredService<IConfigurazioneCentroRepository>().ConfigurazioneCentroAsync(centro)).ForceGetValue().Id.Value;
+        });
+        Assert.Empty(await ambiente.EseguiAsync<IConfigurazioneCentroCommandService>(s => s.ModificaConfigurazioneAsync(new ModificaConfigurazioneCentroCommand(
+            idConfigurazione, idTemplate, 14, 14, false, false, false, false, false, false, false, false, false, false, false, false, []))));
+    }
+
+    /// <summary>
+    /// A centre whose default template holds one check model per name, a customer with a vehicle, a work order
+    /// with one job moved to "to do": its master check is created from the template.
+    /// </summary>
+    private async Task<MasterCheckDiProva> PreparaMasterCheckAsync(params string[] nomiModelli)
+    {
+        await ambiente.CreaCentroAsync();
+        var idsModelli = new List<Guid>();
+        foreach (var nome in nomiModelli)
+            idsModelli.Add(await CreaModelloAsync(nome));
+        await UsaTemplateComePredefinitoAsync(await CreaTemplateAsync(idsModelli.ToArray()));
+
+        var veicolo = await ambiente.EseguiAsync<IClienteVeicoloCommandService, Guid>(s => s.CreaClienteVeicoloB2CAsync(new CreaClienteVeicoloB2CCommand(
+            "Mario", "Rossi", "3331234567", "mario.rossi@posta.it", NuovoCodice("AB")[..7], "A", null, "Fiat", "Panda", 50000, null, null, null)));
+        Assert.Empty(veicolo.Messaggi);
+        var scheda = await ambiente.EseguiAsync<ISchedaDiLavoroCommandService, Guid>(s => s.CreaSchedaDiLavoroAsync(new CreaSchedaDiLavoroDaVeicoloCommand { IdVeicolo = veicolo.Risultato }));
+        Assert.Empty(scheda.Messaggi);
+        Assert.Empty(await ambiente.EseguiAsync<ISchedaDiLavoroCommandService>(s => s.AggiungiLavori(new AggiungiLavoriSchedaDiLavoroCommand(scheda.Risultato,
+            [new CreaLavoroCommand { Descrizione = "Tagliando", Categoria = "A", Quantita = 1 }]))));
+        Assert.Empty(await ambiente.EseguiAsync<ISchedaDiLavoroCommandService>(s => s.SpostaSchedDiLavoroInVeicoliDaFareAsync(new SpostaSchedaDiLavoroInVeicoliDaFareCommand { Id = scheda.Risultato })));
+
+        var mc = await ambiente.LeggiAsync(async sp => (await sp.GetRequiredService<IMasterCheckRepository>().FindByIdSchedaDiLavoroAsync(Identity.From(scheda.Risultato))).ForceGetValue());
+        var idsControlli = idsModelli.Select(id => mc.Controlli.Single(c => c.IdModelloControlloMasterCheck.Value == id).Id.Value).ToArray();
+        return new MasterCheckDiProva(veicolo.Risultato, scheda.Risultato, mc.Id.Value, idsControlli);
+    }
+
+    private async Task EseguiSqlAsync(string sql, Guid id)
+    {
+        await using var connessione = new NpgsqlConnection(ambiente.Configurazione["ConnectionStrings:CentroServizi"]);
+        await connessione.OpenAsync();
+        await using var comando = new NpgsqlCommand(sql, connessione);
+        comando.Parameters.AddWithValue("id", id);
+        Assert.Equal(1, await comando.ExecuteNonQueryAsync());
+    }
+
+    private Task<MasterCheck> LeggiMasterCheckAsync(Guid id) =>
+        ambiente.LeggiAsync(async sp => (await sp.GetRequiredService<IMasterCheckRepository>().FindAsync(Identity.From(id))).ForceGetValue());
+
+    private Task<SchedaDiLavoro> LeggiSchedaAsync(Guid id) =>
+        ambiente.LeggiAsync(async sp => (await sp.GetRequiredService<ISchedaDiLavoroRepository>().FindAsync(Identity.From(id))).ForceGetValue());
+}

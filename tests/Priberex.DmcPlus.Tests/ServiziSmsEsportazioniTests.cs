@@ -1,0 +1,304 @@
+using Priberex.DddInfrastructure.Core.Queries;
+using Priberex.DddInfrastructure.Validation;
+using Priberex.DmcPlus.Application.Services.CommandServices;
+using Priberex.DmcPlus.Application.Services.Commands;
+using Priberex.DmcPlus.Application.Services.QueryServices;
+using Priberex.DmcPlus.CentroServizi.Contracts.QueryModels;
+using Priberex.DmcPlus.CentroServizi.Contracts.QueryParameters;
+using System.Text;
+using System.Text.Json;
+using ClosedXML.Excel;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.DependencyInjection;
+using NodaTime;
+using Priberex.DddInfrastructure.EF.PostgreSQL;
+using Priberex.DmcPlus.Application.Services.ExportServices;
+using Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates;
+using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
+using Priberex.DmcPlus.CentroServizi.Domain.Queries;
+using Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL;
+using Xunit;
+
+namespace Priberex.DmcPlus.Tests;
+
+/// <summary>Jobs of issue 17: service models, SMS notifications of a work order, work-order exports.</summary>
+[Collection(CollezioneDatabase.Nome)]
+public class ServiziSmsEsportazioniTests
+{
+    private readonly AmbienteDiProva ambiente;
+
+    public ServiziSmsEsportazioniTests(AmbienteDiProva ambiente) => this.ambiente = ambiente;
+
+    private static string NuovoCodice() => "S" + Guid.NewGuid().ToString("N")[..8].ToUpperInvariant();
+
+    private Task<Esito<PagedQueryResult<ListaModelliServiziQueryModel>>> ListaModelliAsync(string testo)
+        => ambiente.EseguiAsync<IModelloServizioQueryService, PagedQueryResult<ListaModelliServiziQueryModel>>(
+            s => s.ListaModelliServiziAsync(new ListaModelliServiziQueryParameters { SearchText = testo }));
+
+    private async Task<ModelloServizioDisponibilePerCentroQueryModel[]> DisponibiliAsync()
+    {
+        var esito = await ambiente.EseguiAsync<IModelloServizioQueryService, IEnumerable<ModelloServizioDisponibilePerCentroQueryModel>>(
+            s => s.ModelliServizioDisponibiliPerCentroCorrenteAsync());
+        Assert.Empty(esito.Messaggi);
+        return esito.Risultato.ToArray();
+    }
+
+    private async Task<ModelloServizioQueryModel[]> UtilizzatiAsync()
+    {
+        var esito = await ambiente.EseguiAsync<IModelloServizioQueryService, IEnumerable<ModelloServizioQueryModel>>(
+            s => s.ModelliServizioPerCentroCorrenteAsync());
+        Assert.Empty(esito.Messaggi);
+        return esito.Risultato.ToArray();
+    }
+
+    [Fact]
+    public async Task Modello_servizio_globale_creato_modificato_ed_eliminato()
+    {
+        await ambiente.CreaCentroAsync();
+        var codice = NuovoCodice();
+
+        Assert.Empty(await ambiente.EseguiAsync<IModelloServizioCommandService>(s => s.CreaModelloServizoAsync(
+            new CreaModelloServizioCommand("SP", codice, "Cambio gomme", "Smontaggio e montaggio", 40m, true))));
+        var creato = Assert.Single((await ListaModelliAsync(codice)).Risultato.Items);
+        Assert.Equal(("SP", 40m, true, (Guid?)null), (creato.CodiceCategoriaLavoro, creato.PrezzoUnitario, creato.CambioStagionale, creato.IdCentro));
+
+        Assert.Empty(await ambiente.EseguiAsync<IModelloServizioCommandService>(s => s.ModificaModelloServizioAsync(
+            new ModificaModelloServizioCommand(creato.Id, "A", codice, "Lavaggio", "Lavaggio esterno", null, false))));
+        var modificato = Assert.Single((await ListaModelliAsync(codice)).Risultato.Items);
+        Assert.Equal(("A", "Lavaggio", (decimal?)null), (modificato.CodiceCategoriaLavoro, modificato.Nome, modificato.PrezzoUnitario));
+
+        Assert.Empty(await ambiente.EseguiAsync<IModelloServizioCommandService>(s => s.EliminaModelloServizioAsync(new EliminaModelloServizioCommand(creato.Id))));
+        Assert.Empty((await ListaModelliAsync(codice)).Risultato.Items);
+    }
+
+    [Fact]
+    public async Task Modello_servizio_del_centro_corrente_compare_tra_i_disponibili_solo_del_centro()
+    {
+        await ambiente.CreaCentroAsync();
+        var codice = NuovoCodice();
+
+        Assert.Empty(await ambiente.EseguiAsync<IModelloServizioCommandService>(s => s.CreaModelloServizoCentroCorrenteAsync(
+            new CreaModelloServizioCommand("SMR", codice, "Tagliando", "Tagliando completo", 120m, true))));
+
+        var modello = Assert.Single(await DisponibiliAsync(), m => m.Codice == codice);
+        Assert.Equal(("SMR", false, true, false), (modello.CodiceCategoriaLavoro, modello.CambioStagionale, modello.DefinitoDalCentro, modello.Utilizzato));
+        Assert.Empty((await ListaModelliAsync(codice)).Risultato.Items);
+
+        await ambiente.CreaCentroAsync();
+        Assert.DoesNotContain(await DisponibiliAsync(), m => m.Codice == codice);
+    }
+
+    [Fact]
+    public async Task Modelli_impostati_per_il_centro_corrente_sono_quelli_che_usa_con_il_suo_prezzo()
+    {
+        await ambiente.CreaCentroAsync();
+        var (codice1, codice2) = (NuovoCodice(), NuovoCodice());
+        foreach (var codice in new[] { codice1, codice2 })
+            Assert.Empty(await ambiente.EseguiAsync<IModelloServizioCommandService>(s => s.CreaModelloServizoCentroCorrenteAsync(
+                new CreaModelloServizioCommand("A", codice, "Servizio " + codice, "", 10m, false))));
+        var disponibili = await DisponibiliAsync();
+        var (id1, id2) = (disponibili.Single(m => m.Codice == codice1).Id, disponibili.Single(m => m.Codice == codice2).Id);
+
+        Assert.Empty(await ambiente.EseguiAsync<IModelloServizioCommandService>(s => s.ImpostaModelliServizioUtilizzatiPerCentroCorrenteAsync(new[]
+        {
+            new ImpostaModelloServizioUtilizzatoPerCentroCorrenteCommand(id2, 10m, 12.5m),
+            new ImpostaModelloServizioUtilizzatoPerCentroCorrenteCommand(id1, 10m, null)
+        })));
+
+        var utilizzati = await UtilizzatiAsync();
+        Assert.Equal(new[] { (id1, (decimal?)null, true), (id2, 12.5m, true) },
+            utilizzati.OrderBy(m => m.Codice == codice2).Select(m => (m.Id, m.PrezzoUnitarioCentro, m.DefinitoDalCentro)));
+        Assert.DoesNotContain(await DisponibiliAsync(), m => m.Id == id1 || m.Id == id2);
+    }
+
+    [Fact]
+    public async Task Modello_servizio_utilizzato_da_tutti_i_centri()
+    {
+        await ambiente.CreaCentroAsync();
+        var codice = NuovoCodice();
+        Assert.Empty(await ambiente.EseguiAsync<IModelloServizioCommandService>(s => s.CreaModelloServizoAsync(
+            new CreaModelloServizioCommand("SP", codice, "Equilibratura", "", null, false))));
+        var id = Assert.Single((await ListaModelliAsync(codice)).Risultato.Items).Id;
+        Assert.Contains(await DisponibiliAsync(), m => m.Id == id);
+
+        Assert.Empty(await ambiente.EseguiAsync<IModelloServizioCommandService>(s => s.UtilizzaModelloServizioTuttiCentriAsync(new UtilizzaModelloServizioTuttiCentriCommand(id))));
+
+        var utilizzato = Assert.Single(await UtilizzatiAsync(), m => m.Id == id);
+        Assert.False(utilizzato.DefinitoDalCentro);
+        Assert.DoesNotContain(await DisponibiliAsync(), m => m.Id == id);
+        Assert.True(Assert.Single((await ListaModelliAsync(codice)).Risultato.Items).NumeroCentriUtilizzatori >= 1);
+    }
+
+    [Fact]
+    public async Task Modelli_servizio_senza_centro_corrente_o_con_id_sconosciuti_danno_il_messaggio_di_errore()
+    {
+        await ambiente.CreaCentroAsync();
+        Assert.Equal("DMCAS-35", Assert.Single(await ambiente.EseguiAsync<IModelloServizioCommandService>(s =>
+            s.ImpostaModelliServizioUtilizzatiPerCentroCorrenteAsync(new[] { new ImpostaModelloServizioUtilizzatoPerCentroCorrenteCommand(Guid.NewGuid(), null, null) }))).Code);
+
+        ambiente.Utente.CodiceCentro = null;
+        Assert.Equal("DMCAS-23", Assert.Single(await ambiente.EseguiAsync<IModelloServizioCommandService>(s => s.CreaModelloServizoCentroCorrenteAsync(
+            new CreaModelloServizioCommand("A", NuovoCodice(), "Servizio", "", null, false)))).Code);
+        Assert.Equal("DMCAS-23", Assert.Single((await ambiente.EseguiAsync<IModelloServizioQueryService, IEnumerable<ModelloServizioQueryModel>>(
+            s => s.ModelliServizioPerCentroCorrenteAsync())).Messaggi).Code);
+    }
+
+    /// <summary>A customer and vehicle of the current centre and a work order opened from the vehicle, through their jobs.</summary>
+    private async Task<Guid> CreaSchedaAsync()
+    {
+        var veicolo = await ambiente.EseguiAsync<IClienteVeicoloCommandService, Guid>(s => s.CreaClienteVeicoloB2CAsync(new CreaClienteVeicoloB2CCommand(
+            "Mario", "Rossi", "3331234567", "mario.rossi@posta.it", "AB" + Random.Shared.Next(100, 999) + "CD", "A", null, "Fiat", "Panda", 50000, 15000, null, false)));
+        Assert.Empty(veicolo.Messaggi);
+        var scheda = await ambiente.EseguiAsync<ISchedaDiLavoroCommandService, Guid>(s => s.CreaSchedaDiLavoroAsync(new CreaSchedaDiLavoroDaVeicoloCommand { IdVeicolo = veicolo.Risultato }));
+        Assert.Empty(scheda.Messaggi);
+        return scheda.Risultato;
+    }
+
+    /// <summary>A work order of a light centre, opened and finished (state Terminata) through their jobs.</summary>
+    private async Task<Guid> CreaSchedaTerminataLightAsync()
+    {
+        await ambiente.CreaCentroAsync(usaVersioneLight: true);
+        var id = await CreaSchedaAsync();
+        Assert.Empty(await ambiente.EseguiAsync<ISchedaDiLavoroCommandService>(s => s.SpostaSchedDiLavoroInVeicoliTerminatiLightAsync(new SpostaSchedaDiLavoroInVeicoliTerminatiCommand { Id = id })));
+        return id;
+    }
+
+    private Task<IReadOnlyList<Message>> InviaSmsAsync(Guid idScheda, string tipo)
+        => ambiente.EseguiAsync<INotificaSmsCommandService>(s => s.InviaNotificaSms(new InviaNotificaSmsCommand(idScheda, tipo, "Grazie della visita")));
+
+    private async Task<DettaglioNotificaSmsInviata[]> InviateAsync(Guid idScheda)
+    {
+        var esito = await ambiente.EseguiAsync<INotificaSmsQueryService, IEnumerable<DettaglioNotificaSmsInviata>>(s => s.ListaNotificheSmsInviatePerSchedaDiLavoroAsync(idScheda));
+        Assert.Empty(esito.Messaggi);
+        return esito.Risultato.ToArray();
+    }
+
+    private async Task<DatiNotificaSms[]> NotificheAsync(Guid idScheda)
+    {
+        var esito = await ambiente.EseguiAsync<INotificaSmsQueryService, IEnumerable<DatiNotificaSms>>(s => s.ListaNotificheSmsPerSchedaDiLavoroAsync(idScheda));
+        Assert.Empty(esito.Messaggi);
+        return esito.Risultato.ToArray();
+    }
+
+    [Fact]
+    public async Task Notifica_sms_inviata_per_una_scheda_terminata_compare_nelle_due_liste()
+    {
+        var id = await CreaSchedaTerminataLightAsync();
+        var prima = Assert.Single(await NotificheAsync(id));
+        Assert.Equal(("RVI", false, true, 0), (prima.CodiceTipoNotifica, prima.Inviata, prima.Inviabile, prima.NumeroInvii));
+
+        Assert.Empty(await InviaSmsAsync(id, "RVI"));
+
+        var inviata = Assert.Single(await InviateAsync(id));
+        Assert.Equal((id, "RVI"), (inviata.IdSchedaDiLavoro, inviata.CodiceTipoNotifica));
+        var dopo = Assert.Single(await NotificheAsync(id));
+        Assert.Equal(("RVI", true, false, 1), (dopo.CodiceTipoNotifica, dopo.Inviata, dopo.Inviabile, dopo.NumeroInvii));
+    }
+
+    [Fact]
+    public async Task Notifica_sms_non_consentita_da_configurazione_stato_o_numero_massimo_non_viene_registrata()
+    {
+        var terminata = await CreaSchedaTerminataLightAsync();
+        Assert.Equal("NS-01", Assert.Single(await InviaSmsAsync(terminata, "ATL")).Code);
+        Assert.Empty(await InviaSmsAsync(terminata, "RVI"));
+        Assert.Equal("NS-01", Assert.Single(await InviaSmsAsync(terminata, "RVI")).Code);
+        Assert.Single(await InviateAsync(terminata));
+
+        await ambiente.CreaCentroAsync();
+        var inserita = await CreaSchedaAsync();
+        Assert.Empty(await NotificheAsync(inserita));
+        Assert.Equal("NS-01", Assert.Single(await InviaSmsAsync(inserita, "AAN")).Code);
+        Assert.Empty(await InviateAsync(inserita));
+
+        Assert.Equal("DMCAS-15", Assert.Single(await InviaSmsAsync(terminata, "RVI")).Code);
+        ambiente.Utente.CodiceCentro = null;
+        Assert.Equal("DMCAS-23", Assert.Single(await InviaSmsAsync(inserita, "AAN")).Code);
+    }
+
+    /// <summary>The rows the exports take, read for one centre through the export queries.</summary>
+    private Task<(ExportSchedaDiLavoroQueryModel[] Schede, ExportAddettiCentroQueryModel[] Tecnici, ExportAddettiCentroQueryModel[] Accettatori)> RigheEsportazioneAsync(Guid idCentro)
+        => ambiente.LeggiAsync(async sp => (
+            (await sp.GetRequiredService<IExportSchedaDiLavoroMasterCheckViewQuery>().ListaSchedeDiLavoroAsync(
+                new ExportSchedaDiLavoroQueryParameters { IdsCentriSelezionati = new[] { idCentro } })).Items.ToArray(),
+            (await sp.GetRequiredService<IExportAddettiCentroViewQuery>().TecniciCentriAsync()).ToArray(),
+            (await sp.GetRequiredService<IExportAddettiCentroViewQuery>().AccettatoriCentriAsync()).ToArray()));
+
+    [Fact]
+    public async Task Esportazione_schede_di_lavoro_in_excel_in_quattro_fogli()
+    {
+        var centro = await ambiente.CreaCentroAsync();
+        var id = await CreaSchedaAsync();
+        var (schede, tecnici, accettatori) = await RigheEsportazioneAsync(centro.IdCentro);
+
+        var (riuscita, documento, nomeFile) = (await ambiente.EseguiAsync<ISchedaDiLavoroExportService, (bool, byte[], string)>(
+            s => Task.FromResult(s.ExportSchedeDiLavoroToExcel(schede, tecnici, accettatori)))).Risultato;
+
+        Assert.True(riuscita);
+        Assert.EndsWith(".xlsx", nomeFile);
+        using var cartella = new XLWorkbook(new MemoryStream(documento));
+        Assert.Equal(new[] { "Schede di lavoro", "Controlli", "Tecnici", "Accettatori" }, cartella.Worksheets.Select(f => f.Name));
+        var foglioSchede = cartella.Worksheet("Schede di lavoro");
+        Assert.Equal(("IdSchedaDiLavoro", id.ToString()), (foglioSchede.Cell(1, 1).GetString(), foglioSchede.Cell(2, 1).GetString()));
+        Assert.Contains(cartella.Worksheet("Tecnici").Column(1).CellsUsed(), c => c.GetString() == centro.CodiceCentro);
+    }
+
+    [Fact]
+    public async Task Esportazione_schede_di_lavoro_in_csv_dei_quattro_elenchi()
+    {
+        var centro = await ambiente.CreaCentroAsync();
+        var id = await CreaSchedaAsync();
+        var (schede, tecnici, accettatori) = await RigheEsportazioneAsync(centro.IdCentro);
+
+        var file = (await ambiente.EseguiAsync<ISchedaDiLavoroExportService, (bool, byte[])[]>(s => Task.FromResult(new[]
+        {
+            s.ExportSchedeDiLavoroToCsv(schede), s.ExportControlliSchedeDiLavoroToCsv(schede),
+            s.ExportTecniciToCsv(tecnici), s.ExportAccettatoriToCsv(accettatori)
+        }))).Risultato;
+
+        Assert.All(file, f => Assert.True(f.Item1));
+        var righe = file.Select(f => Encoding.UTF8.GetString(f.Item2).Split('\n', StringSplitOptions.RemoveEmptyEntries)).ToArray();
+        Assert.StartsWith("IdSchedaDiLavoro;Configurazione;", righe[0][0]);
+        Assert.StartsWith(id + ";Standard;", Assert.Single(righe[0][1..]));
+        Assert.Single(righe[1]);
+        Assert.Contains(righe[2], r => r.StartsWith(centro.CodiceCentro + ";"));
+        Assert.Equal(righe[2].Length, righe[3].Length);
+    }
+
+    [Fact]
+    public async Task Esportazione_ordini_di_lavoro_in_excel()
+    {
+        var centro = await ambiente.CreaCentroAsync();
+        var id = await CreaSchedaAsync();
+        var ordini = await ambiente.LeggiAsync(async sp => (await sp.GetRequiredService<IExportSchedaDiLavoroOrdineDiLavoroViewQuery>()
+            .ListaOrdiniDiLavoroAsync(new ExportOrdineDiLavoroQueryParameters { IdsCentriSelezionati = new[] { centro.IdCentro } })).Items.ToArray());
+
+        var (riuscita, documento, _) = (await ambiente.EseguiAsync<IOrdineDiLavoroExportService, (bool, byte[], string)>(
+            s => Task.FromResult(s.ExportOrdiniDiLavoroToExcel(ordini)))).Risultato;
+
+        Assert.True(riuscita);
+        using var cartella = new XLWorkbook(new MemoryStream(documento));
+        var foglio = Assert.Single(cartella.Worksheets);
+        Assert.Equal(("Ordini di lavoro", id.ToString()), (foglio.Name, foglio.Cell(2, 1).GetString()));
+    }
+
+    [Theory]
+    [InlineData("EsportazioneSchedeExcel")]
+    [InlineData("EsportazioneSchedeCsv")]
+    [InlineData("EsportazioneOrdiniDiLavoroExcel")]
+    public async Task Esportazione_accodata_salva_l_operazione_con_i_suoi_parametri(string nome)
+    {
+        var email = Guid.NewGuid().ToString("N") + "@officina.it";
+        var dal = new LocalDate(2026, 1, 1);
+        Assert.Empty(nome == "EsportazioneOrdiniDiLavoroExcel"
+            ? await ambiente.EseguiAsync<IOrdineDiLavoroExportService>(s => s.AccodaEsportazioneExcel(new ExportOrdineDiLavoroQueryParameters { Email = email, DataCreazioneDal = dal }))
+            : await ambiente.EseguiAsync<ISchedaDiLavoroExportService>(s => nome == "EsportazioneSchedeExcel"
+                ? s.AccodaEsportazioneExcel(new ExportSchedaDiLavoroQueryParameters { Email = email, DataCreazioneDal = dal })
+                : s.AccodaEsportazioneCsv(new ExportSchedaDiLavoroQueryParameters { Email = email, DataCreazioneDal = dal })));
+
+        var operazione = await ambiente.LeggiAsync(async sp => (await sp.GetRequiredService<CentroServiziDbContext>().Set<LongRunningOperation>().ToListAsync())
+            .Single(o => o.ParametersJson.Contains(email)));
+        Assert.Equal((nome, LongRunningOperationStatus.New), (operazione.Name, operazione.Status));
+        var parametri = JsonSerializer.Deserialize(operazione.ParametersJson, operazione.ParametersType, JsonbSerialization.Options)!;
+        Assert.Equal(dal, operazione.ParametersType.GetProperty("DataCreazioneDal")!.GetValue(parametri));
+    }
+}
