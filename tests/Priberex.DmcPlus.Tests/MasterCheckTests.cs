@@ -1,8 +1,6 @@
 using Microsoft.Extensions.DependencyInjection;
 using Npgsql;
 using Priberex.DddInfrastructure.Core;
-using Priberex.DddInfrastructure.Core.Queries;
-using Priberex.DddInfrastructure.Validation;
 using Priberex.DmcPlus.Application.Services.CommandServices;
 using Priberex.DmcPlus.Application.Services.Commands;
 using Priberex.DmcPlus.Application.Services.QueryServices;
@@ -282,6 +280,120 @@ public class MasterCheckTests
 
     // ---- Templates ----------------------------------------------------------------------------------
 
+    [Fact]
+    public async Task CreaTemplateMasterCheck_generale_o_del_centro_compare_nella_lista_giusta()
+    {
+        await ambiente.CreaCentroAsync();
+        var codice = NuovoCodice("T");
+
+        Assert.Empty(await ambiente.EseguiAsync<ITemplateMasterCheckCommandService>(s => s.CreaTemplateMasterCheckAsync(new CreaTemplateMasterCheckCommand(false, codice + "G", "Generale"))));
+        Assert.Empty(await ambiente.EseguiAsync<ITemplateMasterCheckCommandService>(s => s.CreaTemplateMasterCheckAsync(new CreaTemplateMasterCheckCommand(true, codice + "C", "Del centro"))));
+
+        var lista = await ListaTemplateAsync(codice);
+        Assert.Equal([(codice + "C", true, "A"), (codice + "G", false, "A")], lista.Select(t => (t.Codice, t.CreatoDalCentro, t.Stato)).Order());
+        Assert.Equal(codice + "G", Assert.Single(await ListaTemplateAsync(codice, perCentro: false)).Codice);
+    }
+
+    [Fact]
+    public async Task ModificaTemplateMasterCheck_cambia_codice_nome_e_stato()
+    {
+        await ambiente.CreaCentroAsync();
+        var idTemplate = await CreaTemplateAsync();
+        var codice = NuovoCodice("T");
+
+        Assert.Empty(await ambiente.EseguiAsync<ITemplateMasterCheckCommandService>(s => s.ModificaTemplateMasterCheckAsync(new ModificaTemplateMasterCheckCommand(idTemplate, codice, "Rinominato", "I", null!))));
+
+        var template = Assert.Single(await ListaTemplateAsync(codice));
+        Assert.Equal((idTemplate, "Rinominato", "I"), (template.Id, template.Nome, template.Stato));
+    }
+
+    [Fact]
+    public async Task EliminaTemplateMasterCheck_non_usato_lo_toglie_dalla_lista()
+    {
+        await ambiente.CreaCentroAsync();
+        var idTemplate = await CreaTemplateAsync();
+
+        Assert.Empty(await ambiente.EseguiAsync<ITemplateMasterCheckCommandService>(s => s.EliminaTemplateMasterCheckAsync(new EliminaTemplateMasterCheckCommand(idTemplate))));
+
+        Assert.True((await DettaglioTemplateAsync(idTemplate)).IsNothing);
+    }
+
+    [Fact]
+    public async Task ImpostaModelliControlliUtilizzati_sostituisce_i_controlli_del_template()
+    {
+        await ambiente.CreaCentroAsync();
+        var (primo, secondo) = (await CreaModelloAsync("Livello olio"), await CreaModelloAsync("Tergicristalli"));
+        var idTemplate = await CreaTemplateAsync(primo);
+
+        Assert.Empty(await ambiente.EseguiAsync<ITemplateMasterCheckCommandService>(s => s.ImpostaModelliControlliUtilizzatiAsync(new ImpostaModelliControlliUtilizzatiTemplateMasterCheckCommand(idTemplate,
+            [new(secondo, 1, true), new(Guid.NewGuid(), 2, false)]))));
+
+        var controllo = Assert.Single((await DettaglioTemplateAsync(idTemplate)).ForceGetValue().Controlli);
+        Assert.Equal((secondo, 1, true), (controllo.IdModelloControlloMasterCheck, controllo.Ordine, controllo.Obbligatorio));
+    }
+
+    [Fact]
+    public async Task ClonaTemplateMasterCheck_copia_i_controlli_con_nuovo_codice()
+    {
+        await ambiente.CreaCentroAsync();
+        var idModello = await CreaModelloAsync("Livello olio");
+        var originale = await CreaTemplateAsync(idModello);
+        var codice = NuovoCodice("T");
+
+        Assert.Empty(await ambiente.EseguiAsync<ITemplateMasterCheckCommandService>(s => s.ClonaTemplateMasterCheckAsync(new ClonaTemplateMasterCheckCommand(originale, true, codice, "Copia"))));
+
+        var clone = (await DettaglioTemplateAsync(Assert.Single(await ListaTemplateAsync(codice)).Id)).ForceGetValue();
+        Assert.Equal((codice, "Copia"), (clone.Codice, clone.Nome));
+        Assert.Equal(idModello, Assert.Single(clone.Controlli).IdModelloControlloMasterCheck);
+    }
+
+    [Fact]
+    public async Task UtilizzaTemplatePerTuttiCentri_lo_mette_nel_menu_di_ogni_centro()
+    {
+        await ambiente.CreaCentroAsync();
+        var altroCentro = ambiente.Utente.CodiceCentro;
+        await ambiente.CreaCentroAsync();
+        var codice = NuovoCodice("T");
+        Assert.Empty(await ambiente.EseguiAsync<ITemplateMasterCheckCommandService>(s => s.CreaTemplateMasterCheckAsync(new CreaTemplateMasterCheckCommand(false, codice, "Per tutti"))));
+        var idTemplate = Assert.Single(await ListaTemplateAsync(codice, perCentro: false)).Id;
+        Assert.DoesNotContain(idTemplate, (await DropDownAsync()).Risultato.Keys);
+
+        Assert.Empty(await ambiente.EseguiAsync<ITemplateMasterCheckCommandService>(s => s.UtilizzaTemplateMasterPerTuttiCentriAsync(new UtilizzaTemplateMasterCheckPerTuttiCentriCommand(idTemplate))));
+
+        Assert.Equal("Per tutti", (await DropDownAsync()).Risultato[idTemplate]);
+        Assert.Contains(altroCentro, Assert.Single(await ListaTemplateAsync(codice, perCentro: false)).CodiciCentriUtilizzatori);
+    }
+
+    [Fact]
+    public async Task Template_in_uso_sconosciuto_o_centro_sconosciuto_tornano_come_messaggi()
+    {
+        await ambiente.CreaCentroAsync();
+        var idTemplate = await CreaTemplateAsync();
+        await UsaTemplateComePredefinitoAsync(idTemplate);
+        Assert.Empty(await ambiente.EseguiAsync<IConfigurazioneCentroCommandService>(s => s.CommutaUtilizzoTemplateMasterCheckPerCentroCorrenteAsync(new CommutaUtilizzoTemplateMasterCheckPerCentroCommand(idTemplate))));
+        var idTemplateDiSistema = await ambiente.LeggiAsync(async sp => (await sp.GetRequiredService<IConfigurazioneSistemaRepository>().ConfigurazioneSistemaAsync()).ForceGetValue().IdTemplateMasterCheckPredefinito.Value);
+
+        foreach (var id in new[] { idTemplate, idTemplateDiSistema })
+            Assert.Equal(["TMC-01"], (await ambiente.EseguiAsync<ITemplateMasterCheckCommandService>(s => s.EliminaTemplateMasterCheckAsync(new EliminaTemplateMasterCheckCommand(id)))).Select(m => m.Code));
+        Assert.True((await DettaglioTemplateAsync(idTemplate)).IsJust);
+
+        var sconosciuto = Guid.NewGuid();
+        Func<ITemplateMasterCheckCommandService, Task>[] chiamate =
+        [
+            s => s.ModificaTemplateMasterCheckAsync(new ModificaTemplateMasterCheckCommand(sconosciuto, "X", "X", "A", [])),
+            s => s.EliminaTemplateMasterCheckAsync(new EliminaTemplateMasterCheckCommand(sconosciuto)),
+            s => s.ImpostaModelliControlliUtilizzatiAsync(new ImpostaModelliControlliUtilizzatiTemplateMasterCheckCommand(sconosciuto, [])),
+            s => s.ClonaTemplateMasterCheckAsync(new ClonaTemplateMasterCheckCommand(sconosciuto, false, "X", "X"))
+        ];
+        foreach (var chiamata in chiamate)
+            Assert.Equal(["DMCAS-38"], (await ambiente.EseguiAsync(chiamata)).Select(m => m.Code));
+        Assert.True((await DettaglioTemplateAsync(sconosciuto)).IsNothing);
+
+        ambiente.Utente.CodiceCentro = "NESSUNO";
+        Assert.Equal(["DMCAS-22"], (await DropDownAsync()).Messaggi.Select(m => m.Code));
+        Assert.Equal(["DMCAS-22"], (await ambiente.EseguiAsync<ITemplateMasterCheckCommandService>(s => s.CreaTemplateMasterCheckAsync(new CreaTemplateMasterCheckCommand(true, "X", "X")))).Select(m => m.Code));
+    }
+
     // ---- Helpers ------------------------------------------------------------------------------------
 
     private sealed record MasterCheckDiProva(Guid IdVeicolo, Guid IdScheda, Guid IdMasterCheck, Guid[] IdControlli);
@@ -335,9 +447,15 @@ public class MasterCheckTests
     private Task<ModelloControlloMasterCheck> ModelloAsync(Guid id) =>
         ambiente.LeggiAsync(async sp => (await sp.GetRequiredService<IModelloControlloMasterCheckRepository>().FindAsync(Identity.From(id))).ForceGetValue());
 
-    private async Task<ListaTemplateMasterCheckQueryModel[]> ListaTemplateAsync(string testo) =>
+    private async Task<ListaTemplateMasterCheckQueryModel[]> ListaTemplateAsync(string testo, bool perCentro = true) =>
         (await ambiente.EseguiAsync<ITemplateMasterCheckQueryService, ListaTemplateMasterCheckQueryModel[]>(async s => (await s.ListaTemplateMasterCheckAsync(
-            new ListaTemplateMasterCheckQueryParameters { SearchText = testo, CodiceCentro = ambiente.Utente.CodiceCentro })).Items.ToArray())).Risultato;
+            new ListaTemplateMasterCheckQueryParameters { SearchText = testo, CodiceCentro = perCentro ? ambiente.Utente.CodiceCentro : null })).Items.ToArray())).Risultato;
+
+    private async Task<Maybe<TemplateMasterCheckQueryModel>> DettaglioTemplateAsync(Guid id) =>
+        (await ambiente.EseguiAsync<ITemplateMasterCheckQueryService, Maybe<TemplateMasterCheckQueryModel>>(s => s.TemplateMasterCheck(id))).Risultato;
+
+    private Task<Esito<Dictionary<Guid, string>>> DropDownAsync() =>
+        ambiente.EseguiAsync<ITemplateMasterCheckQueryService, Dictionary<Guid, string>>(s => s.DropDownTemplateMasterCheckAsync());
 
     /// <summary>The template becomes the default of the current centre: new work orders take it.</summary>
     private async Task UsaTemplateComePredefinitoAsync(Guid idTemplate)

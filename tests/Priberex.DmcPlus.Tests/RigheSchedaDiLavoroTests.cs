@@ -1,7 +1,6 @@
 using Microsoft.Extensions.DependencyInjection;
 using Priberex.DddInfrastructure.Core;
 using Priberex.DddInfrastructure.Core.Queries;
-using Priberex.DddInfrastructure.Validation;
 using Priberex.DmcPlus.Application.Services.CommandServices;
 using Priberex.DmcPlus.Application.Services.Commands;
 using Priberex.DmcPlus.Application.Services.QueryServices;
@@ -154,7 +153,8 @@ public class RigheSchedaDiLavoroTests
 
         Assert.StartsWith("AB", riepilogo.Targa);
         Assert.Equal("Chiave in bacheca", riepilogo.NoteInterne);
-        Assert.Single(riepilogo.Lavori);
+        var lavoro = Assert.Single(riepilogo.Lavori);
+        Assert.Equal(("Altro", "A", "Cambio olio", 100m), (lavoro.Categoria, lavoro.CodiceCategoria, lavoro.Descrizione, lavoro.PrezzoComplessivo));
     }
 
     [Theory]
@@ -311,7 +311,7 @@ public class RigheSchedaDiLavoroTests
     }
 
     [Fact]
-    public async Task Un_problema_accettato_diventa_un_lavoro_addizionale()
+    public async Task Un_problema_accettato_diventa_un_lavoro_addizionale_e_la_scheda_passa_a_lavori_addizionali()
     {
         var (idScheda, idProblema) = await CreaSchedaConProblemaAsync();
 
@@ -321,13 +321,14 @@ public class RigheSchedaDiLavoroTests
         Assert.Equal((idLavoro, "Sostituzione lampada", 50m), (lavoro.Id, lavoro.Descrizione, lavoro.PrezzoComplessivo));
         var dettaglio = (await LeggiAsync(s => s.DettaglioLavoroAddizionaleAsync(idScheda, idLavoro))).ForceGetValue();
         Assert.Equal(("Sostituzione lampada", 25m, 2m), (dettaglio.Descrizione, dettaglio.PrezzoUnitario, dettaglio.Quantita));
-        Assert.Equal("LA", (await SchedaAsync(idScheda)).ProblemiRilevati.Single().Risposta.Codice);
+        var scheda = await SchedaAsync(idScheda);
+        Assert.Equal(("LA", "A"), (scheda.ProblemiRilevati.Single().Risposta.Codice, scheda.Stato.Codice));
     }
 
     [Theory]
     [InlineData("LR")]
     [InlineData("LP")]
-    public async Task Un_problema_rifiutato_o_posticipato_toglie_il_lavoro_addizionale(string risposta)
+    public async Task Un_problema_rifiutato_o_posticipato_toglie_il_lavoro_addizionale_e_la_scheda_torna_in_svolgimento(string risposta)
     {
         var (idScheda, idProblema) = await CreaSchedaConProblemaAsync();
         await AccettaProblemaAsync(idScheda, idProblema);
@@ -339,7 +340,7 @@ public class RigheSchedaDiLavoroTests
 
         var scheda = await SchedaAsync(idScheda);
         Assert.Empty(scheda.LavoriAddizionali);
-        Assert.Equal(risposta, scheda.ProblemiRilevati.Single().Risposta.Codice);
+        Assert.Equal((risposta, "S"), (scheda.ProblemiRilevati.Single().Risposta.Codice, scheda.Stato.Codice));
     }
 
     [Fact]

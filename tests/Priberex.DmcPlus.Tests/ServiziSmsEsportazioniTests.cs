@@ -1,18 +1,18 @@
-using Priberex.DddInfrastructure.Core.Queries;
-using Priberex.DddInfrastructure.Validation;
-using Priberex.DmcPlus.Application.Services.CommandServices;
-using Priberex.DmcPlus.Application.Services.Commands;
-using Priberex.DmcPlus.Application.Services.QueryServices;
-using Priberex.DmcPlus.CentroServizi.Contracts.QueryModels;
-using Priberex.DmcPlus.CentroServizi.Contracts.QueryParameters;
 using System.Text;
 using System.Text.Json;
 using ClosedXML.Excel;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 using NodaTime;
+using Priberex.DddInfrastructure.Core.Queries;
 using Priberex.DddInfrastructure.EF.PostgreSQL;
+using Priberex.DddInfrastructure.Validation;
+using Priberex.DmcPlus.Application.Services.CommandServices;
+using Priberex.DmcPlus.Application.Services.Commands;
 using Priberex.DmcPlus.Application.Services.ExportServices;
+using Priberex.DmcPlus.Application.Services.QueryServices;
+using Priberex.DmcPlus.CentroServizi.Contracts.QueryModels;
+using Priberex.DmcPlus.CentroServizi.Contracts.QueryParameters;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
 using Priberex.DmcPlus.CentroServizi.Domain.Queries;
@@ -130,9 +130,18 @@ public class ServiziSmsEsportazioniTests
     }
 
     [Fact]
-    public async Task Modelli_servizio_senza_centro_corrente_o_con_id_sconosciuti_danno_il_messaggio_di_errore()
+    public async Task Modelli_servizio_in_uso_sconosciuti_o_senza_centro_corrente_danno_il_messaggio_di_errore()
     {
         await ambiente.CreaCentroAsync();
+        var codice = NuovoCodice();
+        Assert.Empty(await ambiente.EseguiAsync<IModelloServizioCommandService>(s => s.CreaModelloServizoCentroCorrenteAsync(
+            new CreaModelloServizioCommand("A", codice, "Lavaggio", "", 15m, false))));
+        var id = (await DisponibiliAsync()).Single(m => m.Codice == codice).Id;
+        Assert.Empty(await ambiente.EseguiAsync<IModelloServizioCommandService>(s => s.ImpostaModelliServizioUtilizzatiPerCentroCorrenteAsync(
+            new[] { new ImpostaModelloServizioUtilizzatoPerCentroCorrenteCommand(id, 15m, 15m) })));
+        Assert.Equal("MS-01", Assert.Single(await ambiente.EseguiAsync<IModelloServizioCommandService>(s => s.EliminaModelloServizioAsync(new EliminaModelloServizioCommand(id)))).Code);
+        Assert.Contains(await UtilizzatiAsync(), m => m.Id == id);
+
         Assert.Equal("DMCAS-35", Assert.Single(await ambiente.EseguiAsync<IModelloServizioCommandService>(s =>
             s.ImpostaModelliServizioUtilizzatiPerCentroCorrenteAsync(new[] { new ImpostaModelloServizioUtilizzatoPerCentroCorrenteCommand(Guid.NewGuid(), null, null) }))).Code);
 
@@ -269,6 +278,8 @@ public class ServiziSmsEsportazioniTests
     {
         var centro = await ambiente.CreaCentroAsync();
         var id = await CreaSchedaAsync();
+        Assert.Empty(await ambiente.EseguiAsync<ISchedaDiLavoroCommandService>(s => s.AggiungiLavori(new AggiungiLavoriSchedaDiLavoroCommand(id,
+            new[] { new CreaLavoroCommand { Categoria = "A", Descrizione = "Cambio olio", PrezzoUnitario = 50, Quantita = 1 } }))));
         var ordini = await ambiente.LeggiAsync(async sp => (await sp.GetRequiredService<IExportSchedaDiLavoroOrdineDiLavoroViewQuery>()
             .ListaOrdiniDiLavoroAsync(new ExportOrdineDiLavoroQueryParameters { IdsCentriSelezionati = new[] { centro.IdCentro } })).Items.ToArray());
 
@@ -279,6 +290,7 @@ public class ServiziSmsEsportazioniTests
         using var cartella = new XLWorkbook(new MemoryStream(documento));
         var foglio = Assert.Single(cartella.Worksheets);
         Assert.Equal(("Ordini di lavoro", id.ToString()), (foglio.Name, foglio.Cell(2, 1).GetString()));
+        Assert.Contains(foglio.Row(2).CellsUsed(), c => c.GetString() == "Cambio olio");
     }
 
     [Theory]

@@ -127,8 +127,9 @@ public class ModelloControlloCommandService : IModelloControlloCommandService
 
     public async Task ModificaModelloControlloAsync(ModelloControlloCommand command)
     {
-        // This edit method uses no validation context. An unknown id does nothing and gives no
-        // error.
+        // An unknown id does nothing and gives no error; a save the repository refuses (duplicate
+        // code) is recorded in the context.
+        using var context = validator.CreateContext();
         var modelloLiveOperativo = await modelloControlloMasterCheckRepository
             .FindAsync(Identity.From(command.Id));
 
@@ -169,7 +170,7 @@ public class ModelloControlloCommandService : IModelloControlloCommandService
                 command.PossibilitaCommento,
                 command.PossibilitaFoto);
 
-        await modelloLiveOperativo.IfHasValueDoAsync(async m =>
+        await context.IfIsValidAsync(() => modelloLiveOperativo.IfHasValueDoAsync(async m =>
         {
             // The centre is not passed, so editing never changes which centre a template belongs
             // to. Unlike creation, MostraSiNo and the state code are passed straight to the
@@ -181,18 +182,20 @@ public class ModelloControlloCommandService : IModelloControlloCommandService
                 CategoriaLavoro.Parse(command.CodiceCategoriaLavoro));
 
             await modelloControlloMasterCheckRepository.SaveAsync(m);
-        });
+        }));
     }
 
     public async Task EliminaModelloControlloAsync(EliminaModelloControlloCommand command)
     {
-        // Deleting an unknown id is a silent no-op.
+        // Deleting an unknown id is a silent no-op; the repository's refusal of a model in use is
+        // recorded in the context.
+        using var context = validator.CreateContext();
         var modelloLiveOperativo = await modelloControlloMasterCheckRepository
             .FindAsync(Identity.From(command.Id));
 
-        await modelloLiveOperativo.IfHasValueDoAsync(async m =>
+        await context.IfIsValidAsync(() => modelloLiveOperativo.IfHasValueDoAsync(async m =>
         {
             await modelloControlloMasterCheckRepository.RemoveAsync(m);
-        });
+        }));
     }
 }

@@ -133,9 +133,11 @@ namespace Priberex.DmcPlus.Application.Services.CommandServices
 
         public async System.Threading.Tasks.Task EliminaModelloServizioAsync(EliminaModelloServizioCommand command)
         {
+            // Deleting an id that does not exist does nothing; the repository's refusal of a model in
+            // use is recorded in the context.
+            using var context = validator.CreateContext();
             var modello = await modelloServizioRepository.FindAsync(Identity.From(command.Id));
-            // Deleting an id that does not exist does nothing.
-            await modello.IfHasValueDoAsync(async m => await modelloServizioRepository.RemoveAsync(m));
+            await context.IfIsValidAsync(() => modello.IfHasValueDoAsync(async m => await modelloServizioRepository.RemoveAsync(m)));
         }
 
         public async System.Threading.Tasks.Task ImpostaModelliServizioUtilizzatiPerCentroCorrenteAsync(IEnumerable<ImpostaModelloServizioUtilizzatoPerCentroCorrenteCommand> commands)

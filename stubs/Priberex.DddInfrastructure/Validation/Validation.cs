@@ -56,12 +56,22 @@ public sealed class ErrorNotificationContext : IErrorNotificationContext
 {
     private readonly List<Message> messages = new();
     private readonly bool throwOnDispose;
+    private readonly List<Message>? collector;
 
-    public ErrorNotificationContext(bool throwOnDispose) => this.throwOnDispose = throwOnDispose;
+    public ErrorNotificationContext(bool throwOnDispose, List<Message>? collector = null)
+    {
+        this.throwOnDispose = throwOnDispose;
+        this.collector = collector;
+    }
 
     public IReadOnlyList<Message> Messages => messages;
 
-    public void AddError(Message message) => messages.Add(message);
+    /// <summary>Records the message here and, when one was given, in the collector of the whole call.</summary>
+    public void AddError(Message message)
+    {
+        messages.Add(message);
+        collector?.Add(message);
+    }
 
     public bool HasErrors() => messages.Any(m => m.Severity == MessageSeverity.Error);
 

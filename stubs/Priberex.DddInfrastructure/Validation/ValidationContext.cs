@@ -34,11 +34,9 @@ public sealed class ValidationContextFactory : IValidationContextFactory
 
 internal sealed class ValidationContext : IValidationContext
 {
-    private readonly ErrorNotificationContext context = new(throwOnDispose: false);
-    private readonly List<Message> collector;
-    private int collected;
+    private readonly ErrorNotificationContext context;
 
-    public ValidationContext(List<Message> collector) => this.collector = collector;
+    public ValidationContext(List<Message> collector) => context = new ErrorNotificationContext(throwOnDispose: false, collector);
 
     public IErrorNotificationContext NotificationContext => context;
 
@@ -111,8 +109,6 @@ internal sealed class ValidationContext : IValidationContext
 
     public void Dispose()
     {
-        collector.AddRange(context.Messages.Skip(collected));
-        collected = context.Messages.Count;
     }
 }
 
