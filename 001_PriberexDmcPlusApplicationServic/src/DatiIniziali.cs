@@ -1,6 +1,7 @@
 using System.Globalization;
 using Microsoft.Extensions.DependencyInjection;
 using Priberex.DmcPlus.CentroServizi.Domain.Factories;
+using Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
 using Priberex.DmcPlus.CentroServizi.Domain.Repositories;
 using Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL;
@@ -9,7 +10,8 @@ namespace Priberex.DmcPlus.Application.Services;
 
 /// <summary>
 /// Creates the schema (tables and views) and, only when missing, the data the jobs read and no job creates:
-/// the system configuration with its master check templates, the tyre brands and the fuel types.
+/// the system configuration with its master check templates, the system check models for tyres, brakes and
+/// lamps, the tyre brands and the fuel types.
 /// </summary>
 public static class DatiIniziali
 {
@@ -42,6 +44,19 @@ public static class DatiIniziali
             configurazione.ImpostaConfigurazioneMacroNotificheSms(new ConfigurazioneMacro(new List<Macro> { Macro.Targa, Macro.LinkMasterCheck }, "[{0}]"));
             configurazione.ImpostaConfigurazioneFile(new ConfigurazioneFile(new List<string> { ".jpg", ".jpeg", ".png", ".pdf" }, 10 * 1024 * 1024, 5));
             await configurazioneSistemaRepository.SaveAsync(configurazione);
+        }
+
+        var modelloControlloRepository = services.GetRequiredService<IModelloControlloMasterCheckRepository>();
+        var modelloControlloFactory = services.GetRequiredService<IModelloControlloMasterCheckFactory>();
+        foreach (var (codice, crea) in new (string, Func<Task<ModelloControlloMasterCheck>>)[]
+                 {
+                     ("PNEUMATICI", modelloControlloFactory.ControlloPneumaticiAsync),
+                     ("FRENI", modelloControlloFactory.ControlloFreniAsync),
+                     ("LAMPADE", modelloControlloFactory.ControlloLampadeAsync)
+                 })
+        {
+            if (await modelloControlloRepository.FindByCodice(codice) is null)
+                await modelloControlloRepository.SaveAsync(await crea());
         }
 
         var marcaPneumaticoRepository = services.GetRequiredService<IMarcaPneumaticoRepository>();

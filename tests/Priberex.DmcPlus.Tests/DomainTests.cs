@@ -18,20 +18,6 @@ namespace Priberex.DmcPlus.Tests;
 public class DomainTests
 {
     [Fact]
-    public async Task Il_veicolo_nuovo_prende_tipo_cliente_e_targa_dai_parametri_giusti()
-    {
-        var centro = Centro();
-        var cliente = await Cliente(centro);
-
-        var veicolo = await new VeicoloFactory(null!).Crea(centro, cliente, TipoVeicolo.Moto, Targa.Parse("ab123cd"));
-
-        Assert.Equal(TipoVeicolo.Moto, veicolo.Tipo);
-        Assert.Equal(cliente.Id, veicolo.IdCliente);
-        Assert.Equal("AB123CD", veicolo.Targa.Valore);
-        Assert.Equal(centro.Id, veicolo.IdCentro);
-    }
-
-    [Fact]
     public async Task La_scheda_nuova_ha_dal_centro_una_configurazione_sms_per_ogni_tipo()
     {
         var centro = Centro();

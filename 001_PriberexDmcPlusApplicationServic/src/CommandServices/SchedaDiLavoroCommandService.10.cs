@@ -76,14 +76,13 @@ public partial class SchedaDiLavoroCommandService : ISchedaDiLavoroCommandServic
         Maybe<SchedaDiLavoro> schedaDiLavoro = await centro
             .BindAsync(async c => await validator.SchedaDiLavoroDaIdECentroAsync(context, Identity.From(command.IdSchedaLavoro), c));
         Maybe<Addetto> addettoCorrente = await validator.AddettoDaUtenteCorrenteAsync(context);
+        // The worker and lift are optional. Each is looked up, within this centre only, when
+        // its id is supplied.
+        Maybe<Addetto> addetto = command.DettaglioLavoro.IdAddetto != null ? await centro.BindAsync(async c => await validator.AddettoCentroPerIdAsync(context, Identity.From(command.DettaglioLavoro.IdAddetto.GetValueOrDefault()), c)) : new Nothing<Addetto>();
+        Maybe<Ponte> ponte = command.DettaglioLavoro.IdPonte != null ? await centro.BindAsync(async c => await validator.PonteCentroPerIdAsync(context, Identity.From(command.DettaglioLavoro.IdPonte.GetValueOrDefault()), c)) : new Nothing<Ponte>();
         await context.IfIsValidAsync(async () =>
         {
             SchedaDiLavoro scheda = schedaDiLavoro.ForceGetValue();
-            Centro c = centro.ForceGetValue();
-            // The worker and lift are optional. Each is looked up, within this centre only, when
-            // its id is supplied.
-            Maybe<Addetto> addetto = command.DettaglioLavoro.IdAddetto != null ? await validator.AddettoCentroPerIdAsync(context, Identity.From(command.DettaglioLavoro.IdAddetto.GetValueOrDefault()), c) : new Nothing<Addetto>();
-            Maybe<Ponte> ponte = command.DettaglioLavoro.IdPonte != null ? await validator.PonteCentroPerIdAsync(context, Identity.From(command.DettaglioLavoro.IdPonte.GetValueOrDefault()), c) : new Nothing<Ponte>();
             // A null, empty or whitespace code means no work change.
             Maybe<ModificaCambioLavoro> cambioLavoro = !string.IsNullOrWhiteSpace(command.DettaglioLavoro.CodiceCambioLavoro) ? ModificaCambioLavoro.Parse(command.DettaglioLavoro.CodiceCambioLavoro).ToMaybe() : new Nothing<ModificaCambioLavoro>();
             scheda.ModificaProblemaRilevatoAccettato(

@@ -2,6 +2,7 @@ namespace Priberex.DmcPlus.CentroServizi.Contracts.QueryModels;
 
 /// <summary>
 /// Kind of a master check control. Unknown comes first, so a code the lookup does not know parses to Unknown.
+/// The kinds at the end are the same kinds under the names the master-check query reads them by.
 /// </summary>
 public enum TipoControlloMasterCheckQueryModel
 {
@@ -12,14 +13,14 @@ public enum TipoControlloMasterCheckQueryModel
 	Lampade,
 	Etichetta,
 	Pneumatico,
-	Generico,
-	Riassuntivo,
-	ControlloPneumatici,
-	ControlloSospensioni,
-	ControlloLampadine,
 	Campo,
 	Standard,
 	BooleanoCompletabileConImmagini,
 	LampadeInSerie,
-	SelezioneCheckbox
+	SelezioneCheckbox,
+	Generico = Custom,
+	Riassuntivo = Etichetta,
+	ControlloPneumatici = Pneumatici,
+	ControlloSospensioni = Freni,
+	ControlloLampadine = Lampade
 }
