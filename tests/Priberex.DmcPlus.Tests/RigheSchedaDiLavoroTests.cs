@@ -422,6 +422,17 @@ public class RigheSchedaDiLavoroTests
 
         Assert.Equal(new[] { "DMCAS-01", "DMCAS-02", "DMCAS-26" }, messaggi.Select(m => Assert.Single(m).Code));
         Assert.Equal("Cambio olio", Assert.Single((await SchedaAsync(idScheda)).Lavori).Descrizione);
+
+        var (idSchedaConProblema, idProblema) = await CreaSchedaConProblemaAsync();
+        Assert.Equal("DMCAS-01", Assert.Single(await ambiente.EseguiAsync<ISchedaDiLavoroCommandService>(s => s.ImpostaProblemaRilevatoAccettatoAsync(
+            new ModificaProblemiRilevatiCommand
+            {
+                IdSchedaLavoro = idSchedaConProblema, IdProblemaRilevato = idProblema,
+                DettaglioLavoro = new ModificaLavoroCommand(idSchedaConProblema, Guid.Empty, "Lampada", null!, 25, 1, sconosciuto, null, null, null!)
+            }))).Code);
+        var scheda = await SchedaAsync(idSchedaConProblema);
+        Assert.Empty(scheda.LavoriAddizionali);
+        Assert.NotEqual("LA", scheda.ProblemiRilevati.Single().Risposta.Codice);
     }
 
     [Fact]
