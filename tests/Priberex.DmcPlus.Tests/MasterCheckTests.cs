@@ -8,6 +8,7 @@ using Priberex.DmcPlus.CentroServizi.Contracts.QueryModels;
 using Priberex.DmcPlus.CentroServizi.Contracts.QueryParameters;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
+using Priberex.DmcPlus.CentroServizi.Domain.Queries;
 using Priberex.DmcPlus.CentroServizi.Domain.Repositories;
 using Xunit;
 using PosizionePneumatico = Priberex.DmcPlus.CentroServizi.Contracts.QueryModels.PosizionePneumatico;
@@ -199,6 +200,95 @@ public class MasterCheckTests
         Assert.Single(Assert.Single(mc.ControlliGenerici).ProblemiRilevati);
         Assert.Single(mc.ControlliPneumatici.ControlliPneumaticiInUso);
         Assert.Contains("DMCAS-09", (await chiamata(Guid.NewGuid())).Messaggi.Select(m => m.Code));
+    }
+
+    [Fact]
+    public async Task GetMasterCheck_standard_e_light_e_sezioni_per_sync_danno_i_controlli_registrati()
+    {
+        var p = await PreparaMasterCheckValidatoAsync();
+        var id = Identity.From(p.IdScheda);
+        var scheda = await LeggiSchedaAsync(p.IdScheda);
+
+        var standard = (await QueryAsync(q => q.GetMasterCheck(id))).ForceGetValue();
+        var light = (await QueryAsync(q => q.GetMasterCheck(id, isLight: true))).ForceGetValue();
+        var pneumatici = (await QueryAsync(q => q.GetControlloPneumaticiPerSync(id))).ForceGetValue();
+        var freni = (await QueryAsync(q => q.GetControlloFreniPerSync(id))).ForceGetValue();
+        var lampade = (await QueryAsync(q => q.GetControlloLampadePerSync(id))).ForceGetValue();
+
+        foreach (var mc in new[] { standard, light })
+        {
+            Assert.True(mc.MastercheckCaricato);
+            Assert.Equal(["PN", "FR", "LA"], mc.ControlliBase.Skip(2).Select(c => c.Codice));
+            var (olio, tergicristalli) = (mc.ControlliBase.First(), mc.ControlliBase.ElementAt(1));
+            Assert.All(new[] { olio, tergicristalli }, c => Assert.False(string.IsNullOrEmpty(c.Codice)));
+            Assert.Equal(("Livello olio?", TipoEsitoControlloMasterCheckQueryModel.Negativo, "da rivedere", "Basso"),
+                (olio.Titolo, olio.Esito.TipoEsito, olio.Esito.EsitoNegativo!.Commento, Assert.Single(olio.Esito.EsitoNegativo.MotivazioniAnteriori)));
+            Assert.Equal(("Tergicristalli?", TipoEsitoControlloMasterCheckQueryModel.Positivo), (tergicristalli.Titolo, tergicristalli.Esito.TipoEsito));
+            Assert.Equal(6m, Convert.ToDecimal(EsitoFreno(mc.ControlloFreni, PosizionePneumatico.AnterioreSinistro, "CTRL-FRENOPASTIGLIA").Valore));
+            Assert.Equal([PosizioneLampada.AnterioreSinistro, PosizioneLampada.Centrale, PosizioneLampada.LateraleDestro],
+                mc.ControlloLampade.Lampade.Where(l => l.Controlli.Any(c => c.Esito?.TipoEsito == TipoEsitoControlloMasterCheckQueryModel.Negativo)).Select(l => l.Posizione).Order());
+        }
+        Assert.Equal(scheda.PneumaticiInUso.Select(x => x.Id.Value).Order(), IdsPneumatici(light.ControlloPneumatici));
+        Assert.Equal([PosizioneLampada.AnterioreSinistro, PosizioneLampada.Centrale, PosizioneLampada.LateraleDestro],
+            lampade.Lampade.Where(l => l.Controlli.Any(c => c.Esito?.TipoEsito == TipoEsitoControlloMasterCheckQueryModel.Negativo)).Select(l => l.Posizione).Order());
+
+        // The full model and the sync sections: tyres in use and removed, disc and drum brakes.
+        foreach (var (sezionePneumatici, sezioneFreni) in new[] { (standard.ControlloPneumatici, standard.ControlloFreni), (pneumatici, freni) })
+        {
+            Assert.Equal(scheda.PneumaticiInUso.Select(x => x.Id.Value).Concat(scheda.PneumaticiSmontati.Select(x => x.Id.Value)).Order(), IdsPneumatici(sezionePneumatici));
+            var anteriore = sezionePneumatici.Pneumatici.Single(x => x.TipoPneumatico == TipoPneumatico.InUso && x.Posizione == PosizionePneumatico.AnterioreSinistro);
+            Assert.Equal(TipoEsitoControlloMasterCheckQueryModel.Negativo, anteriore.Controlli.Single(c => c.Codice == "CTRL-CONDIZIONECONFORMITAPENUMATICO").Esito.TipoEsito);
+            var smontato = sezionePneumatici.Pneumatici.Single(x => x.TipoPneumatico == TipoPneumatico.Smontato && x.IdPneumatico != Guid.Empty);
+            Assert.Equal("D", smontato.Controlli.Single(c => c.Codice == "CTRL-DESTINAZIONEPENUMATICO").Esito.Valore);
+            var disco = EsitoFreno(sezioneFreni, PosizionePneumatico.AnterioreSinistro, "CTRL-FRENODISCO");
+            Assert.Equal((TipoEsitoControlloMasterCheckQueryModel.Negativo, "da rivedere"), (disco.TipoEsito, disco.EsitoNegativo!.Commento));
+            Assert.Equal(true, EsitoFreno(sezioneFreni, PosizionePneumatico.PosterioreSinistro, "CTRL-FRENOATAMBURO").Valore);
+        }
+    }
+
+    [Fact]
+    public async Task Problemi_commenti_lavori_chilometri_note_usura_finta_e_scheda_con_pneumatici_del_master_check()
+    {
+        var p = await PreparaMasterCheckValidatoAsync();
+        var id = Identity.From(p.IdScheda);
+        Assert.Empty(await ambiente.EseguiAsync<ISchedaDiLavoroCommandService>(s => s.ModificaNoteClienteAsync(new ModificaNoteCommand(p.IdScheda, "Rumore al freno"))));
+        var idProblemaOlio = (await LeggiSchedaAsync(p.IdScheda)).ProblemiRilevati.Single(x => x.IdControlloMasterCheck.Match(c => c.Value, Guid.Empty) == p.IdControlli[0]).Id.Value;
+        Assert.Empty(await ambiente.EseguiAsync<ISchedaDiLavoroCommandService>(s => s.ImpostaProblemaRilevatoAccettatoAsync(new ModificaProblemiRilevatiCommand
+        {
+            IdSchedaLavoro = p.IdScheda, IdProblemaRilevato = idProblemaOlio,
+            DettaglioLavoro = new ModificaLavoroCommand(p.IdScheda, Guid.Empty, "Rabbocco olio", null!, 15, 1, null, null, null, null!)
+        })));
+        Assert.Empty(await ambiente.EseguiAsync<ISchedaDiLavoroCommandService>(s => s.AggiungiLavoriAggiuntiDaTecnico(new AggiungiLavoriSchedaDiLavoroCommand(p.IdScheda,
+            [new CreaLavoroCommand { Descrizione = "Sostituzione spazzole", Categoria = "A", Quantita = 1 }]))));
+
+        var problemi = (await QueryAsync(q => q.GetProblemiRilevati(id))).ForceGetValue();
+        Assert.Equal("Rumore al freno", problemi.Note);
+        Assert.Equal(6, problemi.ProblemiRilevati.Count());
+        var olio = problemi.ProblemiRilevati.Single(x => x.Id == idProblemaOlio);
+        Assert.Equal(("Basso", RispostaProblemaRilevato.Accettato), (Assert.Single(olio.Descrizioni), olio.Risposta));
+        var lavori = await QueryAsync(q => q.GetLavoriPerTipo(id, MasterCheckLavoriQueryModel.TipoLavoro.Tutti));
+        Assert.Equal(("Tagliando", "Sostituzione spazzole", "Rabbocco olio"),
+            (Assert.Single(lavori.Lavori.Items).Descrizione, Assert.Single(lavori.LavoriAggiuntiDalTecnico.Items).Descrizione, Assert.Single(lavori.LavoriAddizionali.Items).Descrizione));
+        Assert.Equal(olio.IdLavoroAddizionale, lavori.LavoriAddizionali.Items.Single().Id);
+        Assert.Empty((await QueryAsync(q => q.GetLavoriPerTipo(id, MasterCheckLavoriQueryModel.TipoLavoro.AggiuntoDalTecnico))).Lavori.Items);
+
+        // The custom check, the tyre and the brake disc failed with a comment; the lamps without.
+        var conCommento = problemi.ProblemiRilevati.Where(x => x.HaCommentoOFoto).ToList();
+        Assert.Equal(["", "CondizionePneumatico", "ControlloDiscoFreno"], conCommento.Select(x => x.CodiceControllo ?? "").Order());
+        foreach (var problema in conCommento)
+            Assert.Equal("da rivedere", (await QueryAsync(q => q.GetCommentoFotoDaProblema(id, Identity.From(problema.Id)))).Commento);
+
+        var chilometri = (await QueryAsync(q => q.GetChilometraggioPerSync(id))).ForceGetValue();
+        Assert.Equal((p.IdMasterCheck, 61000, true), (chilometri.Id, chilometri.Chilometraggio, chilometri.ChilometraggioValidato));
+        Assert.Equal("Rumore al freno", (await QueryAsync(q => q.GetNotePerSync(id))).ForceGetValue().Note);
+        var usura = await QueryAsync(q => q.GetUsuraFinta());
+        Assert.Equal("CTRL-USURAPENUMATICO", usura.Codice);
+        Assert.Equal(["MIS-E", "MIS-C", "MIS-I"], usura.ModelloValore.Controlli.Select(c => c.Codice));
+
+        var vista = await ambiente.LeggiAsync(sp => sp.GetRequiredService<IMasterCheckSchedaDiLavoroConPneumaticiViewQuery>().MasterCheckSchedaDiLavoroByIdAsync(id));
+        Assert.Equal((p.IdVeicolo, 61000, "K12", "Rumore al freno"),
+            (vista.IdVeicolo.ForceGetValue().Value, vista.KilometriAttuali.ForceGetValue().Value, vista.NumeroChiave, vista.NoteCliente.ForceGetValue().Valore));
+        Assert.Equal(["I", "I", "S"], vista.Pneumatici.Select(x => x.Tipo).Order());
     }
 
     // ---- Check models -------------------------------------------------------------------------------
@@ -473,13 +563,23 @@ public class MasterCheckTests
     /// A centre whose default template holds one check model per name, a customer with a vehicle, a work order
     /// with one job moved to "to do": its master check is created from the template.
     /// </summary>
-    private async Task<MasterCheckDiProva> PreparaMasterCheckAsync(params string[] nomiModelli)
+    private Task<MasterCheckDiProva> PreparaMasterCheckAsync(params string[] nomiModelli) => PreparaMasterCheckAsync(false, nomiModelli);
+
+    /// <summary>With the system check models for tyres, brakes and lamps too, after those of the centre.</summary>
+    private async Task<MasterCheckDiProva> PreparaMasterCheckAsync(bool conModelliDiSistema, params string[] nomiModelli)
     {
         await ambiente.CreaCentroAsync();
         var idsModelli = new List<Guid>();
         foreach (var nome in nomiModelli)
             idsModelli.Add(await CreaModelloAsync(nome));
-        await UsaTemplateComePredefinitoAsync(await CreaTemplateAsync(idsModelli.ToArray()));
+        var idsDiSistema = conModelliDiSistema
+            ? await ambiente.LeggiAsync(async sp =>
+            {
+                var repository = sp.GetRequiredService<IModelloControlloMasterCheckRepository>();
+                return new[] { (await repository.FindByCodice("PNEUMATICI")).Id.Value, (await repository.FindByCodice("FRENI")).Id.Value, (await repository.FindByCodice("LAMPADE")).Id.Value };
+            })
+            : [];
+        await UsaTemplateComePredefinitoAsync(await CreaTemplateAsync([.. idsModelli, .. idsDiSistema]));
 
         var veicolo = await ambiente.EseguiAsync<IClienteVeicoloCommandService, Guid>(s => s.CreaClienteVeicoloB2CAsync(new CreaClienteVeicoloB2CCommand(
             "Mario", "Rossi", "3331234567", "mario.rossi@posta.it", NuovoCodice("AB")[..7], "A", null, "Fiat", "Panda", 50000, null, null, null)));
@@ -494,6 +594,45 @@ public class MasterCheckTests
         var idsControlli = idsModelli.Select(id => mc.Controlli.Single(c => c.IdModelloControlloMasterCheck.Value == id).Id.Value).ToArray();
         return new MasterCheckDiProva(veicolo.Risultato, scheda.Risultato, mc.Id.Value, idsControlli);
     }
+
+    /// <summary>
+    /// A master check holding two check models of the centre and the system ones for tyres, brakes and lamps,
+    /// with its mileage validated, then validated with one negative check, tyres in use and removed, a front
+    /// disc and a rear drum brake and three failed lamps.
+    /// </summary>
+    private async Task<MasterCheckDiProva> PreparaMasterCheckValidatoAsync()
+    {
+        var p = await PreparaMasterCheckAsync(conModelliDiSistema: true, "Livello olio", "Tergicristalli");
+        Assert.Empty(await ambiente.EseguiAsync<IMasterCheckCommandService>(s => s.ValidaChilometriMasterCheckAsync(
+            new ValidaChilometriMasterCheckCommand { IdMasterCheck = p.IdMasterCheck, Chilometri = 61000, NumeroChiave = "K12" })));
+        Assert.Empty(await ambiente.EseguiAsync<IMasterCheckCommandService>(s => s.ValidaMasterCheckAsync(new ModificaMasterCheckCommand
+        {
+            Id = p.IdMasterCheck, Validato = true, HaErrori = true,
+            Controlli = [Negativo(p.IdControlli[0], "Basso"), new ModificaControlloMasterCheckCommand { Id = p.IdControlli[1], TipoEsito = "P" }],
+            PneumaticiInUso = [Pneumatico(PosizionePneumatico.AnterioreSinistro, "N"), Pneumatico(PosizionePneumatico.AnterioreDestro, "P")],
+            PneumaticiSmontati = [Pneumatico(PosizionePneumatico.PosterioreSinistro, "P", destinazione: "D")],
+            Freni =
+            [
+                new ModificaControlloFrenoCommand
+                {
+                    Posizione = PosizionePneumatico.AnterioreSinistro, Tipo = TipologiaFreno.Disco, EsitoControlloDiscoFreno = Negativo(Guid.Empty, "Usurato"),
+                    EsitoControlloPastigliaFreno = new ModificaControlloPastigliaFrenoCommand { TipoEsito = "P", Valore = 6 }
+                },
+                new ModificaControlloFrenoCommand { Posizione = PosizionePneumatico.PosterioreSinistro, Tipo = TipologiaFreno.Tamburo }
+            ],
+            Lampade = [Lampada(PosizioneLampada.AnterioreSinistro, "N"), Lampada(PosizioneLampada.DirezioneDestro, "N"), Lampada(PosizioneLampada.Centrale, "N")]
+        })));
+        return p;
+    }
+
+    private Task<T> QueryAsync<T>(Func<IMasterCheckQuery, Task<T>> lettura) =>
+        ambiente.LeggiAsync(sp => lettura(sp.GetRequiredService<IMasterCheckQuery>()));
+
+    private static IEnumerable<Guid> IdsPneumatici(ControlloMasterCheckQueryModel sezione) =>
+        sezione.Pneumatici.Select(x => x.IdPneumatico).Where(x => x != Guid.Empty).Order();
+
+    private static EsitoControlloMasterCheckQueryModel EsitoFreno(ControlloMasterCheckQueryModel sezione, PosizionePneumatico posizione, string codice) =>
+        sezione.Freni.Single(f => f.Posizione == posizione).GetControllo(codice).Esito;
 
     private async Task EseguiSqlAsync(string sql, Guid id)
     {
