@@ -225,11 +225,11 @@ public class MasterCheckTests
                 (olio.Titolo, olio.Esito.TipoEsito, olio.Esito.EsitoNegativo!.Commento, Assert.Single(olio.Esito.EsitoNegativo.MotivazioniAnteriori)));
             Assert.Equal(("Tergicristalli?", TipoEsitoControlloMasterCheckQueryModel.Positivo), (tergicristalli.Titolo, tergicristalli.Esito.TipoEsito));
             Assert.Equal(6m, Convert.ToDecimal(EsitoFreno(mc.ControlloFreni, PosizionePneumatico.AnterioreSinistro, "CTRL-FRENOPASTIGLIA").Valore));
-            Assert.Equal([PosizioneLampada.AnterioreSinistro, PosizioneLampada.Centrale, PosizioneLampada.LateraleDestro],
+            Assert.Equal([PosizioneLampada.AnterioreSinistro, PosizioneLampada.LateraleDestro, PosizioneLampada.Centrale],
                 mc.ControlloLampade.Lampade.Where(l => l.Controlli.Any(c => c.Esito?.TipoEsito == TipoEsitoControlloMasterCheckQueryModel.Negativo)).Select(l => l.Posizione).Order());
         }
         Assert.Equal(scheda.PneumaticiInUso.Select(x => x.Id.Value).Order(), IdsPneumatici(light.ControlloPneumatici));
-        Assert.Equal([PosizioneLampada.AnterioreSinistro, PosizioneLampada.Centrale, PosizioneLampada.LateraleDestro],
+        Assert.Equal([PosizioneLampada.AnterioreSinistro, PosizioneLampada.LateraleDestro, PosizioneLampada.Centrale],
             lampade.Lampade.Where(l => l.Controlli.Any(c => c.Esito?.TipoEsito == TipoEsitoControlloMasterCheckQueryModel.Negativo)).Select(l => l.Posizione).Order());
 
         // The full model and the sync sections: tyres in use and removed, disc and drum brakes.
@@ -620,7 +620,8 @@ public class MasterCheckTests
                 },
                 new ModificaControlloFrenoCommand { Posizione = PosizionePneumatico.PosterioreSinistro, Tipo = TipologiaFreno.Tamburo }
             ],
-            Lampade = [Lampada(PosizioneLampada.AnterioreSinistro, "N"), Lampada(PosizioneLampada.DirezioneDestro, "N"), Lampada(PosizioneLampada.Centrale, "N")]
+            // The side lamp under the name the screen shows it by.
+            Lampade = [Lampada(PosizioneLampada.AnterioreSinistro, "N"), Lampada(PosizioneLampada.LateraleDestro, "N"), Lampada(PosizioneLampada.Centrale, "N")]
         })));
         return p;
     }
