@@ -4,6 +4,7 @@ using ClosedXML.Excel;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 using NodaTime;
+using Priberex.DddInfrastructure.Core;
 using Priberex.DddInfrastructure.Core.Queries;
 using Priberex.DddInfrastructure.EF.PostgreSQL;
 using Priberex.DddInfrastructure.Validation;
@@ -16,8 +17,11 @@ using Priberex.DmcPlus.CentroServizi.Contracts.QueryParameters;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates;
 using Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
 using Priberex.DmcPlus.CentroServizi.Domain.Queries;
+using Priberex.DmcPlus.CentroServizi.Domain.Repositories;
 using Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL;
 using Xunit;
+using PosizioneLampada = Priberex.DmcPlus.CentroServizi.Contracts.QueryModels.PosizioneLampada;
+using PosizionePneumatico = Priberex.DmcPlus.CentroServizi.Contracts.QueryModels.PosizionePneumatico;
 
 namespace Priberex.DmcPlus.Tests;
 
@@ -291,6 +295,122 @@ public class ServiziSmsEsportazioniTests
         var foglio = Assert.Single(cartella.Worksheets);
         Assert.Equal(("Ordini di lavoro", id.ToString()), (foglio.Name, foglio.Cell(2, 1).GetString()));
         Assert.Contains(foglio.Row(2).CellsUsed(), c => c.GetString() == "Cambio olio");
+    }
+
+    // ---- Export rows the host reads itself and hands to the export services ----
+
+    [Fact]
+    public async Task Righe_addetti_per_centro_danno_tecnici_e_accettatori_in_ordine_di_nominativo()
+    {
+        var centro = await ambiente.CreaCentroAsync();
+        foreach (var (nome, cognome, ruolo) in new[] { ("Luca", "Verdi", "T"), ("Anna", "Bianchi", "A"), ("Carlo", "Neri", "T") })
+            Assert.Empty(await ambiente.EseguiAsync<IAddettoCommandService>(s => s.CreaAddettoAsync(new CreaAddettoCommand { Nome = nome, Cognome = cognome, Ruolo = ruolo })));
+
+        var (_, tecnici, accettatori) = await RigheEsportazioneAsync(centro.IdCentro);
+
+        var riga = Assert.Single(tecnici, r => r.CodiceCentro == centro.CodiceCentro);
+        Assert.Equal(("Centro " + centro.CodiceCentro[1..], "Neri Carlo", "Verdi Luca", (string?)null), (riga.NomeCentro, riga.Addetto1, riga.Addetto2, riga.Addetto3));
+        riga = Assert.Single(accettatori, r => r.CodiceCentro == centro.CodiceCentro);
+        Assert.Equal(("Accettatore Addetto", "Bianchi Anna", (string?)null), (riga.Addetto1, riga.Addetto2, riga.Addetto3));
+    }
+
+    /// <summary>
+    /// A work order of a new centre whose default template holds one check model, its master check validated
+    /// with the check, a tyre, a lamp and the front disc brake negative, then the problems answered: the check
+    /// accepted, the tyre postponed, the brake refused, the lamp left unanswered.
+    /// </summary>
+    private async Task<(CentroDiProva Centro, Guid IdScheda, string CodiceControllo)> MasterCheckValidatoAsync()
+    {
+        var centro = await ambiente.CreaCentroAsync();
+        var codice = "MC" + NuovoCodice();
+        Assert.Empty(await ambiente.EseguiAsync<IModelloControlloCommandService>(s => s.CreaModelloControlloAsync(new ModelloControlloCommand(false, default, "C", "A", codice,
+            "Livello olio", "Livello olio?", "A", "A", true, true, false, false, "S", [new MotivazioneEsitoNegativoCommand("Basso")], true, false, false, []))));
+        var idModello = await ambiente.LeggiAsync(async sp => (await sp.GetRequiredService<IModelloControlloMasterCheckRepository>().FindByCodice(codice)).Id.Value);
+        Assert.Empty(await ambiente.EseguiAsync<ITemplateMasterCheckCommandService>(s => s.CreaTemplateMasterCheckAsync(new CreaTemplateMasterCheckCommand(true, codice, "Template " + codice))));
+        var idTemplate = (await ambiente.EseguiAsync<ITemplateMasterCheckQueryService, PagedQueryResult<ListaTemplateMasterCheckQueryModel>>(s => s.ListaTemplateMasterCheckAsync(
+            new ListaTemplateMasterCheckQueryParameters { SearchText = codice, CodiceCentro = centro.CodiceCentro }))).Risultato.Items.Single().Id;
+        Assert.Empty(await ambiente.EseguiAsync<ITemplateMasterCheckCommandService>(s => s.ImpostaModelliControlliUtilizzatiAsync(
+            new ImpostaModelliControlliUtilizzatiTemplateMasterCheckCommand(idTemplate, [new(idModello, 1, false)]))));
+        var idConfigurazione = await ambiente.LeggiAsync(async sp => (await sp.GetRequiredService<IConfigurazioneCentroRepository>().ConfigurazioneCentroAsync(
+            (await sp.GetRequiredService<ICentroRepository>().FindByCodiceCentroAsync(CodiceCentro.Parse(centro.CodiceCentro))).ForceGetValue())).ForceGetValue().Id.Value);
+        Assert.Empty(await ambiente.EseguiAsync<IConfigurazioneCentroCommandService>(s => s.ModificaConfigurazioneAsync(new ModificaConfigurazioneCentroCommand(
+            idConfigurazione, idTemplate, 14, 14, false, false, false, false, false, false, false, false, false, false, false, false, []))));
+
+        var id = await CreaSchedaAsync();
+        Assert.Empty(await ambiente.EseguiAsync<ISchedaDiLavoroCommandService>(s => s.AggiungiLavori(new AggiungiLavoriSchedaDiLavoroCommand(id,
+            [new CreaLavoroCommand { Categoria = "A", Descrizione = "Tagliando", Quantita = 1 }]))));
+        Assert.Empty(await ambiente.EseguiAsync<ISchedaDiLavoroCommandService>(s => s.SpostaSchedDiLavoroInVeicoliDaFareAsync(new SpostaSchedaDiLavoroInVeicoliDaFareCommand { Id = id })));
+        var mc = await ambiente.LeggiAsync(async sp => (await sp.GetRequiredService<IMasterCheckRepository>().FindByIdSchedaDiLavoroAsync(Identity.From(id))).ForceGetValue());
+        ModificaControlloMasterCheckCommand Negativo(Guid idControllo) => new() { Id = idControllo, TipoEsito = "N", MotivazioniAnteriori = ["Basso"], Commento = "da rivedere" };
+        Assert.Empty(await ambiente.EseguiAsync<IMasterCheckCommandService>(s => s.ValidaMasterCheckAsync(new ModificaMasterCheckCommand
+        {
+            Id = mc.Id.Value, Validato = true, HaErrori = true,
+            Controlli = [Negativo(mc.Controlli.Single().Id.Value)],
+            PneumaticiInUso = [new ModificaControlloPneumaticoCommand { Posizione = PosizionePneumatico.AnterioreSinistro, Categoria = "E", Destinazione = "-", CondizionePneumatico = Negativo(Guid.Empty) }],
+            Lampade = [new ModificaControlloLampadaCommand { Posizione = PosizioneLampada.AnterioreSinistro,
+                Controlli = [new ModificaEsitoControlloLampadaCommand { Codice = ControlloLampada.CodiceAltro, TipoEsito = "N", Motivazioni = ["Spenta"] }] }],
+            Freni = [new ModificaControlloFrenoCommand { Posizione = PosizionePneumatico.AnterioreSinistro, Tipo = TipologiaFreno.Disco,
+                EsitoControlloDiscoFreno = Negativo(Guid.Empty), EsitoControlloPastigliaFreno = new ModificaControlloPastigliaFrenoCommand { TipoEsito = "P", Valore = 6 } }]
+        })));
+
+        var problemi = (await ambiente.LeggiAsync(async sp => (await sp.GetRequiredService<ISchedaDiLavoroRepository>().FindAsync(Identity.From(id))).ForceGetValue())).ProblemiRilevati.ToArray();
+        Assert.Empty(await ambiente.EseguiAsync<ISchedaDiLavoroCommandService>(s => s.ImpostaProblemaRilevatoAccettatoAsync(new ModificaProblemiRilevatiCommand
+        {
+            IdSchedaLavoro = id, IdProblemaRilevato = problemi.Single(p => p.IdControlloMasterCheck.IsJust).Id.Value,
+            DettaglioLavoro = new ModificaLavoroCommand(id, Guid.Empty, "Rabbocco olio", null!, 10, 1, null, null, null, null!)
+        })));
+        foreach (var (codiceProblema, risposta) in new[] { ("CondizionePneumatico", "LP"), ("ControlloDiscoFreno", "LR") })
+            Assert.Empty(await ambiente.EseguiAsync<ISchedaDiLavoroCommandService>(s => s.ImpostaProblemaRilevatoRifutatoOPosticipatoAsync(new ModificaProblemiRilevatiCommand
+            {
+                IdSchedaLavoro = id, IdProblemaRilevato = problemi.Single(p => p.CodiceControllo == codiceProblema).Id.Value, Risposta = risposta
+            })));
+        return (centro, id, codice);
+    }
+
+    [Fact]
+    public async Task Righe_master_check_danno_una_riga_per_controllo_pneumatici_lampade_e_freni_con_la_risposta_del_cliente()
+    {
+        var (centro, id, codice) = await MasterCheckValidatoAsync();
+        var parametri = new ExportSchedaDiLavoroQueryParameters { IdsCentriSelezionati = [centro.IdCentro] };
+
+        var controlli = await ambiente.LeggiAsync(async sp => (await sp.GetRequiredService<IExportControlloMasterCheckViewQuery>().ListaControlliAsync(parametri, [Identity.From(id)])).ToArray());
+        Assert.Equal([("FR", "LR"), ("LA", "NC"), (codice, "LA"), ("PN", "LP")],
+            controlli.Select(c => (c.CodiceControllo, c.RispostaProblemaRilevato.Codice)).OrderBy(c => c.CodiceControllo, StringComparer.Ordinal));
+        Assert.Empty(await ambiente.LeggiAsync(sp => sp.GetRequiredService<IExportControlloMasterCheckViewQuery>().ListaControlliAsync(parametri, [])));
+
+        var (schede, _, _) = await RigheEsportazioneAsync(centro.IdCentro);
+        var scheda = Assert.Single(schede);
+        Assert.Equal((id, "Standard", "Template " + codice, "A", "Rossi", "Fiat", 50000, "Accettatore Addetto", 4),
+            (scheda.IdSchedaDiLavoro, scheda.Configurazione, scheda.TipoMasterCheck, scheda.Stato, scheda.Cognome, scheda.Marca, scheda.ChilometriAttuali, scheda.PrimaValidazioneDa, scheda.Anomalie));
+        Assert.Equal([("FRDA", "N", "LR", "Accettatore Addetto"), ("FRPA", "P", "", null), ("LA", "N", "NC", null),
+                (codice, "N", "LA", "Accettatore Addetto"), ("PN", "N", "LP", "Accettatore Addetto")],
+            scheda.Controlli.Select(c => (c.CodiceControllo, c.Esito, c.ExtraWorks, c.ValidatoDa)).OrderBy(c => c.CodiceControllo, StringComparer.Ordinal));
+        Assert.Empty((await ambiente.LeggiAsync(sp => sp.GetRequiredService<IExportSchedaDiLavoroMasterCheckViewQuery>().ListaSchedeDiLavoroAsync(
+            new ExportSchedaDiLavoroQueryParameters { IdsCentriSelezionati = [centro.IdCentro], DataCreazioneDal = LocalDate.FromDateTime(DateTime.Today).PlusDays(2) }))).Items);
+    }
+
+    [Fact]
+    public async Task Righe_ordini_di_lavoro_danno_una_riga_per_lavoro_e_per_pneumatico_venduto()
+    {
+        var centro = await ambiente.CreaCentroAsync();
+        var id = await CreaSchedaAsync();
+        var idMarca = await ambiente.LeggiAsync(async sp => (await sp.GetRequiredService<IMarcaPneumaticoRepository>().FindAll()).First(m => m.Nome == "Pirelli").Id.Value);
+        Assert.Empty(await ambiente.EseguiAsync<ISchedaDiLavoroCommandService>(s => s.AggiungiLavori(new AggiungiLavoriSchedaDiLavoroCommand(id,
+            [new CreaLavoroCommand { Categoria = "A", Descrizione = "Cambio olio", PrezzoUnitario = 50, Quantita = 1 }]))));
+        Assert.Empty(await ambiente.EseguiAsync<ISchedaDiLavoroCommandService>(s => s.AggiungiLavoroPneumatici(new CreaLavoroPneumaticiCommand(id, idMarca, "Winter", "CAI1", "I",
+            205, 55, 16, 91, "H", "Treno anteriore", 80, 2, null, null))));
+
+        var lavori = await ambiente.LeggiAsync(async sp => (await sp.GetRequiredService<IExportLavoroSchedaDiLavoroConDatiPneumaticiVendutiViewQuery>().ListaLavoriAsync([Identity.From(id)])).ToArray());
+        Assert.Equal([("A", "Cambio olio", "-", "", null, 50m), ("P", "Pirelli Winter 205/55 R16 91H", "I", "Pirelli", 205, 160m), ("P", "Pirelli Winter 205/55 R16 91H", "I", "Pirelli", 205, 160m)],
+            lavori.Select(l => (l.Categoria, l.Descrizione, l.CategoriaPneumatico.Codice, l.Marca, l.Larghezza, l.PrezzoComplessivo)));
+        Assert.Equal(2, lavori.Where(l => l.Categoria == "P").Select(l => l.Id).Distinct().Count());
+
+        var ordini = await ambiente.LeggiAsync(sp => sp.GetRequiredService<IExportSchedaDiLavoroOrdineDiLavoroViewQuery>()
+            .ListaOrdiniDiLavoroAsync(new ExportOrdineDiLavoroQueryParameters { IdsProprietaSelezionate = [centro.IdProprieta], IdsCentriSelezionati = [Guid.NewGuid()] }));
+        Assert.Equal(1, ordini.TotalItemsCount);
+        Assert.All(ordini.Items, o => Assert.Equal((id, centro.CodiceCentro, "Rossi", "Panda", 15000), (o.IdSchedaDiLavoro, o.CodiceCentro, o.Cognome, o.Modello, o.ChilometriPercorrenzaAnnui)));
+        Assert.Equal([("Cambio olio", "-", "", null, (decimal?)1), ("Pirelli Winter 205/55 R16 91H", "I", "Winter", "Treno anteriore", 2), ("Pirelli Winter 205/55 R16 91H", "I", "Winter", "Treno anteriore", 2)],
+            ordini.Items.Select(o => (o.Descrizione, o.CategoriaPneumatico, o.ModelloPneumatico, o.Commento, o.Quantita)));
     }
 
     [Theory]

@@ -411,7 +411,8 @@ SELECT x."Id", x."NomeTemplateMasterCheck", x."Stato", x."IdProprieta", x."IdCen
 FROM "ViewExportSchedaDiLavoroMasterCheck" x;
 
 -- One row per control of a work order's master check with, if any, a problem found on it; then one
--- row per problem found that belongs to no control (brakes).
+-- row per problem found that belongs to no control (tyres, brakes, lamps), coded PN, FR, LA as the
+-- export reads them.
 CREATE OR REPLACE VIEW "ViewExportControlloMasterCheck" AS
 SELECT COALESCE(p."Id", cm."Id") AS "Id", s."IdCentro",
        (s."Appuntamento"->'Value'->>'DataAppuntamento')::date AS "DataAppuntamento",
@@ -432,7 +433,7 @@ SELECT p."Id", s."IdCentro",
        (s."Appuntamento"->'Value'->>'DataAppuntamento')::date,
        (s."DataTermine"->>'Value')::timestamp::date,
        '00000000-0000-0000-0000-000000000000'::uuid, m."Id", s."Id",
-       '', '', '{}'::jsonb,
+       CASE p."TipoModelloControlloMasterCheck" WHEN 'P' THEN 'PN' WHEN 'F' THEN 'FR' WHEN 'L' THEN 'LA' ELSE '' END, '', '{}'::jsonb,
        m."ControlloPneumatici", m."ControlloFreni", m."ControlloLampade",
        p."Risposta", p."CodiceControllo", p."Posizione",
        concat_ws(' ', p."FirmaRisposta"->'Value'->>'CognomeAddetto', p."FirmaRisposta"->'Value'->>'NomeAddetto')
