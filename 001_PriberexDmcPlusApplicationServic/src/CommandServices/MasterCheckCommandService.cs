@@ -187,12 +187,12 @@ namespace Priberex.DmcPlus.Application.Services.CommandServices
                     // Light mode keeps only entries flagged ProblemaPosticipato in the command:
                     // generic checks must also be negative, tyres in use are matched by the ids
                     // assigned above, brakes by position code. Removed tyres and lamps are not
-                    // passed. The command's Controlli, PneumaticiInUso and Freni lists are read
-                    // directly here, with no null fallback.
+                    // passed. A null Controlli, PneumaticiInUso or Freni list in the command is
+                    // treated as empty.
                     scheda.ImpostaProblemiRilevatiLight(
-                        mc.Controlli.Where(controllo => command.Controlli.Where(x => x.ProblemaPosticipato).Select(x => x.Id).Contains(controllo.Id.Value) && controllo.Esito.Bind(e => e.EsitoNegativo).IsJust),
-                        mc.ControlloPneumatici.ControlliPneumaticiInUso.Where(x => command.PneumaticiInUso.Where(x => x.ProblemaPosticipato).Select(c => c.IdPneumatico).Contains(x.IdPneumatico.Value)),
-                        mc.ControlloFreni.ControlliFreni.Where(controllo => command.Freni.Where(x => x.ProblemaPosticipato).Select(x => PosizionePneumaticoModelLookUp.GetString(x.Posizione)).Contains(controllo.PosizionePneumatico.Codice)),
+                        mc.Controlli.Where(controllo => (command.Controlli ?? []).Where(x => x.ProblemaPosticipato).Select(x => x.Id).Contains(controllo.Id.Value) && controllo.Esito.Bind(e => e.EsitoNegativo).IsJust),
+                        mc.ControlloPneumatici.ControlliPneumaticiInUso.Where(x => (command.PneumaticiInUso ?? []).Where(x => x.ProblemaPosticipato).Select(c => c.IdPneumatico).Contains(x.IdPneumatico.Value)),
+                        mc.ControlloFreni.ControlliFreni.Where(controllo => (command.Freni ?? []).Where(x => x.ProblemaPosticipato).Select(x => PosizionePneumaticoModelLookUp.GetString(x.Posizione)).Contains(controllo.PosizionePneumatico.Codice)),
                         addetto.ForceGetValue());
                 }
 
