@@ -426,14 +426,17 @@ namespace Priberex.DmcPlus.CentroServizi.Contracts.QueryModels
 
 
         /// <summary>
-        /// Only a Si/No check with no Esito becomes Unknown; in every other case SetEsitoPositivo
-        /// runs, which replaces an existing Negativo or Unknown result.
+        /// A Si/No check with no Esito becomes Unknown and an existing Si/No result is kept; on
+        /// other checks SetEsitoPositivo runs.
         /// </summary>
         private void EnsureEsito()
         {
-            if (MostraPulsantiSiNo && Esito is null)
+            if (MostraPulsantiSiNo)
             {
-                SetEsitoSconosciuto();
+                if (Esito is null)
+                {
+                    SetEsitoSconosciuto();
+                }
             }
             else
             {
