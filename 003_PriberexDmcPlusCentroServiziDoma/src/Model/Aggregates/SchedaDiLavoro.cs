@@ -164,12 +164,17 @@ namespace Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates
 
         /// <summary>
         /// The chained constructor runs first, including any light-version move. The first-save
-        /// signature is assigned afterwards and unconditionally.
+        /// signature is assigned afterwards and unconditionally, and so is the move signature in the
+        /// light version.
         /// </summary>
         internal SchedaDiLavoro(Identity id, Centro centro, Cliente cliente, Addetto addetto,
             TemplateMasterCheck templateMasterCheck, bool origineErp,
-            IEnumerable<ConfigurazioneNotificaSms> configurazioniNotificheSms) : this(id, centro, cliente, templateMasterCheck, origineErp, configurazioniNotificheSms) =>
+            IEnumerable<ConfigurazioneNotificaSms> configurazioniNotificheSms) : this(id, centro, cliente, templateMasterCheck, origineErp, configurazioniNotificheSms)
+        {
             FirmaPrimoSalvataggio = FirmaAddetto.Firma(addetto).ToMaybe();
+            if (VersioneLight)
+                FirmaSpostamentoInVeicoliDaFare = FirmaAddetto.Firma(addetto).ToMaybe();
+        }
 
         /// <summary>
         /// Customer id and type come from the vehicle, not from the Cliente argument; the Cliente
