@@ -152,7 +152,7 @@ public class InformazioniVeicolo : ValueObject<InformazioniVeicolo>
     }
 
     /// <summary>
-    /// Only the fuel type id, the yearly kilometres and RichiamiPerLeInversioni keep their current
+    /// Only the fuel type id, Alimentazione, the yearly kilometres and RichiamiPerLeInversioni keep their current
     /// value when the argument is Nothing. All other fields, including Marca and KilometriAttuali,
     /// are replaced even by Nothing.
     /// </summary>
@@ -177,6 +177,9 @@ public class InformazioniVeicolo : ValueObject<InformazioniVeicolo>
                     : richiamiPerLeInversioni,
                 valvoleElettronicheTpms,
                 posizioneBulloneAntifurto,
-                livelloConsumoPneumaticiFreni);
+                livelloConsumoPneumaticiFreni)
+        {
+            Alimentazione = alimentazione is Nothing<string> ? Alimentazione : alimentazione
+        };
     }
 }
