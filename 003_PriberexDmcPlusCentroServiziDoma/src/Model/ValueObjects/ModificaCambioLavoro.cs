@@ -8,7 +8,7 @@ namespace Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects
     /// <summary>
     /// Descrive una categoria di Modifiche
     /// </summary>
-    public class ModificaCambioLavoro : ValueObject<CategoriaLavoro>
+    public class ModificaCambioLavoro : ValueObject<ModificaCambioLavoro>
     {
         /// <summary>
         /// Indica che il lavoro riguarda una scelta che non verrà fatta.
