@@ -6,9 +6,9 @@ using System.Text.Json.Serialization;
 namespace Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects;
 
 /// <summary>
-/// Tyre category. The base type argument is PosizioneLampada, not this class.
+/// Tyre category. The base type argument is this class.
 /// </summary>
-public class TipologiaPneumatico : ValueObject<PosizioneLampada>
+public class TipologiaPneumatico : ValueObject<TipologiaPneumatico>
 {
     public static TipologiaPneumatico NonSpecificato => new ("X", "Non specificato");
     public static TipologiaPneumatico InUso => new ("U", "In uso");
