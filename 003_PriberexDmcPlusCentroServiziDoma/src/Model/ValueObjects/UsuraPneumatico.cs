@@ -41,8 +41,8 @@ public class UsuraPneumatico : ValueObject<UsuraPneumatico>
     /// </summary>
     public override string ToString()
     {
-        return $"E: {Interno.Match(x => x.Value > 0 ? x.Value.ToString() : "--", "--")}- " +
+        return $"E: {Esterno.Match(x => x.Value > 0 ? x.Value.ToString() : "--", "--")}- " +
                $"C: {Centro.Match(x => x.Value > 0 ? x.Value.ToString() : "--", "-")} - " +
-               $"I: {Esterno.Match(x => x.Value > 0 ? x.Value.ToString() : "--", "-")}";
+               $"I: {Interno.Match(x => x.Value > 0 ? x.Value.ToString() : "--", "-")}";
     }
 }
