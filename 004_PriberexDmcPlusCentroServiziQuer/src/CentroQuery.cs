@@ -49,7 +49,7 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
                 var proprieta = await proprietaQuery.FindByIdAsync(centro.IdProprieta);
                 if (proprieta is not null)
                 {
-                    result.RagioneSociale = proprieta.ForceGetValue().RagioneSociale;
+                    result.RagioneSociale = proprieta.Match(x => x.RagioneSociale, result.RagioneSociale);
                 }
             }
 
