@@ -161,11 +161,14 @@ public class ClienteQuery: EFAggregateRootQuery<Cliente>, IClienteQuery
 			var emailDestinatario = cliente.AnagraficaB2C.Bind(x => x.Email).Match(x => x.IndirizzoEmail, string.Empty);
 			var telefonoDestinatario = cliente.AnagraficaB2C.Bind(x => x.Cellulare).Match(x => x, string.Empty);
 
+			if (string.IsNullOrEmpty(emailDestinatario + telefonoDestinatario))
+				return new Nothing<Identity>();
+
 			// The email and mobile are joined into one string and compared with the row's joined
 			// email and mobile, so a row matches only when both agree. ILIKE makes the match
 			// case-insensitive, and any % or _ in the values acts as a wildcard. A client with
-			// neither value matches rows that also lack both, since CONCAT turns the missing parts
-			// into ''.
+			// neither value yields Nothing, since CONCAT would turn the missing parts into '' and
+			// match rows that also lack both.
 			var entityCliente = await DbSet.FromSqlRaw($@"SELECT * FROM ""Clienti"" C
                WHERE C.""Id"" != '{cliente.Id}'
                AND C.""Deleted"" = false
@@ -281,6 +284,9 @@ public class ClienteQuery: EFAggregateRootQuery<Cliente>, IClienteQuery
 	public async Task<DettaglioAccettazioneInformativaPrivacy> DettaglioAccettazionePrivacy(Identity id)
 	{
 		var cliente = await BuildQuery().FirstOrDefaultAsync(x => x.Id == id);
+
+		if (cliente is null)
+			return new DettaglioAccettazioneInformativaPrivacy(null, null, null);
 
 		if (cliente.InformativaPrivacy.Risposta == TipoRispostaInformativaPrivacy.Accettata)
 		{
