@@ -29,12 +29,7 @@ public static class ServiceCollectionExtensions
         services.AddScoped<IDbContextAccess, DbContextAccess<CentroServiziDbContext>>();
         services.AddScoped<IDomainEventBus, DomainEventBus>();
         services.AddScoped<IValidationContextFactory, ValidationContextFactory>();
-        // The serializer's options are shared by every instance and cannot change once used: configured once.
-        services.AddSingleton<IJsonSerializerService>(_ => new JsonSerializerService(o =>
-        {
-            if (!o.IsReadOnly)
-                JsonbSerialization.Configure(o);
-        }));
+        services.AddSingleton<IJsonSerializerService>(new JsonSerializerService(o => JsonbSerialization.Configure(o)));
         services.AddSingleton<IPoliciesService, PoliciesService>();
         services.AddSingleton<IFileService, FileService>();
         services.AddSingleton<IExcelExport, ExcelExport>();

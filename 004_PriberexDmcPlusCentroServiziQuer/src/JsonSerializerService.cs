@@ -7,10 +7,10 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
     public class JsonSerializerService : IJsonSerializerService
     {
         /// <summary>
-        /// The options are static, so every instance shares them and each constructor runs
-        /// configure on the same object again.
+        /// The options belong to each instance, so each constructor runs
+        /// configure on its own object.
         /// </summary>
-        private static readonly JsonSerializerOptions options = new JsonSerializerOptions();
+        private readonly JsonSerializerOptions options = new JsonSerializerOptions();
 
         public JsonSerializerService(Action<JsonSerializerOptions> configure)
         {
