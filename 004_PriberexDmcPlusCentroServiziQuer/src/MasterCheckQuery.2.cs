@@ -114,8 +114,8 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
             {
                 var t = await veicoloQuery.DettaglioVeicolo(schedaDiLavoro.IdVeicolo.ForceGetValue());
 
-                // A null result leaves the detail unset, so a later call will try the read again.
-                if (t != null)
+                // An empty result leaves the detail unset, so a later call will try the read again.
+                if (t is Just<DettaglioVeicolo>)
                     dettaglioVeicolo = t.ForceGetValue();
             }
         }
