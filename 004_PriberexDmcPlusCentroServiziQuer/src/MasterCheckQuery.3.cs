@@ -150,21 +150,19 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
                         {
                             if (problema.CodiceControllo == "ControlloDiscoFreno")
                             {
-                                if (controllo.EsitoControlloDiscoFreno is Just<EsitoControlloDiscoFreno>)
+                                if (controllo.EsitoControlloDiscoFreno is Just<EsitoControlloDiscoFreno> && controllo.EsitoControlloDiscoFreno.ForceGetValue().EsitoNegativo.Match(x => true, false))
                                 {
-                                    // Only the presence of the disc result is tested;
-                                    // EsitoNegativo is forced without a check, so a disc result
-                                    // with no negative outcome throws here rather than returning
-                                    // empty values.
+                                    // Values are read only when the disc result has a negative
+                                    // outcome; otherwise the empty defaults are kept.
                                     note = controllo.EsitoControlloDiscoFreno.ForceGetValue().EsitoNegativo.ForceGetValue().Note.Match(x => x.Valore, string.Empty);
                                     path = controllo.EsitoControlloDiscoFreno.ForceGetValue().EsitoNegativo.ForceGetValue().Foto.Match(x => x.Valore, string.Empty);
                                     listaFoto = controllo.EsitoControlloDiscoFreno.ForceGetValue().EsitoNegativo.ForceGetValue().ListaFoto.ToList();
                                 }
                             }
-                            else if (controllo.EsitoControlloPastigliaFreno is Just<EsitoControlloPastigliaFreno>)
+                            else if (controllo.EsitoControlloPastigliaFreno is Just<EsitoControlloPastigliaFreno> && controllo.EsitoControlloPastigliaFreno.ForceGetValue().EsitoNegativo.Match(x => true, false))
                             {
-                                // Same as the disc branch: the pad result is checked but its
-                                // negative outcome is forced, and any control code other than
+                                // Same as the disc branch: values are read only when the pad
+                                // result has a negative outcome, and any control code other than
                                 // "ControlloDiscoFreno" falls through to the pad result.
                                 note = controllo.EsitoControlloPastigliaFreno.ForceGetValue().EsitoNegativo.ForceGetValue().Note.Match(x => x.Valore, string.Empty);
                                 path = controllo.EsitoControlloPastigliaFreno.ForceGetValue().EsitoNegativo.ForceGetValue().Foto.Match(x => x.Valore, string.Empty);
