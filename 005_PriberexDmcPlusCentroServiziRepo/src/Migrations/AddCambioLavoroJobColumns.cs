@@ -13,7 +13,7 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
     /// <inheritdoc />
     [DbContext(typeof(CentroServiziDbContext))]
     [Migration("20230919144400_s161")]
-    public class AddCambioLavoroJobColumns : Migration
+    public partial class AddCambioLavoroJobColumns : Migration
     {
         /// <inheritdoc />
         [UsedImplicitly]
