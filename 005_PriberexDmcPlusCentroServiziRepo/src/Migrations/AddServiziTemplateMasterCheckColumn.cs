@@ -32,7 +32,8 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
                 name: "Servizi",
                 table: "TemplateMasterCheck",
                 type: "jsonb",
-                nullable: false);
+                nullable: false,
+                defaultValueSql: "'[]'::jsonb");
         }
 
         protected override void Down(MigrationBuilder migrationBuilder)
