@@ -255,21 +255,13 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
                 table: "SchedeDiLavoro",
                 newName: "Commento");
 
-            migrationBuilder.AlterColumn<decimal>(
+            migrationBuilder.DropColumn(
                 name: "Quantita",
-                table: "Lavori",
-                type: "numeric",
-                nullable: false,
-                oldClrType: typeof(Maybe<Quantita>),
-                oldType: "jsonb");
+                table: "Lavori");
 
-            migrationBuilder.AlterColumn<decimal>(
+            migrationBuilder.DropColumn(
                 name: "PrezzoUnitario",
-                table: "Lavori",
-                type: "numeric",
-                nullable: false,
-                oldClrType: typeof(Maybe<Importo>),
-                oldType: "jsonb");
+                table: "Lavori");
         }
 
         /// <summary>
