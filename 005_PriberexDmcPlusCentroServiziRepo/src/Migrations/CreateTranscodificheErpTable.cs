@@ -14,7 +14,7 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
     /// </summary>
     [DbContext(typeof(CentroServiziDbContext))]
     [Migration("20231031100153_y164")]
-    public class CreateTranscodificheErpTable : Migration
+    public partial class CreateTranscodificheErpTable : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {
