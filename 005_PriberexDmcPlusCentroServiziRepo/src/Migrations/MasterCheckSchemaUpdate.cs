@@ -156,6 +156,18 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
                 type: "jsonb",
                 nullable: false);
 
+            migrationBuilder.AddColumn<ControlloFreni>(
+                name: "ControlloFreniAssePosteriore",
+                table: "MasterCheck",
+                type: "jsonb",
+                nullable: false);
+
+            migrationBuilder.AddColumn<ControlloFreni>(
+                name: "ControlloFreniAsseAnteriore",
+                table: "MasterCheck",
+                type: "jsonb",
+                nullable: false);
+
             migrationBuilder.AddColumn<ModelloValoreControlloMasterCheck>(
                 name: "ModelloEsitoPositivo",
                 table: "ControlliMasterCheck",
