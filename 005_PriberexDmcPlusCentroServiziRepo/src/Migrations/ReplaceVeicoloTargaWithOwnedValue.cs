@@ -6,34 +6,36 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            // Dropping before adding discards every stored plate; the new column starts empty for
-            // all rows.
-            migrationBuilder.DropColumn(
-                name: "Targa",
-                table: "Veicoli");
-
-            // Nullable here although the snapshot marks Valore as required, so rows left from the
-            // drop hold null.
+            // Nullable here although the snapshot marks Valore as required.
             migrationBuilder.AddColumn<string>(
                 name: "Targa_Valore",
                 table: "Veicoli",
                 nullable: true);
+
+            // Stored plates are copied into the new column before the old one is dropped.
+            migrationBuilder.Sql("UPDATE \"Veicoli\" SET \"Targa_Valore\" = \"Targa\";");
+
+            migrationBuilder.DropColumn(
+                name: "Targa",
+                table: "Veicoli");
         }
 
         protected override void Down(MigrationBuilder migrationBuilder)
         {
-            migrationBuilder.DropColumn(
-                name: "Targa_Valore",
-                table: "Veicoli");
-
-            // Restores a non-null column filled with empty strings; plate values are not carried
-            // back.
+            // Restores a non-null column; plate values are carried back, missing ones become empty
+            // strings.
             migrationBuilder.AddColumn<string>(
                 name: "Targa",
                 table: "Veicoli",
                 type: "text",
                 nullable: false,
                 defaultValue: "");
+
+            migrationBuilder.Sql("UPDATE \"Veicoli\" SET \"Targa\" = COALESCE(\"Targa_Valore\", '');");
+
+            migrationBuilder.DropColumn(
+                name: "Targa_Valore",
+                table: "Veicoli");
         }
     }
 }
