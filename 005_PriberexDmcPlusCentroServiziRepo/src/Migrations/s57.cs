@@ -15,28 +15,28 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
     public class s57 : Migration
     {
         /// <summary>
-        /// Applies the change in three steps: drop the inverted flag from templates, add the
-        /// positive flag to templates, and add the positive flag to recorded checks. The drop and
+        /// Applies the change in steps: add the positive flag to templates, copy the inverted old
+        /// values into it, drop the inverted flag, and add the positive flag to recorded checks. The drop and
         /// the add on ModelliControlloMasterCheck use different column names, so their order does
         /// not cause a name clash.
         /// </summary>
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            // Dropping the old column discards its stored values, and no step copies them into the
-            // new column. A template that had NonMostrarePulsantiSiNo = false (buttons shown) ends
-            // up with MostraPulsantiSiNo = false (buttons not shown). Any row that should keep
-            // showing the buttons has to be set again after this migration runs.
-            migrationBuilder.DropColumn(
-                name: "NonMostrarePulsantiSiNo",
-                table: "ModelliControlloMasterCheck");
-
             // The column is NOT NULL, so a default is needed to fill the rows that already exist.
-            // Every existing template gets false here, whatever its old flag held.
+            // The value is then set from the old flag before that column is dropped.
             migrationBuilder.AddColumn<bool>(
                 name: "MostraPulsantiSiNo",
                 table: "ModelliControlloMasterCheck",
                 nullable: false,
                 defaultValue: false);
+
+            // Each template keeps its behaviour: the new flag is the inverse of the old one.
+            migrationBuilder.Sql(
+                "UPDATE \"ModelliControlloMasterCheck\" SET \"MostraPulsantiSiNo\" = NOT \"NonMostrarePulsantiSiNo\";");
+
+            migrationBuilder.DropColumn(
+                name: "NonMostrarePulsantiSiNo",
+                table: "ModelliControlloMasterCheck");
 
             // Recorded checks had no such flag before, so every existing row in
             // ControlliMasterCheck starts at false. The target model maps this table to the
@@ -51,7 +51,7 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
 
         /// <summary>
         /// Reverses Up. The new flag is removed from both tables before the old column is
-        /// recreated. Values are not converted back in either direction, so a round trip of Up and
+        /// recreated. Values are not converted back by Down, so a round trip of Up and
         /// then Down leaves every template with NonMostrarePulsantiSiNo = false.
         /// </summary>
         protected override void Down(MigrationBuilder migrationBuilder)
