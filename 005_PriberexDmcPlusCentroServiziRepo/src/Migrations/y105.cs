@@ -86,10 +86,6 @@ public class y105 : Migration
             table: "SchedeDiLavoro");
 
         migrationBuilder.DropColumn(
-            name: "TipoVeicolo",
-            table: "SchedeDiLavoro");
-
-        migrationBuilder.DropColumn(
             name: "Categoria",
             table: "ModelliControlloMasterCheck");
 
