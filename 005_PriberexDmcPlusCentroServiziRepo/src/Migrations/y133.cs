@@ -11,7 +11,7 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
         {
             // Existing rows receive the database default, so the column can be added as
             // non-nullable to a table that already holds data.
-            migrationBuilder.AddColumn<System.Collections.Immutable.ImmutableList<Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects.ConfigurazioneSistemaNotificaSms>>(name: "ConfigurazioniNotificheSms", table: "ConfigurazioniSistema", type: "jsonb", nullable: false, defaultValueSql: "jsonb_build_object()");
+            migrationBuilder.AddColumn<System.Collections.Immutable.ImmutableList<Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects.ConfigurazioneSistemaNotificaSms>>(name: "ConfigurazioniNotificheSms", table: "ConfigurazioniSistema", type: "jsonb", nullable: false, defaultValueSql: "jsonb_build_array()");
         }
 
         protected override void Down(MigrationBuilder migrationBuilder)
