@@ -13,11 +13,15 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
     /// </summary>
     [DbContext(typeof(CentroServiziDbContext))]
     [Migration("20220526093443_y147")]
-    public class y147 : Migration
+    public partial class y147 : Migration
     {
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
+            migrationBuilder.DropColumn(
+                name: "Link",
+                table: "Faqs");
+
             // Existing rows receive the date 0001-01-01 so the column can be required; later code
             // cannot tell these rows apart from a real date in year 1.
             migrationBuilder.AddColumn<LocalDate>(
@@ -31,7 +35,8 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
                 name: "Links",
                 table: "Faqs",
                 type: "jsonb",
-                nullable: false);
+                nullable: false,
+                defaultValueSql: "'[]'::jsonb");
         }
 
         /// <inheritdoc />
