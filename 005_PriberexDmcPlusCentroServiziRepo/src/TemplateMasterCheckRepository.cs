@@ -25,12 +25,16 @@ public class TemplateMasterCheckRepository
         this.jsonSerializerService = jsonSerializerService;
     }
     /// <summary>
-    /// The centre is not used, so any template with this id is returned whatever centre it belongs
-    /// to.
+    /// Returns the template with this id only when it is global (no centre) or belongs to the given
+    /// centre.
     /// </summary>
     public async Task<Maybe<TemplateMasterCheck>> TemplateCentroPerIdAsync(Identity id,Centro centro)
     {
-        return await FindAsync(id);
+        Nothing<Identity> nothing = new ();
+        Maybe<Identity> idCentro = centro.Id.ToMaybe();
+        return await FindByQueryAsync(x =>
+            x.Id == id &&
+            (x.IdCentro == nothing || x.IdCentro == idCentro));
     }
 
     public async Task<Maybe<TemplateMasterCheck>> FindByTipoAlimentazioneAsync(Centro centro,Identity idTipoAlimentazione)
