@@ -1,4 +1,5 @@
 using Priberex.DmcPlus.CentroServizi.Contracts.QueryModels;
+using Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL;
 using Xunit;
 
 namespace Priberex.DmcPlus.Tests;
@@ -28,5 +29,18 @@ public class ContractsTests
     public void La_posizione_pneumatico_torna_al_suo_codice(string codice)
     {
         Assert.Equal(codice, PosizionePneumaticoModelLookUp.GetString(PosizionePneumaticoModelLookUp.Parse(codice)));
+    }
+
+    [Fact]
+    public void Un_controllo_si_no_tiene_ogni_valore_aggiunto_e_resta_senza_risposta()
+    {
+        var controllo = new ControlloMasterCheckQueryModel { MostraPulsantiSiNo = true };
+        var json = new JsonSerializerService(_ => { });
+
+        controllo.AddValueToDictionary("MIS-E", 4, json);
+        controllo.AddValueToDictionary("MIS-I", 5, json);
+
+        Assert.Equal((TipoEsitoControlloMasterCheckQueryModel.Unknown, 4, 5),
+            (controllo.Esito.TipoEsito, controllo.GetDictionaryValue<int>("MIS-E"), controllo.GetDictionaryValue<int>("MIS-I")));
     }
 }

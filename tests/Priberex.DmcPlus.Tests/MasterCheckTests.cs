@@ -71,6 +71,36 @@ public class MasterCheckTests
     }
 
     [Fact]
+    public async Task ValidaMasterCheck_light_senza_controlli_porta_il_pneumatico_posticipato_sulla_scheda()
+    {
+        var p = await PreparaMasterCheckAsync("Livello olio");
+        var posticipato = Pneumatico(PosizionePneumatico.AnterioreSinistro, "N");
+        posticipato.ProblemaPosticipato = true;
+
+        Assert.Empty(await ambiente.EseguiAsync<IMasterCheckCommandService>(s => s.ValidaMasterCheckAsync(new ModificaMasterCheckCommand
+        {
+            Id = p.IdMasterCheck, Validato = true, PneumaticiInUso = [posticipato]
+        }, isLight: true)));
+
+        var problema = Assert.Single((await LeggiSchedaAsync(p.IdScheda)).ProblemiRilevati);
+        Assert.Equal(TipoRispostaProblemaRilevato.LavoroPosticipato, problema.Risposta);
+    }
+
+    [Fact]
+    public async Task ValidaMasterCheck_una_seconda_volta_tiene_il_problema_del_pneumatico()
+    {
+        var p = await PreparaMasterCheckAsync();
+        // The first save gives the tyre its id on the command item, so the second save sends the same tyre.
+        var comando = new ModificaMasterCheckCommand { Id = p.IdMasterCheck, PneumaticiInUso = [Pneumatico(PosizionePneumatico.AnterioreSinistro, "N")] };
+
+        Assert.Empty(await ambiente.EseguiAsync<IMasterCheckCommandService>(s => s.ValidaMasterCheckAsync(comando)));
+        var problema = Assert.Single((await LeggiSchedaAsync(p.IdScheda)).ProblemiRilevati).Id;
+        Assert.Empty(await ambiente.EseguiAsync<IMasterCheckCommandService>(s => s.ValidaMasterCheckAsync(comando)));
+
+        Assert.Equal(problema, Assert.Single((await LeggiSchedaAsync(p.IdScheda)).ProblemiRilevati).Id);
+    }
+
+    [Fact]
     public async Task ValidaChilometri_aggiorna_scheda_master_check_e_chilometri_del_veicolo()
     {
         var p = await PreparaMasterCheckAsync();
@@ -289,6 +319,15 @@ public class MasterCheckTests
         Assert.Equal((p.IdVeicolo, 61000, "K12", "Rumore al freno"),
             (vista.IdVeicolo.ForceGetValue().Value, vista.KilometriAttuali.ForceGetValue().Value, vista.NumeroChiave, vista.NoteCliente.ForceGetValue().Valore));
         Assert.Equal(["I", "I", "S"], vista.Pneumatici.Select(x => x.Tipo).Order());
+
+        // The brake disc saved again as passed: its problem stays on the work order, with no comment to show.
+        Assert.Empty(await ambiente.EseguiAsync<IMasterCheckCommandService>(s => s.SalvaFreniAsync(new ModificaMasterCheckCommand
+        {
+            Id = p.IdMasterCheck,
+            Freni = [new ModificaControlloFrenoCommand { Posizione = PosizionePneumatico.AnterioreSinistro, Tipo = TipologiaFreno.Disco, EsitoControlloDiscoFreno = new ModificaControlloMasterCheckCommand { TipoEsito = "P" } }]
+        })));
+        var freno = (await QueryAsync(q => q.GetProblemiRilevati(id))).ForceGetValue().ProblemiRilevati.Single(x => x.CodiceControllo == "ControlloDiscoFreno");
+        Assert.False(freno.HaCommentoOFoto);
     }
 
     // ---- Check models -------------------------------------------------------------------------------

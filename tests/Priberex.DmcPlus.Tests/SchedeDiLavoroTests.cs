@@ -317,6 +317,22 @@ public class SchedeDiLavoroTests
     }
 
     [Fact]
+    public async Task Il_template_di_un_altro_centro_non_si_assegna_alla_scheda()
+    {
+        await ambiente.CreaCentroAsync();
+        var codice = "T" + Guid.NewGuid().ToString("N")[..8].ToUpperInvariant();
+        Assert.Empty(await ambiente.EseguiAsync<ITemplateMasterCheckCommandService>(s => s.CreaTemplateMasterCheckAsync(new CreaTemplateMasterCheckCommand(true, codice, "Altro centro"))));
+        var idTemplate = (await ambiente.EseguiAsync<ITemplateMasterCheckQueryService, ListaTemplateMasterCheckQueryModel[]>(async s => (await s.ListaTemplateMasterCheckAsync(
+            new ListaTemplateMasterCheckQueryParameters { SearchText = codice, CodiceCentro = ambiente.Utente.CodiceCentro })).Items.ToArray())).Risultato.Single().Id;
+        var (_, idScheda, _, _) = await SchedaAsync();
+        var template = (await LeggiSchedaAsync(idScheda)).IdTemplateMasterCheck;
+
+        Assert.Equal(["DMCAS-18"], (await SchedaAsync(s => s.ModificaAppuntamentoAsync(new ModificaAppuntamentoCommand(idScheda,
+            new LocalDate(2030, 3, 4), null, null, null, null, null, idTemplate, null!, null!, [])))).Select(m => m.Code));
+        Assert.Equal(template, (await LeggiSchedaAsync(idScheda)).IdTemplateMasterCheck);
+    }
+
+    [Fact]
     public async Task Modifica_appuntamento_light_tiene_solo_la_data_e_senza_data_lo_cancella()
     {
         var (_, idScheda, _, _) = await SchedaAsync(light: true);
