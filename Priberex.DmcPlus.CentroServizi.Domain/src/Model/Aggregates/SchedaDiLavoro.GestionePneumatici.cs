@@ -63,8 +63,8 @@ public partial class SchedaDiLavoro : RaiseEventsAuditedAggregateRoot, IGestione
         foreach ((Identity IdPneumaticoSmontato, DestinazionePneumaticoSmontato destinazionePneumaticoSmontatoDaGestire) in pneumaticiSmontatiDaGestire)
         {
             // Unknown ids are ignored, and only existing dismounted tyres get a new destination.
-            PneumaticoSmontato? gestioneDaSmontare = pneumaticiSmontati.FirstOrDefault(x => x.Id == IdPneumaticoSmontato);
-            gestioneDaSmontare?.CambiaDestinazione(destinazionePneumaticoSmontatoDaGestire);
+            PneumaticoSmontato? pneumaticoSmontato = pneumaticiSmontati.FirstOrDefault(x => x.Id == IdPneumaticoSmontato);
+            pneumaticoSmontato?.CambiaDestinazione(destinazionePneumaticoSmontatoDaGestire);
         }
 
         // Only in-use tyres given a destination (Just) are dismounted; Nothing means the tyre

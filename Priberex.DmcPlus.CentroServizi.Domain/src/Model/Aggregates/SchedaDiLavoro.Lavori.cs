@@ -54,10 +54,10 @@ namespace Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates
         {
             var validationNotificationHandler = new SchedaDiLavoroErrorNotificationHandler();
 
-            using var e = validationNotificationHandler.CreateContext();
+            using var context = validationNotificationHandler.CreateContext();
             if (statoSchedaDiLavoro.Contains(Stato))
             {
-                validationNotificationHandler.HandleStatoSchedaNonValidoPerOperazioneRichiesta(e);
+                validationNotificationHandler.HandleStatoSchedaNonValidoPerOperazioneRichiesta(context);
             }
         }
 
@@ -69,10 +69,10 @@ namespace Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates
         {
             var validationNotificationHandler = new SchedaDiLavoroErrorNotificationHandler();
 
-            using var e = validationNotificationHandler.CreateContext();
+            using var context = validationNotificationHandler.CreateContext();
             if (!statoSchedaDiLavoro.Contains(Stato))
             {
-                validationNotificationHandler.HandleStatoSchedaNonValidoPerOperazioneRichiesta(e);
+                validationNotificationHandler.HandleStatoSchedaNonValidoPerOperazioneRichiesta(context);
             }
         }
 

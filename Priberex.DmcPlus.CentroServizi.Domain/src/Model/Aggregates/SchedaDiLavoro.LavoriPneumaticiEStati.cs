@@ -135,10 +135,10 @@ namespace Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates
         /// <summary>
         /// Importazione Lavori e Pneumatici da Erp
         /// </summary>
-        /// <param name="ll">lavori da inserire dopo la cancellazione dei precedenti</param>
+        /// <param name="lavoriErp">lavori da inserire dopo la cancellazione dei precedenti</param>
         /// <param name="cambioStagionale">flag di cambio gomme</param>
         /// <param name="solaLettura">flag di sola lettura</param>
-        public void InserisciLavoriErpPneumatici(IEnumerable<ApiLavoroErpPneumaticiVenduto> ll, bool cambioStagionale, bool solaLettura)
+        public void InserisciLavoriErpPneumatici(IEnumerable<ApiLavoroErpPneumaticiVenduto> lavoriErp, bool cambioStagionale, bool solaLettura)
         {
             var notificationHandler = new SchedaDiLavoroErrorNotificationHandler();
             using (var context = notificationHandler.CreateContext())
@@ -163,7 +163,7 @@ namespace Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates
             CambioStagionaleGestito = false;
             LavoriEPneumaticiInSolaLettura = solaLettura;
             // Every imported job gets a fresh id, so ids from a previous import never survive.
-            foreach (var l in ll)
+            foreach (var l in lavoriErp)
             {
                 var lav = new Lavoro(
                     id: Identity.NewIdentity(),
@@ -203,7 +203,7 @@ namespace Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates
 
             // The event fires only when the import brought at least one job; an empty import still
             // clears the old jobs.
-            if (ll.Count() > 0)
+            if (lavoriErp.Count() > 0)
             {
                 RaiseEvent(new LavoriAggiuntiSchedaDiLavoroEvent());
             }

@@ -58,8 +58,8 @@ public partial class SchedaDiLavoro : RaiseEventsAuditedAggregateRoot, IGestione
         bool solaLettura = false
     )
     {
-        var context = new SchedaDiLavoroErrorNotificationHandler();
-        using (var _ = context.CreateContext())
+        var notificationHandler = new SchedaDiLavoroErrorNotificationHandler();
+        using (var context = notificationHandler.CreateContext())
         {
             // Jobs that are being handed over or are finished may not have their stored tyres
             // changed. This check reports the error through the notification context.
@@ -68,7 +68,7 @@ public partial class SchedaDiLavoro : RaiseEventsAuditedAggregateRoot, IGestione
                 || Stato == StatoSchedaDiLavoro.Terminata
             )
             {
-                context.HandleStatoSchedaNonValidoPerOperazioneRichiesta(_);
+                notificationHandler.HandleStatoSchedaNonValidoPerOperazioneRichiesta(context);
             }
         }
 
@@ -82,7 +82,7 @@ public partial class SchedaDiLavoro : RaiseEventsAuditedAggregateRoot, IGestione
         {
             // Each stored tyre gets a new identity, so identities do not survive from one call to
             // the next.
-            var pdi = new PneumaticoInDeposito(
+            var pneumaticoInDeposito = new PneumaticoInDeposito(
                 Identity.NewIdentity(),
                 pneumatico.Marca,
                 pneumatico.Modello,
@@ -96,7 +96,7 @@ public partial class SchedaDiLavoro : RaiseEventsAuditedAggregateRoot, IGestione
                 pneumatico.TipoCerchio,
                 pneumatico.Destinazione
             );
-            pneumaticiInDeposito.Add(pdi);
+            pneumaticiInDeposito.Add(pneumaticoInDeposito);
         }
 
         // The note is added only on a seasonal change, and only when at least one stored tyre has
@@ -133,8 +133,8 @@ public partial class SchedaDiLavoro : RaiseEventsAuditedAggregateRoot, IGestione
         IEnumerable<ApiPneumaticoDeposito> pneumatici
     )
     {
-        var context = new SchedaDiLavoroErrorNotificationHandler();
-        using (var _ = context.CreateContext())
+        var notificationHandler = new SchedaDiLavoroErrorNotificationHandler();
+        using (var context = notificationHandler.CreateContext())
         {
             // There can be no more removed tyres than the vehicle has wheels. When the vehicle
             // type is not set, the limit is 4.
@@ -143,7 +143,7 @@ public partial class SchedaDiLavoro : RaiseEventsAuditedAggregateRoot, IGestione
                 > TipoVeicolo.Match(t => t.NumeroPneumatici, defaultValue: 4)
             )
             {
-                context.HandleNumeroPneumaticiSmontatiNonValidi(_);
+                notificationHandler.HandleNumeroPneumaticiSmontatiNonValidi(context);
                 // Returning before the clear leaves the previous list of removed tyres unchanged
                 // when the count is rejected.
                 return;

@@ -54,58 +54,58 @@ namespace Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates
                 // Groups the negative reasons of a custom check by position. A check with no
                 // negative outcome gives an empty sequence here, as does one whose negative
                 // outcome has no reasons.
-                var g = (from e in controllo.Esito.Bind(x => x.EsitoNegativo).Match(m => m.MotivazioniEsitoNegativo, ImmutableList<MotivazioneEsitoNegativoControlloMasterCheck>.Empty) group e by e.Posizione).ToList();
+                var motivazioniPerPosizione = (from e in controllo.Esito.Bind(x => x.EsitoNegativo).Match(m => m.MotivazioniEsitoNegativo, ImmutableList<MotivazioneEsitoNegativoControlloMasterCheck>.Empty) group e by e.Posizione).ToList();
                 // With no grouped reasons the check is tracked as a single problem with an
                 // unspecified position. This branch also runs when the check has no negative
                 // outcome, so every custom check yields at least one problem.
-                if (!g.Any())
+                if (!motivazioniPerPosizione.Any())
                 {
                     // The lookup key is the check id plus the position. A problem with no position
                     // is treated as NonSpecificato, so it matches this branch.
-                    var problemareDaModificare = ProblemiRilevati.FirstOrDefault(p => p.IdControlloMasterCheck.Match(id => id, Identity.Empty) == controllo.Id && p.Posizione.Match(s => s, PosizioneProblema.NonSpecificato) == PosizioneProblema.NonSpecificato);
-                    if (problemareDaModificare == null)
+                    var problemaDaModificare = ProblemiRilevati.FirstOrDefault(p => p.IdControlloMasterCheck.Match(id => id, Identity.Empty) == controllo.Id && p.Posizione.Match(s => s, PosizioneProblema.NonSpecificato) == PosizioneProblema.NonSpecificato);
+                    if (problemaDaModificare == null)
                     {
-                        problemareDaModificare = ProblemaRilevato.ProblemaDaControlloCustom(controllo, null, "");
+                        problemaDaModificare = ProblemaRilevato.ProblemaDaControlloCustom(controllo, null, "");
                         if (isLight)
                         {
-                            problemareDaModificare.ModificaRisposta(TipoRispostaProblemaRilevato.LavoroPosticipato, addetto);
+                            problemaDaModificare.ModificaRisposta(TipoRispostaProblemaRilevato.LavoroPosticipato, addetto);
                         }
-                        problemiNuovi.Add(problemareDaModificare);
+                        problemiNuovi.Add(problemaDaModificare);
                     }
                     else
                     {
-                        problemareDaModificare.ModificaDescrizioniProblemiDaControlloCustom(controllo, null);
+                        problemaDaModificare.ModificaDescrizioniProblemiDaControlloCustom(controllo, null);
                         if (isLight)
                         {
-                            problemareDaModificare.ModificaRisposta(TipoRispostaProblemaRilevato.LavoroPosticipato, addetto);
+                            problemaDaModificare.ModificaRisposta(TipoRispostaProblemaRilevato.LavoroPosticipato, addetto);
                         }
-                        problemiEsistenti.Add(problemareDaModificare);
+                        problemiEsistenti.Add(problemaDaModificare);
                     }
                 }
                 else
                 {
                     // One problem per position group. For example, a check with reasons at two
                     // distinct positions yields two separate problems.
-                    foreach (var group in g)
+                    foreach (var group in motivazioniPerPosizione)
                     {
-                        var problemareDaModificare = ProblemiRilevati.FirstOrDefault(p => p.IdControlloMasterCheck.Match(id => id, Identity.Empty) == controllo.Id && p.Posizione.Match(s => s, PosizioneProblema.NonSpecificato) == PosizioneProblema.GetPosizionePerControlloCustom(group));
-                        if (problemareDaModificare == null)
+                        var problemaDaModificare = ProblemiRilevati.FirstOrDefault(p => p.IdControlloMasterCheck.Match(id => id, Identity.Empty) == controllo.Id && p.Posizione.Match(s => s, PosizioneProblema.NonSpecificato) == PosizioneProblema.GetPosizionePerControlloCustom(group));
+                        if (problemaDaModificare == null)
                         {
-                            problemareDaModificare = ProblemaRilevato.ProblemaDaControlloCustom(controllo, group, group.Key.Codice);
+                            problemaDaModificare = ProblemaRilevato.ProblemaDaControlloCustom(controllo, group, group.Key.Codice);
                             if (isLight)
                             {
-                                problemareDaModificare.ModificaRisposta(TipoRispostaProblemaRilevato.LavoroPosticipato, addetto);
+                                problemaDaModificare.ModificaRisposta(TipoRispostaProblemaRilevato.LavoroPosticipato, addetto);
                             }
-                            problemiNuovi.Add(problemareDaModificare);
+                            problemiNuovi.Add(problemaDaModificare);
                         }
                         else
                         {
-                            problemareDaModificare.ModificaDescrizioniProblemiDaControlloCustom(controllo, group);
+                            problemaDaModificare.ModificaDescrizioniProblemiDaControlloCustom(controllo, group);
                             if (isLight)
                             {
-                                problemareDaModificare.ModificaRisposta(TipoRispostaProblemaRilevato.LavoroPosticipato, addetto);
+                                problemaDaModificare.ModificaRisposta(TipoRispostaProblemaRilevato.LavoroPosticipato, addetto);
                             }
-                            problemiEsistenti.Add(problemareDaModificare);
+                            problemiEsistenti.Add(problemaDaModificare);
                         }
                     }
                 }
