@@ -16,7 +16,7 @@ public interface ILavoroFactory
     /// </summary>
     Lavoro Crea(
         CategoriaLavoro categoriaLavoro,
-        Maybe<string> caegoriaErp,
+        Maybe<string> categoriaErp,
         Maybe<CodiceEsterno> codiceArticolo,
         string descrizione,
         Maybe<Note> commento,

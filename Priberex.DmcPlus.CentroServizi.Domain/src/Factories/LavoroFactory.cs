@@ -11,10 +11,10 @@ internal class LavoroFactory : ILavoroFactory
     /// A job received from the ERP: it is never a seasonal change, as in the ERP import of the work
     /// order.
     /// </summary>
-    public Lavoro Crea(CategoriaLavoro categoriaLavoro, Maybe<string> caegoriaErp, Maybe<CodiceEsterno> codiceArticolo,
+    public Lavoro Crea(CategoriaLavoro categoriaLavoro, Maybe<string> categoriaErp, Maybe<CodiceEsterno> codiceArticolo,
         string descrizione, Maybe<Note> commento, Maybe<int> numeroRigaErp, Maybe<Importo> prezzoUnitario,
         Maybe<Quantita> quantita, Maybe<Addetto> addetto, Maybe<Ponte> ponte) =>
-        new(Identity.NewIdentity(), categoriaLavoro, caegoriaErp, codiceArticolo, descrizione, commento, numeroRigaErp,
+        new(Identity.NewIdentity(), categoriaLavoro, categoriaErp, codiceArticolo, descrizione, commento, numeroRigaErp,
             prezzoUnitario, quantita, addetto, ponte, false);
 
     public Lavoro Crea(CategoriaLavoro categoriaLavoro, string descrizione, Maybe<Note> commento, Maybe<Importo> prezzoUnitario,

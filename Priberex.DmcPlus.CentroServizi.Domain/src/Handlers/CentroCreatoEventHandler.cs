@@ -61,14 +61,14 @@ public class CentroCreatoEventHandler : IHandleDomainEventAsync<CentroCreatoEven
 
         await centro.IfHasValueDoAsync(async c =>
         {
-            await templateMasterCheckPredefinito.IfHasValueDoAsync(async tmp =>
+            await templateMasterCheckPredefinito.IfHasValueDoAsync(async templateMasterCheck =>
             {
                 // creazione configurazione centro
                 await policiesService.RetryPolicyConcorrenza.ExecuteAsync(async () =>
                 {
                     // The factory runs inside the retry delegate, so each attempt builds a fresh
                     // configuration rather than resaving an object from a failed attempt.
-                    ConfigurazioneCentro configurazione = await configurazioneCentroFactory.Crea(c, tmp);
+                    ConfigurazioneCentro configurazione = await configurazioneCentroFactory.Crea(c, templateMasterCheck);
                     await configurazioneCentroRepository.SaveAsync(configurazione);
                 });
 

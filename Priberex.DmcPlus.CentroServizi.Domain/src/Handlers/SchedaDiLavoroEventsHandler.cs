@@ -51,7 +51,7 @@ namespace Priberex.DmcPlus.CentroServizi.Domain.Handlers
             CancellationToken cancellationToken = default)
         {
             Identity idSchedaDiLavoro = Identity.From(@event.Id);
-            await GesticiPneumaticiMasterCheck(idSchedaDiLavoro);
+            await GestisciPneumaticiMasterCheck(idSchedaDiLavoro);
         }
 
         private async Task CreaMasterCheckSchedaDiLavoro(Identity idSchedaDiLavoro)
@@ -85,7 +85,7 @@ namespace Priberex.DmcPlus.CentroServizi.Domain.Handlers
             });
         }
 
-        private async Task GesticiPneumaticiMasterCheck(Identity idSchedaDiLavoro)
+        private async Task GestisciPneumaticiMasterCheck(Identity idSchedaDiLavoro)
         {
             await (await schedaDiLavoroRepository.FindAsync(idSchedaDiLavoro)).IfHasValueDoAsync(
                 async s =>

@@ -33,10 +33,10 @@ public class Proprieta : RaiseEventsAuditedAggregateRoot
     /// <summary>
     /// All three fields are replaced together; passing a null value object makes ToString throw.
     /// </summary>
-    public void ModificaDati(CodiceProprieta codice, RagioneSociale ragioneSocial, PartitaIva partitaIva)
+    public void ModificaDati(CodiceProprieta codice, RagioneSociale ragioneSociale, PartitaIva partitaIva)
     {
         CodiceProprieta = codice;
-        RagioneSociale = ragioneSocial;
+        RagioneSociale = ragioneSociale;
         PartitaIva = partitaIva;
     }
 }

@@ -29,8 +29,8 @@ namespace Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects
                     // Each getter returns a fresh instance, so the dictionary holds its own
                     // copies. TryAdd keeps the first property found when two properties share a
                     // code.
-                    var providedOfType = pi.GetValue(null) as DestinazionePneumaticoSmontato;
-                    valoriPossibili.TryAdd(providedOfType.Codice, providedOfType);
+                    var destinazione = pi.GetValue(null) as DestinazionePneumaticoSmontato;
+                    valoriPossibili.TryAdd(destinazione.Codice, destinazione);
                 }
         }
 

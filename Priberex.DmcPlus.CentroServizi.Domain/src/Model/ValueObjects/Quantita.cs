@@ -46,10 +46,10 @@ public class Quantita : ValorePositivo<decimal>
     /// </summary>
     public Quantita Sottrai(Quantita quantita)
     {
-        decimal leftOperand = Value - quantita.Value;
-        leftOperand = leftOperand < 0 ? 0 : leftOperand;
+        decimal differenza = Value - quantita.Value;
+        differenza = differenza < 0 ? 0 : differenza;
 
-        return new Quantita(leftOperand);
+        return new Quantita(differenza);
     }
 
     /// <summary>

@@ -35,10 +35,10 @@ public class QuantitaIntera : ValorePositivo<int>
     /// </summary>
     public QuantitaIntera Sottrai(QuantitaIntera quantita)
     {
-        int leftOperand = Value - quantita.Value;
-        leftOperand = leftOperand < 0 ? 0 : leftOperand;
+        int differenza = Value - quantita.Value;
+        differenza = differenza < 0 ? 0 : differenza;
 
-        return new QuantitaIntera(leftOperand);
+        return new QuantitaIntera(differenza);
     }
 
     /// <summary>
