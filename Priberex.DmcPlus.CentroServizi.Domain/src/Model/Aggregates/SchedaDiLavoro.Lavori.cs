@@ -252,7 +252,7 @@ namespace Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates
                 commento,
                 new Nothing<int>(),
                 prezzoUnitario,
-                Quantita.From((decimal)quantita.Value).ToMaybe(),
+                Quantita.From(quantita.Value).ToMaybe(),
                 addetto,
                 ponte,
                 false);
