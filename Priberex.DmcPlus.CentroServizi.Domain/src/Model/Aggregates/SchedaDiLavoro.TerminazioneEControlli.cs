@@ -68,9 +68,8 @@ public partial class SchedaDiLavoro : RaiseEventsAuditedAggregateRoot, IGestione
     public bool PossibileSpostareInVeicoliDaFare()
     {
         var context = CreaNotificationContextPerSpostareSchedaDiLavoroInVeicoliDaFare();
-        var errors = context.HasErrors();
 
-        return !errors;
+        return !context.HasErrors();
     }
 
     /// <summary>
