@@ -140,7 +140,7 @@ public partial class SchedaDiLavoro : RaiseEventsAuditedAggregateRoot, IGestione
             // type is not set, the limit is 4.
             if (
                 pneumatici.Count()
-                > TipoVeicolo.Match(t => t.NumeroPneumatici, defaultValue: 4)
+                > TipoVeicolo.Match(t => t.NumeroPneumatici, defaultValue: ValueObjects.TipoVeicolo.Auto.NumeroPneumatici)
             )
             {
                 notificationHandler.HandleNumeroPneumaticiSmontatiNonValidi(context);

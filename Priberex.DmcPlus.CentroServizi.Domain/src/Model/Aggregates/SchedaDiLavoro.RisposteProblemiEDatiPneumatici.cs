@@ -114,7 +114,7 @@ public partial class SchedaDiLavoro : RaiseEventsAuditedAggregateRoot, IGestione
 
     // The cap is the vehicle type's tyre count, or 4 when no type is set. Over the cap the whole
     // fitted list is skipped with only a warning, but the removed list below is still processed.
-    if (pneumaticiDaMettereInUso.Count() > TipoVeicolo.Match(x => x.NumeroPneumatici, 4))
+    if (pneumaticiDaMettereInUso.Count() > TipoVeicolo.Match(x => x.NumeroPneumatici, Model.ValueObjects.TipoVeicolo.Auto.NumeroPneumatici))
     {
       logger.LogWarning("CreaOAggiornaDatiPneumatici sta tentando di mettere in uso {numeroPneumatici} pneumatici. Non è consentito. Scheda: {scheda}",
         pneumaticiDaMettereInUso.Count(), Id.Value);
@@ -362,7 +362,7 @@ public partial class SchedaDiLavoro : RaiseEventsAuditedAggregateRoot, IGestione
         notificationHandler.HandleStatoSchedaNonValidoPerOperazioneRichiesta(context);
       }
 
-      if (pneumatici.Count() > TipoVeicolo.Match(t => t.NumeroPneumatici, 4))
+      if (pneumatici.Count() > TipoVeicolo.Match(t => t.NumeroPneumatici, Model.ValueObjects.TipoVeicolo.Auto.NumeroPneumatici))
       {
         notificationHandler.HandleNumeroPneumaticiInUsoNonValidi(context);
       }

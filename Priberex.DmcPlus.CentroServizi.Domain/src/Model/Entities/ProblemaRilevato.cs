@@ -176,7 +176,7 @@ namespace Priberex.DmcPlus.CentroServizi.Domain.Model.Entities
       return new ProblemaRilevato
       (Identity.NewIdentity(),
         TipoModelloControlloMasterCheck.Freni,
-        codiceControllo == "ControlloDiscoFreno" ? GetDescrizioneControlloDiscoFreno() : GetDescrizioneControlloPastigliaFreno(),
+        codiceControllo == ControlloFrenoRuota.CodiceControlloDiscoFreno ? GetDescrizioneControlloDiscoFreno() : GetDescrizioneControlloPastigliaFreno(),
         ((posizione == PosizionePneumatico.AnterioreSinistro ? PosizionePneumatico.Anteriore.ToString() : PosizionePneumatico.Posteriore.ToString()) ?? string.Empty).ToMaybe(),
         descrizioni.Select(m => new DescrizioneProblemaRilevato(m)),
         PosizioneProblema.GetPosizionePerControlloFreno(posizione).ToMaybe(),
