@@ -126,9 +126,9 @@ public partial class SchedaDiLavoroCommandService : ISchedaDiLavoroCommandServic
                 // A job with no assigned worker, an id missing from the list, or an assigned
                 // worker not found in this centre is credited to the current user's worker.
                 var idAddetto = scheda.Lavori.FirstOrDefault(x => x.Id == Identity.From(id))?.IdAddettoAssegnato ?? new Nothing<Identity>();
-                var ad = await idAddetto.BindAsync(x => this.addettoRepository.AddettoCentroPerIdAsync(x, centro.ForceGetValue()));
+                var addettoAssegnato = await idAddetto.BindAsync(x => this.addettoRepository.AddettoCentroPerIdAsync(x, centro.ForceGetValue()));
 
-                scheda.VariaStatoEseguitoLavoro(Identity.From(id), command.Eseguito, ad.Else(addetto.ForceGetValue()));
+                scheda.VariaStatoEseguitoLavoro(Identity.From(id), command.Eseguito, addettoAssegnato.Else(addetto.ForceGetValue()));
             }
             // One save after all jobs, so an exception in the loop leaves the work order unsaved.
             await this.schedaDiLavoroRepository.SaveAsync(scheda);
@@ -155,9 +155,9 @@ public partial class SchedaDiLavoroCommandService : ISchedaDiLavoroCommandServic
                 // Only technician-added jobs are searched here, so an id from the planned jobs
                 // falls back to the current user's worker.
                 var idAddetto = scheda.LavoriAggiuntiDalTecnico.FirstOrDefault(x => x.Id == Identity.From(id))?.IdAddettoAssegnato ?? new Nothing<Identity>();
-                var ad = await idAddetto.BindAsync(x => this.addettoRepository.AddettoCentroPerIdAsync(x, centro.ForceGetValue()));
+                var addettoAssegnato = await idAddetto.BindAsync(x => this.addettoRepository.AddettoCentroPerIdAsync(x, centro.ForceGetValue()));
 
-                scheda.VariaStatoEseguitoLavoroAggiuntoDaTecnico(Identity.From(id), command.Eseguito, ad.Else(addetto.ForceGetValue()));
+                scheda.VariaStatoEseguitoLavoroAggiuntoDaTecnico(Identity.From(id), command.Eseguito, addettoAssegnato.Else(addetto.ForceGetValue()));
             }
             await this.schedaDiLavoroRepository.SaveAsync(scheda);
         });

@@ -68,52 +68,52 @@ namespace Priberex.DmcPlus.Application.Services.CommandServices
             return result;
         }
 
-        private async Task<Appuntamento> CreaAppuntamento(CentroDiServizio centro, Priberex.DmcPlus.CentroServizi.Contracts.QueryModels.Appuntamento ap)
+        private async Task<Appuntamento> CreaAppuntamento(CentroDiServizio centro, Priberex.DmcPlus.CentroServizi.Contracts.QueryModels.Appuntamento appuntamento)
         {
             Maybe<LocalDate> dataRestituzione = new Nothing<LocalDate>();
             Maybe<LocalTime> oraRestituzione = new Nothing<LocalTime>();
             // Both the return date and the return time come from the same DataRestituzione. When
             // it is absent, both stay Nothing.
-            if (ap.DataRestituzione.HasValue)
+            if (appuntamento.DataRestituzione.HasValue)
             {
-                dataRestituzione = ap.DataRestituzione.Value.ToLocalDateTime().Date.ToMaybe();
+                dataRestituzione = appuntamento.DataRestituzione.Value.ToLocalDateTime().Date.ToMaybe();
             }
 
-            if (ap.DataRestituzione.HasValue)
+            if (appuntamento.DataRestituzione.HasValue)
             {
-                oraRestituzione = ap.DataRestituzione.Value.ToLocalDateTime().TimeOfDay.ToMaybe();
+                oraRestituzione = appuntamento.DataRestituzione.Value.ToLocalDateTime().TimeOfDay.ToMaybe();
             }
 
             Maybe<Identity> idPonte = new Nothing<Identity>();
             // A blank name skips the lookup. A name with no match also leaves idPonte as Nothing,
             // with no validation error.
-            if (!string.IsNullOrWhiteSpace(ap.PonteAssegnato))
+            if (!string.IsNullOrWhiteSpace(appuntamento.PonteAssegnato))
             {
-                (await ponteRepository.FindByNome(centro, ap.PonteAssegnato))
+                (await ponteRepository.FindByNome(centro, appuntamento.PonteAssegnato))
                     .IfHasValueDo(x =>
                     {
                         idPonte = x.Id.ToMaybe();
                     });
             }
 
-            Maybe<Identity> idAdetto = new Nothing<Identity>();
+            Maybe<Identity> idAddetto = new Nothing<Identity>();
             // As with the bridge, the operator is matched by surname and name. A blank or
-            // unmatched value leaves idAdetto as Nothing.
-            if (!string.IsNullOrWhiteSpace(ap.AddettoAssegnato))
+            // unmatched value leaves idAddetto as Nothing.
+            if (!string.IsNullOrWhiteSpace(appuntamento.AddettoAssegnato))
             {
-                (await addettoRepository.FindByCognomeNome(centro, ap.AddettoAssegnato))
+                (await addettoRepository.FindByCognomeNome(centro, appuntamento.AddettoAssegnato))
                     .IfHasValueDo(x =>
                     {
-                        idAdetto = x.Id.ToMaybe();
+                        idAddetto = x.Id.ToMaybe();
                     });
             }
 
             return new Appuntamento(
-                ap.DataAppuntamento.ToLocalDateTime().Date, 
-                ap.DataAppuntamento.ToLocalDateTime().TimeOfDay.ToMaybe(),
+                appuntamento.DataAppuntamento.ToLocalDateTime().Date, 
+                appuntamento.DataAppuntamento.ToLocalDateTime().TimeOfDay.ToMaybe(),
                 dataRestituzione,
                 oraRestituzione,
-                idAdetto,
+                idAddetto,
                 idPonte,
                 new Nothing<TipoAccettazioneCliente>());
         }
@@ -143,8 +143,8 @@ namespace Priberex.DmcPlus.Application.Services.CommandServices
                     // appointment date and time are whatever that machine reads at creation, not
                     // the time the command was issued.
                     var now = LocalDateTime.FromDateTime(DateTime.Now);
-                    Appuntamento ap = new Appuntamento(now.Date, now.TimeOfDay.ToMaybe());
-                    schedaDiLavoro.AggiornaAppuntamento(ap);
+                    Appuntamento appuntamento = new Appuntamento(now.Date, now.TimeOfDay.ToMaybe());
+                    schedaDiLavoro.AggiornaAppuntamento(appuntamento);
 
                     await schedaDiLavoroRepository.SaveAsync(schedaDiLavoro);
                     return schedaDiLavoro.Id.Value;
@@ -175,8 +175,8 @@ namespace Priberex.DmcPlus.Application.Services.CommandServices
                         veicolo.ForceGetValue(), cliente.ForceGetValue(), addetto.ForceGetValue(), templateMasterCheckPredefinito.ForceGetValue(), false);
 
                     var now = LocalDateTime.FromDateTime(DateTime.Now);
-                    Appuntamento ap = new Appuntamento(now.Date, now.TimeOfDay.ToMaybe());
-                    schedaDiLavoro.AggiornaAppuntamento(ap);
+                    Appuntamento appuntamento = new Appuntamento(now.Date, now.TimeOfDay.ToMaybe());
+                    schedaDiLavoro.AggiornaAppuntamento(appuntamento);
 
                     await schedaDiLavoroRepository.SaveAsync(schedaDiLavoro);
                     return schedaDiLavoro.Id.Value;
@@ -200,12 +200,12 @@ namespace Priberex.DmcPlus.Application.Services.CommandServices
 
                 await context.IfIsValidAsync(async () =>
                 {
-                    var sp = schedaDiLavoro.ForceGetValue();
+                    var scheda = schedaDiLavoro.ForceGetValue();
                     // The operator recorded with the change is the one tied to the current user,
                     // not one named in the command.
-                    sp.ImpostaCliente(cliente.ForceGetValue(), addetto.ForceGetValue());
+                    scheda.ImpostaCliente(cliente.ForceGetValue(), addetto.ForceGetValue());
 
-                    await schedaDiLavoroRepository.SaveAsync(sp);
+                    await schedaDiLavoroRepository.SaveAsync(scheda);
                 });
             }
         }

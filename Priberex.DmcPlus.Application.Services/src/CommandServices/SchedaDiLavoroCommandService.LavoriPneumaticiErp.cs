@@ -55,26 +55,26 @@ public partial class SchedaDiLavoroCommandService : ISchedaDiLavoroCommandServic
         return await context.IfIsValidAsync(async () =>
         {
             var centroInUso = centro.ForceGetValue();
-            var sc = schedaLavoro.ForceGetValue();
+            var scheda = schedaLavoro.ForceGetValue();
             var v = veicolo.ForceGetValue();
 
             // An ERP order for a car that reports as many tyres in use as a light transport
             // vehicle has is treated as a light transport vehicle. The vehicle is saved and its
             // type is copied onto the work order before the state checks below run, so the vehicle
             // change is saved even if those checks then mark the order as not editable.
-            if (sc.OrigineErp && v.Tipo == TipoVeicolo.Auto &&
+            if (scheda.OrigineErp && v.Tipo == TipoVeicolo.Auto &&
                 command.PneumaticiInUso.Count() == TipoVeicolo.TrasportoLeggero.NumeroPneumatici)
             {
                 v.AggiornaTipoVeicolo(TipoVeicolo.TrasportoLeggero);
                 await veicoloRepository.SaveAsync(v);
-                sc.AggiornaDatiDalVeicolo(sc.KilometriAttuali, sc.DataProssimaRevisione, v.Tipo.ToMaybe());
+                scheda.AggiornaDatiDalVeicolo(scheda.KilometriAttuali, scheda.DataProssimaRevisione, v.Tipo.ToMaybe());
             }
 
             // With the system option set, API edits are refused as soon as the order leaves its
             // initial states. Without it, only orders being delivered or closed are refused.
             if (configurazioneSistema.ForceGetValue().ImpedisciModificaDaApiAlleSchedeDiLavoroGiaInLavorazione)
             {
-                sc.CheckStatiSchedaNonValidi(
+                scheda.CheckStatiSchedaNonValidi(
                     StatoSchedaDiLavoro.DaFare,
                     StatoSchedaDiLavoro.InSvolgimento,
                     StatoSchedaDiLavoro.LavoriAddizionali,
@@ -84,49 +84,49 @@ public partial class SchedaDiLavoroCommandService : ISchedaDiLavoroCommandServic
             else
             {
                 // stati considerati chiuso, non si può modificare
-                sc.CheckStatiSchedaNonValidi(StatoSchedaDiLavoro.InConsegna, StatoSchedaDiLavoro.Terminata);
+                scheda.CheckStatiSchedaNonValidi(StatoSchedaDiLavoro.InConsegna, StatoSchedaDiLavoro.Terminata);
             }
 
             // For ERP-origin orders this block runs even with an empty list, so an empty ERP
             // payload replaces the existing jobs with none. For other orders, an empty list leaves
             // the current jobs untouched. The two blocks below follow the same rule.
-            if (sc.OrigineErp || command.Lavori.Any())
+            if (scheda.OrigineErp || command.Lavori.Any())
             {
                 var lavoriErp =
                     await CreaLavoriErp(centroInUso, command.Lavori,
                         command.AttivitaErp == TipoAttivitaErp.Nessuna);
                 // Any of the three seasonal-change flags marks the jobs as a seasonal change,
                 // whatever the sold or storage outcome.
-                sc.InserisciLavoriErpPneumatici(lavoriErp,
+                scheda.InserisciLavoriErpPneumatici(lavoriErp,
                     command.AttivitaErp.HasFlag(TipoAttivitaErp.CambioStagionaleVenduto)
                     || command.AttivitaErp.HasFlag(TipoAttivitaErp.CambioStagionaleDeposito)
                     || command.AttivitaErp.HasFlag(TipoAttivitaErp.CambioStagionaleNonDefinito),
                     command.SolaLettura);
             }
 
-            if (sc.OrigineErp || command.PneumaticiInDeposito.Any())
+            if (scheda.OrigineErp || command.PneumaticiInDeposito.Any())
             {
                 var pneumaticiInDeposito =
                     await CreaPneumaticiInDeposito(command.PneumaticiInDeposito);
-                sc.AggiornaPneumaticiInDeposito(pneumaticiInDeposito, command.SolaLettura);
+                scheda.AggiornaPneumaticiInDeposito(pneumaticiInDeposito, command.SolaLettura);
             }
 
-            if (sc.OrigineErp || command.PneumaticiInUso.Any())
+            if (scheda.OrigineErp || command.PneumaticiInUso.Any())
             {
                 var pneumaticiInUso =
                     await CreaPneumaticiInUso(command.PneumaticiInUso);
-                sc.ImpostaPneumaticiInUso(pneumaticiInUso, command.SolaLettura);
+                scheda.ImpostaPneumaticiInUso(pneumaticiInUso, command.SolaLettura);
             }
 
             if (securityContext.IsErp)
             {
-                sc.VariataDaErp();
+                scheda.VariataDaErp();
             }
 
             // Only the host notification event is named here on save.
-            await schedaDiLavoroRepository.SaveAsync(sc, new[] { typeof(SchedaDiLavoroNotificaHostEvent) });
+            await schedaDiLavoroRepository.SaveAsync(scheda, new[] { typeof(SchedaDiLavoroNotificaHostEvent) });
 
-            return new RisultatoOperazione(sc, OperazioneEffettuata.Aggiornamento);
+            return new RisultatoOperazione(scheda, OperazioneEffettuata.Aggiornamento);
         });
     }
 
@@ -150,10 +150,10 @@ public partial class SchedaDiLavoroCommandService : ISchedaDiLavoroCommandServic
 
         return await context.IfIsValidAsync(async () =>
         {
-            var s = schedaLavoro.ForceGetValue();
+            var scheda = schedaLavoro.ForceGetValue();
             // The deletion is soft, so the record stays in storage. The result is built from the
             // same instance that was deleted.
-            await schedaDiLavoroRepository.SoftDeleteAsync(s);
+            await schedaDiLavoroRepository.SoftDeleteAsync(scheda);
             return new RisultatoOperazione(schedaLavoro.ForceGetValue(), OperazioneEffettuata.Cancellazione);
         });
     }

@@ -31,9 +31,9 @@ public partial class SchedaDiLavoroCommandService : ISchedaDiLavoroCommandServic
                 // As for the planned jobs, the job's assigned worker is credited, else the current
                 // user's worker.
                 var idAddetto = schedaDiLavoroForzato.LavoriAddizionali.FirstOrDefault(x => x.Id == Identity.From(id))?.IdAddettoAssegnato ?? new Nothing<Identity>();
-                var ad = await idAddetto.BindAsync(x => this.addettoRepository.AddettoCentroPerIdAsync(x, centro.ForceGetValue()));
+                var addettoAssegnato = await idAddetto.BindAsync(x => this.addettoRepository.AddettoCentroPerIdAsync(x, centro.ForceGetValue()));
 
-                schedaDiLavoroForzato.VariaStatoEseguitoLavoroAddizionale(Identity.From(id), command.Eseguito, ad.Else(addetto.ForceGetValue()));
+                schedaDiLavoroForzato.VariaStatoEseguitoLavoroAddizionale(Identity.From(id), command.Eseguito, addettoAssegnato.Else(addetto.ForceGetValue()));
             }
             await schedaDiLavoroRepository.SaveAsync(schedaDiLavoroForzato);
         });

@@ -158,14 +158,14 @@ public partial class SchedaDiLavoroCommandService : ISchedaDiLavoroCommandServic
                 schedaLavoro = nuovaScheda.ToMaybe();
             });
 
-            var sc = schedaLavoro.ForceGetValue();
+            var scheda = schedaLavoro.ForceGetValue();
 
             // This setting decides which states refuse changes through the API: with it on, any
             // card already planned or in progress is refused; with it off, only cards being
             // delivered or finished are.
             if (configurazioneSistema.ForceGetValue().ImpedisciModificaDaApiAlleSchedeDiLavoroGiaInLavorazione)
             {
-                sc.CheckStatiSchedaNonValidi(new[]
+                scheda.CheckStatiSchedaNonValidi(new[]
                 {
                     StatoSchedaDiLavoro.DaFare,
                     StatoSchedaDiLavoro.InSvolgimento,
@@ -176,7 +176,7 @@ public partial class SchedaDiLavoroCommandService : ISchedaDiLavoroCommandServic
             }
             else
             {
-                sc.CheckStatiSchedaNonValidi(new[]
+                scheda.CheckStatiSchedaNonValidi(new[]
                 {
                     StatoSchedaDiLavoro.InConsegna,
                     StatoSchedaDiLavoro.Terminata
@@ -185,28 +185,28 @@ public partial class SchedaDiLavoroCommandService : ISchedaDiLavoroCommandServic
 
             // The vehicle is optional; when none was found the card keeps whatever vehicle it
             // already has.
-            veicolo.IfHasValueDo(v => sc.ImpostaVeicolo(v, cliente.ForceGetValue()));
+            veicolo.IfHasValueDo(v => scheda.ImpostaVeicolo(v, cliente.ForceGetValue()));
 
             // Blank or missing values in the command never clear existing data: external codes,
             // notes and key number are only ever set, not removed.
             if (!string.IsNullOrWhiteSpace(command.Identificativo.CrmId))
             {
-                sc.SetCodiceCrm(CodiceEsterno.Parse(command.Identificativo.CrmId));
+                scheda.SetCodiceCrm(CodiceEsterno.Parse(command.Identificativo.CrmId));
             }
 
             if (!string.IsNullOrWhiteSpace(command.Identificativo.ErpId))
             {
-                sc.SetCodiceErp(CodiceEsterno.Parse(command.Identificativo.ErpId));
+                scheda.SetCodiceErp(CodiceEsterno.Parse(command.Identificativo.ErpId));
             }
 
             if (!string.IsNullOrWhiteSpace(command.NoteInterne))
             {
-                sc.AggiornaNoteInterne(Note.ParseFromNullable(command.NoteInterne));
+                scheda.AggiornaNoteInterne(Note.ParseFromNullable(command.NoteInterne));
             }
 
             if (!string.IsNullOrWhiteSpace(command.NoteCliente))
             {
-                sc.AggiornaNoteCliente(Note.ParseFromNullable(command.NoteCliente));
+                scheda.AggiornaNoteCliente(Note.ParseFromNullable(command.NoteCliente));
             }
 
             if (command.Appuntamento is not null)
@@ -215,50 +215,50 @@ public partial class SchedaDiLavoroCommandService : ISchedaDiLavoroCommandServic
 
                 // When the card already has an appointment, the incoming one is merged into it so
                 // the staff member already assigned is kept.
-                nuovoAppuntamento = sc.Appuntamento
+                nuovoAppuntamento = scheda.Appuntamento
                 .Match(x => x.UnisciPreservandoAddettoAssegnato(nuovoAppuntamento), nuovoAppuntamento);
 
-                sc.AggiornaAppuntamento(nuovoAppuntamento);
+                scheda.AggiornaAppuntamento(nuovoAppuntamento);
             }
 
             if (command.Km.HasValue)
             {
-                sc.SetKilometriAttuali(Kilometri.From(command.Km.Value));
+                scheda.SetKilometriAttuali(Kilometri.From(command.Km.Value));
             }
 
             if (!string.IsNullOrWhiteSpace(command.NumeroChiave))
             {
-                sc.ImpostaNumeroChiave(command.NumeroChiave);
+                scheda.ImpostaNumeroChiave(command.NumeroChiave);
             }
 
             if (command.DataProssimaRevisione.HasValue)
             {
                 // Only year and month are kept, so a date of 14 March 2025 is stored as 2025-03.
-                sc.SetDataProssimaRevisione(new YearMonth(command.DataProssimaRevisione.Value.Year,
+                scheda.SetDataProssimaRevisione(new YearMonth(command.DataProssimaRevisione.Value.Year,
                     command.DataProssimaRevisione.Value.Month));
             }
 
             // The CRM and ERP versions from the command are stored on the card, so the next
             // request's version check is made against them.
-            sc.AggiornaVersioning(command.Identificativo.CrmVersion.ToMaybe(),
+            scheda.AggiornaVersioning(command.Identificativo.CrmVersion.ToMaybe(),
                 command.Identificativo.ErpVersion.ToMaybe());
 
             // The ERP and CRM flags are checked separately, so a caller with both roles marks the
             // card as changed by each.
             if (this.securityContext.IsErp)
             {
-                sc.VariataDaErp();
+                scheda.VariataDaErp();
             }
 
             if (this.securityContext.IsCrm)
             {
-                sc.VariataDaCrm();
+                scheda.VariataDaCrm();
             }
 
             // Saving also publishes SchedaDiLavoroNotificaHostEvent, which notifies other parts of
             // the system that the card changed.
             await this.schedaDiLavoroRepository.SaveAsync(
-                              sc, new[] { typeof(SchedaDiLavoroNotificaHostEvent) })
+                              scheda, new[] { typeof(SchedaDiLavoroNotificaHostEvent) })
                           .ConfigureAwait(false);
 
             return new RisultatoOperazione(schedaLavoro.ForceGetValue(), tipoOperazione);
