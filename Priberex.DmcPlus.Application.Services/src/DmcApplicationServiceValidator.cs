@@ -173,16 +173,16 @@ public class DmcApplicationServiceValidator : ApplicationServiceValidator<DmcApp
             var id = Identity.Parse(dmcId);
             veicolo = includeSoftDelete ? await this.veicoloRepository.FindIncludingSoftDeletedAsync(id) : await this.veicoloRepository.FindAsync(id);
 
-            veicolo.IfHasValueDo(cl =>
+            veicolo.IfHasValueDo(v =>
             {
                 centro.IfHasValueDo(cc =>
                 {
                     // Vehicles belong to a Proprieta, not to a single centre, so any centre of the
                     // same Proprieta may see the vehicle. On mismatch the vehicle is still
                     // returned; only a notification is raised.
-                    if (cl.IdProprieta != cc.IdProprieta)
+                    if (v.IdProprieta != cc.IdProprieta)
                     {
-                        this.notificationHandler.HandleAccessoVeicoloNonConsentito(context.NotificationContext, cl.Id.Value.ToString());
+                        this.notificationHandler.HandleAccessoVeicoloNonConsentito(context.NotificationContext, v.Id.Value.ToString());
                     }
                 });
             });
@@ -364,15 +364,15 @@ public class DmcApplicationServiceValidator : ApplicationServiceValidator<DmcApp
             var id = Identity.Parse(dmcId);
             schedaLavoro = includeSoftDelete ? await this.schedaDiLavoroRepository.FindIncludingSoftDeletedAsync(id) : await this.schedaDiLavoroRepository.FindAsync(id);
 
-            schedaLavoro.IfHasValueDo(cl =>
+            schedaLavoro.IfHasValueDo(sl =>
             {
                 centro.IfHasValueDo(cc =>
                 {
                     // Job cards are tied to one centre, unlike vehicles and customers, so the
                     // check uses IdCentro rather than IdProprieta.
-                    if (cl.IdCentro != cc.Id)
+                    if (sl.IdCentro != cc.Id)
                     {
-                        this.notificationHandler.HandleAccessoSchedaLavoroNonConsentito(context.NotificationContext, cl.Id.Value.ToString());
+                        this.notificationHandler.HandleAccessoSchedaLavoroNonConsentito(context.NotificationContext, sl.Id.Value.ToString());
                     }
                 });
             });

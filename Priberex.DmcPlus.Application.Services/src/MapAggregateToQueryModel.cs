@@ -181,7 +181,7 @@ namespace Priberex.DmcPlus.Application.Services
             IEnumerable<TipoAlimentazioneQueryModel> tipiAlimentazione
             )
         {
-            var q = new ApiMasterCheckTerminatoDmcQueryModel
+            var masterCheckTerminato = new ApiMasterCheckTerminatoDmcQueryModel
             {
                 SchedaLavoroDmcId = scheda.Identificativo.DmcId ?? string.Empty,
                 SchedaLavoroCrmId = scheda.Identificativo.CrmId ?? string.Empty,
@@ -196,7 +196,7 @@ namespace Priberex.DmcPlus.Application.Services
                 ControlliPneumatici = new()
             };
 
-            var pneumaticiInUsoMasterCheck = problemiRilevati.Where(x => x.TipoModelloControlloMasterCheck == TipoModelloControlloMasterCheck.Pneumatici.Codice);
+            var problemiMasterCheckPneumatici = problemiRilevati.Where(x => x.TipoModelloControlloMasterCheck == TipoModelloControlloMasterCheck.Pneumatici.Codice);
             foreach (var controllo in masterCheck.ControlloPneumatici.ControlliPneumaticiInUso)
             {
                 // Checks are matched to tyre summaries by tyre id; a check whose tyre is not in
@@ -205,8 +205,8 @@ namespace Priberex.DmcPlus.Application.Services
                 var pneumatico = pneumaticiInUso.FirstOrDefault(p => p.Id == controllo.IdPneumatico!.Value);
                 if (pneumatico != null)
                 {
-                    var controlloPneumatico = MapControlloPneumaticoInUsoMasterCheck(controllo, pneumatico, pneumaticiInUsoMasterCheck);
-                    q.ControlliPneumatici.ControlliPneumaticiInUso.Add(controlloPneumatico);
+                    var controlloPneumatico = MapControlloPneumaticoInUsoMasterCheck(controllo, pneumatico, problemiMasterCheckPneumatici);
+                    masterCheckTerminato.ControlliPneumatici.ControlliPneumaticiInUso.Add(controlloPneumatico);
                 }
             }
 
@@ -218,8 +218,8 @@ namespace Priberex.DmcPlus.Application.Services
                     // Removed tyres get the tyre-model problem list too; the mapper then keeps
                     // only second-set problems by position, so passing the whole set here is
                     // expected.
-                    var controlloPneumatico = MapControlloPneumaticoSmontatoMasterCheck(controllo, pneumatico, pneumaticiInUsoMasterCheck);
-                    q.ControlliPneumatici.ControlliPneumaticiSmontati.Add(controlloPneumatico);
+                    var controlloPneumatico = MapControlloPneumaticoSmontatoMasterCheck(controllo, pneumatico, problemiMasterCheckPneumatici);
+                    masterCheckTerminato.ControlliPneumatici.ControlliPneumaticiSmontati.Add(controlloPneumatico);
                 }
             }
 
@@ -227,14 +227,14 @@ namespace Priberex.DmcPlus.Application.Services
             foreach (var controllo in masterCheck.ControlloFreni.ControlliFreni)
             {
                 var controlliFreni = MapControlloFreniMasterCheck(controllo, problemiMasterCheckFreni);
-                q.ControlliFreni.Add(controlliFreni);
+                masterCheckTerminato.ControlliFreni.Add(controlliFreni);
             }
 
             var problemiMasterCheckLampade = problemiRilevati.Where(x => x.TipoModelloControlloMasterCheck == TipoModelloControlloMasterCheck.Lampade.Codice);
             foreach (var controllo in masterCheck.ControlloLampade.Lampade)
             {
                 var controlliLampade = MapControlloLampadeMasterCheck(controllo, problemiMasterCheckLampade);
-                q.ControlliLampade.Add(controlliLampade);
+                masterCheckTerminato.ControlliLampade.Add(controlliLampade);
             }
 
             foreach (var controllo in masterCheck.Controlli.Where(x => x.Tipo == TipoModelloControlloMasterCheck.Custom))
@@ -243,10 +243,10 @@ namespace Priberex.DmcPlus.Application.Services
                 // check id becomes the default value and can match only a check with that same id.
                 var problemiMasterCheckGenerici = problemiRilevati.Where(x => x.IdControlloMasterCheck.GetValueOrDefault() == controllo.Id.Value);
                 var controlliGenerici = MapControlloGenericoMasterCheck(controllo, problemiMasterCheckGenerici);
-                q.ControlliGenerici.Add(controlliGenerici);
+                masterCheckTerminato.ControlliGenerici.Add(controlliGenerici);
             }
 
-            return q;
+            return masterCheckTerminato;
         }
 
         /// <summary>
@@ -571,7 +571,7 @@ namespace Priberex.DmcPlus.Application.Services
         /// </summary>
         internal static LavoriPneumaticiDmcQueryModel MapSchedaLavoroLavoriPneumatici(Centro centro, SchedaDiLavoro scheda)
         {
-            var q = new LavoriPneumaticiDmcQueryModel
+            var lavoriPneumatici = new LavoriPneumaticiDmcQueryModel
             {
                 Identificativo = new Identificativo(
                     scheda.Id.Value,
@@ -587,34 +587,34 @@ namespace Priberex.DmcPlus.Application.Services
             // The count checks only skip empty sequences; AddRange of an empty list would give the
             // same result.
             if (scheda.Lavori.Count > 0)
-                q.Lavori.AddRange(CreaLavori(scheda));
+                lavoriPneumatici.Lavori.AddRange(CreaLavori(scheda));
 
             if (scheda.LavoriAddizionali.Count > 0)
-                q.LavoriAddizionali.AddRange(CreaLavoriAddizionali(scheda));
+                lavoriPneumatici.LavoriAddizionali.AddRange(CreaLavoriAddizionali(scheda));
 
             if (scheda.LavoriAggiuntiDalTecnico.Count > 0)
-                q.LavoriAggiuntiDalTecnico.AddRange(CreaLavoriAggiuntiDalTecnico(scheda));
+                lavoriPneumatici.LavoriAggiuntiDalTecnico.AddRange(CreaLavoriAggiuntiDalTecnico(scheda));
 
             foreach (var p in scheda.PneumaticiInUso)
-                q.PneumaticiInUso.Add(MapPneumaticoInUso(p));
+                lavoriPneumatici.PneumaticiInUso.Add(MapPneumaticoInUso(p));
 
             // Removed tyres are split by destination into disposed, storage and customer lists; a
             // destination outside these three is not sent in any list.
             foreach (var p in scheda.PneumaticiSmontati.Where(x => x.Destinazione == DestinazionePneumaticoSmontato.Smaltimento))
-                q.PneumaticiSmaltiti.Add(MapPneumaticoSmaltito(p));
+                lavoriPneumatici.PneumaticiSmaltiti.Add(MapPneumaticoSmaltito(p));
 
             // Stored tyres already reused on the vehicle are left out, so the storage list holds
             // only tyres still in stock, followed by tyres removed into storage.
             foreach (var p in scheda.PneumaticiInDeposito.Where(x => !x.Utilizzato))
-                q.PneumaticiInDeposito.Add(MapPneumaticoInDeposito(p));
+                lavoriPneumatici.PneumaticiInDeposito.Add(MapPneumaticoInDeposito(p));
 
             foreach (var p in scheda.PneumaticiSmontati.Where(x => x.Destinazione == DestinazionePneumaticoSmontato.Deposito))
-                q.PneumaticiInDeposito.Add(MapPneumaticoInDepositoDaSmontato(p));
+                lavoriPneumatici.PneumaticiInDeposito.Add(MapPneumaticoInDepositoDaSmontato(p));
 
             foreach (var p in scheda.PneumaticiSmontati.Where(x => x.Destinazione == DestinazionePneumaticoSmontato.Cliente))
-                q.PneumaticiCliente.Add(MapPneumaticoCliente(p));
+                lavoriPneumatici.PneumaticiCliente.Add(MapPneumaticoCliente(p));
 
-            return q;
+            return lavoriPneumatici;
         }
 
         private static IEnumerable<Lavoro> CreaLavori(SchedaDiLavoro scheda)
@@ -653,14 +653,14 @@ namespace Priberex.DmcPlus.Application.Services
                     lavoro.PneumaticiVenduti.Add(MapPneumaticoVenduto(p));
                 }
 
-                var lavoriAddizionaliMontati = scheda.PneumaticiSmontati.Where(p => p.IdLavoro == lv.Id.ToMaybe());
-                foreach (var p in lavoriAddizionaliMontati)
+                var pneumaticiSmontati = scheda.PneumaticiSmontati.Where(p => p.IdLavoro == lv.Id.ToMaybe());
+                foreach (var p in pneumaticiSmontati)
                 {
                     lavoro.PneumaticiVenduti.Add(MapPneumaticoVenduto(p));
                 }
 
-                var lavoriAddizionaliInUso = scheda.PneumaticiInUso.Where(p => p.IdLavoro == lv.Id.ToMaybe());
-                foreach (var p in lavoriAddizionaliInUso)
+                var pneumaticiInUso = scheda.PneumaticiInUso.Where(p => p.IdLavoro == lv.Id.ToMaybe());
+                foreach (var p in pneumaticiInUso)
                 {
                     lavoro.PneumaticiVenduti.Add(MapPneumaticoVenduto(p));
                 }

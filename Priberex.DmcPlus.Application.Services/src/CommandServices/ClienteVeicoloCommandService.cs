@@ -424,20 +424,20 @@ public class ClienteVeicoloCommandService : IClienteVeicoloCommandService
                 }
                 else
                 {
-                    var sd = schedaDiLavoro.ForceGetValue();
+                    var scheda = schedaDiLavoro.ForceGetValue();
 
                     // The work order copies current mileage, next inspection date and vehicle type
                     // from the vehicle just updated. It does not copy them from the command. When
                     // the vehicle has no information, the mileage and date pass as Nothing.
-                    sd.AggiornaDatiDalVeicolo(v.Informazioni.Bind(x => x.KilometriAttuali), v.Informazioni.Bind(x => x.DataProssimaRevisione), v.Tipo.ToMaybe());
+                    scheda.AggiornaDatiDalVeicolo(v.Informazioni.Bind(x => x.KilometriAttuali), v.Informazioni.Bind(x => x.DataProssimaRevisione), v.Tipo.ToMaybe());
 
                     // Each notification code goes through ParseCodice, so one bad code stops the
                     // whole settings update.
-                    sd.ImpostaConfigurazioniNotificheSms(command.ConfigurazioniNotificheSms.Select(x => new ConfigurazioneNotificaSms(TipoNotificaSms.ParseCodice(x.CodiceTipoNotifica), x.Testo, x.InvioAutomatico, x.MinutiRitardoInvio, x.OraInizioInvioNotifiche, x.OraFineInvioNotifiche)));
+                    scheda.ImpostaConfigurazioniNotificheSms(command.ConfigurazioniNotificheSms.Select(x => new ConfigurazioneNotificaSms(TipoNotificaSms.ParseCodice(x.CodiceTipoNotifica), x.Testo, x.InvioAutomatico, x.MinutiRitardoInvio, x.OraInizioInvioNotifiche, x.OraFineInvioNotifiche)));
 
                     // The work order is saved after the vehicle, so it reflects the vehicle's
                     // stored values.
-                    await schedaDiLavoroRepository.SaveAsync(sd);
+                    await schedaDiLavoroRepository.SaveAsync(scheda);
 
                 }
             });
@@ -597,17 +597,17 @@ public class ClienteVeicoloCommandService : IClienteVeicoloCommandService
                 else
                 {
 
-                    var sd = schedaDiLavoro.ForceGetValue();
+                    var scheda = schedaDiLavoro.ForceGetValue();
 
                     // Values are read back from the vehicle, so Nothing in the command can reach
                     // the work order as Nothing.
-                    sd.AggiornaDatiDalVeicolo(v.Informazioni.Bind(x => x.KilometriAttuali), v.Informazioni.Bind(x => x.DataProssimaRevisione), v.Tipo.ToMaybe());
+                    scheda.AggiornaDatiDalVeicolo(v.Informazioni.Bind(x => x.KilometriAttuali), v.Informazioni.Bind(x => x.DataProssimaRevisione), v.Tipo.ToMaybe());
 
                     // One bad notification code makes ParseCodice stop the update before the work
                     // order is saved.
-                    sd.ImpostaConfigurazioniNotificheSms(command.ConfigurazioniNotificheSms.Select(x => new ConfigurazioneNotificaSms(TipoNotificaSms.ParseCodice(x.CodiceTipoNotifica), x.Testo, x.InvioAutomatico, x.MinutiRitardoInvio, x.OraInizioInvioNotifiche, x.OraFineInvioNotifiche)));
+                    scheda.ImpostaConfigurazioniNotificheSms(command.ConfigurazioniNotificheSms.Select(x => new ConfigurazioneNotificaSms(TipoNotificaSms.ParseCodice(x.CodiceTipoNotifica), x.Testo, x.InvioAutomatico, x.MinutiRitardoInvio, x.OraInizioInvioNotifiche, x.OraFineInvioNotifiche)));
 
-                    await schedaDiLavoroRepository.SaveAsync(sd);
+                    await schedaDiLavoroRepository.SaveAsync(scheda);
                 }
 
             });

@@ -103,45 +103,45 @@ namespace Priberex.DmcPlus.Application.Services.CommandServices
                     // An outcome code matching none of the four branches leaves controllo null,
                     // and UpdateControllo receives null.
                     var tipoEsito = TipoEsitoControlloMasterCheck.ParseCodice(item.TipoEsito);
-                    var umc = !string.IsNullOrWhiteSpace(item.UnitaMisura) ? UnitaMisuraControlloMasterCheck.Parse(item.UnitaMisura).ToMaybe() : new Nothing<UnitaMisuraControlloMasterCheck>();
+                    var unitaMisura = !string.IsNullOrWhiteSpace(item.UnitaMisura) ? UnitaMisuraControlloMasterCheck.Parse(item.UnitaMisura).ToMaybe() : new Nothing<UnitaMisuraControlloMasterCheck>();
 
                     if (tipoEsito == TipoEsitoControlloMasterCheck.Negativo)
                     {
                         // Front and rear reasons are merged into one list; the position is only
                         // set when the item asks for a front/rear split, otherwise both sides get
                         // NonDefinita.
-                        var motAnt = item.MotivazioniAnteriori.Select(x => new MotivazioneEsitoNegativoControlloMasterCheck(x, item.SuddivisioneAnteriorePosteriore == true ? PosizioneControlloMasterCheck.Anteriore : PosizioneControlloMasterCheck.NonDefinita)).ToList();
-                        motAnt.AddRange(item.MotivazioniPosteriori.Select(x => new MotivazioneEsitoNegativoControlloMasterCheck(x, item.SuddivisioneAnteriorePosteriore == true ? PosizioneControlloMasterCheck.Posteriore : PosizioneControlloMasterCheck.NonDefinita)).ToList());
+                        var motivazioni = item.MotivazioniAnteriori.Select(x => new MotivazioneEsitoNegativoControlloMasterCheck(x, item.SuddivisioneAnteriorePosteriore == true ? PosizioneControlloMasterCheck.Anteriore : PosizioneControlloMasterCheck.NonDefinita)).ToList();
+                        motivazioni.AddRange(item.MotivazioniPosteriori.Select(x => new MotivazioneEsitoNegativoControlloMasterCheck(x, item.SuddivisioneAnteriorePosteriore == true ? PosizioneControlloMasterCheck.Posteriore : PosizioneControlloMasterCheck.NonDefinita)).ToList());
                         var note = !string.IsNullOrWhiteSpace(item.Commento) ? Note.Parse(item.Commento).ToMaybe() : new Nothing<Note>();
-                        var esitoNegativo = new EsitoNegativoControlloMasterCheck(motAnt, note, item.ListaFoto);
+                        var esitoNegativo = new EsitoNegativoControlloMasterCheck(motivazioni, note, item.ListaFoto);
 
                         if (item.Valore == null)
                         {
-                            controllo = EsitoControlloMasterCheck.Negativo(esitoNegativo, umc);
+                            controllo = EsitoControlloMasterCheck.Negativo(esitoNegativo, unitaMisura);
                         }
                         else
                         {
                             // The value is stored as its string form, whatever type the command
                             // carried.
-                            controllo = EsitoControlloMasterCheck.Negativo(esitoNegativo, new EsitoValoreControlloMasterCheck(item.Valore!.ToString()!), umc);
+                            controllo = EsitoControlloMasterCheck.Negativo(esitoNegativo, new EsitoValoreControlloMasterCheck(item.Valore!.ToString()!), unitaMisura);
                         }
                     }
                     else if (tipoEsito == TipoEsitoControlloMasterCheck.Positivo)
                     {
                         if (item.Valore == null)
                         {
-                            controllo = EsitoControlloMasterCheck.Positivo(umc);
+                            controllo = EsitoControlloMasterCheck.Positivo(unitaMisura);
                         }
                         else
                         {
-                            controllo = EsitoControlloMasterCheck.Positivo(new EsitoValoreControlloMasterCheck(item.Valore!.ToString()!), umc);
+                            controllo = EsitoControlloMasterCheck.Positivo(new EsitoValoreControlloMasterCheck(item.Valore!.ToString()!), unitaMisura);
                         }
                     }
                     else if (tipoEsito == TipoEsitoControlloMasterCheck.NonEffettuato)
                     {
                         if (item.Valore == null)
                         {
-                            controllo = EsitoControlloMasterCheck.NonEffettuato(umc);
+                            controllo = EsitoControlloMasterCheck.NonEffettuato(unitaMisura);
                         }
                         else
                         {
@@ -152,7 +152,7 @@ namespace Priberex.DmcPlus.Application.Services.CommandServices
                     }
                     else if (tipoEsito == TipoEsitoControlloMasterCheck.NonImpostato)
                     {
-                        controllo = EsitoControlloMasterCheck.NonImpostato(umc);
+                        controllo = EsitoControlloMasterCheck.NonImpostato(unitaMisura);
                     }
 
                     mc.UpdateControllo(Identity.From(item.Id), controllo);

@@ -130,7 +130,7 @@ public class ModelloControlloCommandService : IModelloControlloCommandService
         // An unknown id does nothing and gives no error; a save the repository refuses (duplicate
         // code) is recorded in the context.
         using var context = validator.CreateContext();
-        var modelloLiveOperativo = await modelloControlloMasterCheckRepository
+        var modelloControllo = await modelloControlloMasterCheckRepository
             .FindAsync(Identity.From(command.Id));
 
         var codice = CodiceControlloMasterCheck.Parse(command.Codice);
@@ -170,7 +170,7 @@ public class ModelloControlloCommandService : IModelloControlloCommandService
                 command.PossibilitaCommento,
                 command.PossibilitaFoto);
 
-        await context.IfIsValidAsync(() => modelloLiveOperativo.IfHasValueDoAsync(async m =>
+        await context.IfIsValidAsync(() => modelloControllo.IfHasValueDoAsync(async m =>
         {
             // The centre is not passed, so editing never changes which centre a template belongs
             // to. Unlike creation, MostraSiNo and the state code are passed straight to the
@@ -190,10 +190,10 @@ public class ModelloControlloCommandService : IModelloControlloCommandService
         // Deleting an unknown id is a silent no-op; the repository's refusal of a model in use is
         // recorded in the context.
         using var context = validator.CreateContext();
-        var modelloLiveOperativo = await modelloControlloMasterCheckRepository
+        var modelloControllo = await modelloControlloMasterCheckRepository
             .FindAsync(Identity.From(command.Id));
 
-        await context.IfIsValidAsync(() => modelloLiveOperativo.IfHasValueDoAsync(async m =>
+        await context.IfIsValidAsync(() => modelloControllo.IfHasValueDoAsync(async m =>
         {
             await modelloControlloMasterCheckRepository.RemoveAsync(m);
         }));

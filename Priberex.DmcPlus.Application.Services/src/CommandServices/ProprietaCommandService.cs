@@ -38,12 +38,12 @@ public class ProprietaCommandService : IProprietaCommandService
         // All three values are parsed before the validity check, so they run on every call,
         // whether or not the context ends up valid.
         CodiceProprieta codice = CodiceProprieta.Parse(command.CodiceProprieta);
-        RagioneSociale ragioneSocial = RagioneSociale.Parse(command.RagioneSociale);
+        RagioneSociale ragioneSociale = RagioneSociale.Parse(command.RagioneSociale);
         PartitaIva partitaIva = PartitaIva.Parse(command.PartitaIva);
 
         await context.IfIsValidAsync(async () =>
         {
-            var proprieta = this.proprietaFactory.Crea(codice, ragioneSocial, partitaIva);
+            var proprieta = this.proprietaFactory.Crea(codice, ragioneSociale, partitaIva);
             await this.proprietaRepository.SaveAsync(proprieta).ConfigureAwait(false);
         });
     }
@@ -52,7 +52,7 @@ public class ProprietaCommandService : IProprietaCommandService
     {
         using var context = this.validator.CreateContext();
         CodiceProprieta codice = CodiceProprieta.Parse(command.CodiceProprieta);
-        RagioneSociale ragioneSocial = RagioneSociale.Parse(command.RagioneSociale);
+        RagioneSociale ragioneSociale = RagioneSociale.Parse(command.RagioneSociale);
         PartitaIva partitaIva = PartitaIva.Parse(command.PartitaIva);
         // The validator records a failure on the context when no owner has this id, which keeps
         // the body below from running on an empty Maybe.
@@ -63,7 +63,7 @@ public class ProprietaCommandService : IProprietaCommandService
             // Safe to force here because IfIsValidAsync runs this body only when the lookup above
             // succeeded.
             var proprietaDaModificare = proprieta.ForceGetValue();
-            proprietaDaModificare.ModificaDati(codice, ragioneSocial, partitaIva);
+            proprietaDaModificare.ModificaDati(codice, ragioneSociale, partitaIva);
             await this.proprietaRepository.SaveAsync(proprietaDaModificare);
         });
     }

@@ -67,12 +67,12 @@ public class TemplateMasterCheckCommandService : ITemplateMasterCheckCommandServ
 
         await context.IfIsValidAsync(async () =>
         {
-            var t = templateMasterCheck.ForceGetValue();
+            var template = templateMasterCheck.ForceGetValue();
             // A missing list of fuel types clears the associations, like an empty one.
-            t.Modifica(codice, command.Nome, stato,
+            template.Modifica(codice, command.Nome, stato,
                 (command.IdsTipiAlimentazioneAssociati ?? new List<Guid>()).Select(Identity.From));
 
-            await templateMasterCheckRepository.SaveAsync(t);
+            await templateMasterCheckRepository.SaveAsync(template);
         });
     }
 
@@ -109,10 +109,10 @@ public class TemplateMasterCheckCommandService : ITemplateMasterCheckCommandServ
                     ModelloControlloTemplateMasterCheck.ControlloDaModello(m, modelloControllo.Ordine, modelloControllo.Obbligatorio)));
             }
 
-            var t = templateMasterCheck.ForceGetValue();
-            t.ImpostaControlli(controlli);
+            var template = templateMasterCheck.ForceGetValue();
+            template.ImpostaControlli(controlli);
 
-            await templateMasterCheckRepository.SaveAsync(t);
+            await templateMasterCheckRepository.SaveAsync(template);
         });
     }
 

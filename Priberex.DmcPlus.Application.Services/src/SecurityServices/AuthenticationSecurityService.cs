@@ -28,12 +28,12 @@ public class AuthenticationSecurityService : IAuthenticationSecurityService
         if (!Username.TryParse(username, out var parsedUsername))
             return (null, Enumerable.Empty<CentroUtenteEsterno>());
 
-        var cu = await this.utenteApiRepository.FindByUsernameAsync(parsedUsername)
+        var utente = await this.utenteApiRepository.FindByUsernameAsync(parsedUsername)
             .ConfigureAwait(false);
 
         // A missing user, a disabled account and a wrong password all give the same null result,
         // so callers cannot tell them apart.
-        var result = cu.Match<(List<Claim> Claims, IEnumerable<CentroUtenteEsterno> CentriUtente)>(
+        var result = utente.Match<(List<Claim> Claims, IEnumerable<CentroUtenteEsterno> CentriUtente)>(
             u => u.Abilitato &&
                  this.hashingService.Validate(password, u.Password)
                 ? (BuildClaims(u), Enumerable.Empty<CentroUtenteEsterno>())
