@@ -140,16 +140,16 @@ public class ClienteVeicoloCommandService : IClienteVeicoloCommandService
                     tipoAlimentazione,
                     command.Marca.ToMaybe(),
                     command.Modello.ToMaybe(),
-                    Maybe<string>.Nothing, // Telaio 
-                    Maybe<string>.Nothing, // Descrizione
-                    Maybe<int>.Nothing, // AnniSostituzione
+                    Maybe<string>.Nothing, // Motorizzazione
+                    Maybe<string>.Nothing, // NumeroTelaio
+                    Maybe<int>.Nothing, // Cilindrata
                     command.DataProssimaRevisione.ToMaybe(),
                     kilometriAttuali,
-                    Maybe<YearMonth>.Nothing, // DataProssimoCollaudo
+                    Maybe<YearMonth>.Nothing, // DataImmatricolazione
                     kilometriAnnui,
                     Maybe<IntervalloTagliando>.Nothing, // IntervalloTagliando
                     command.RichiamiPerLeInversioni.ToMaybe(),
-                    Maybe<bool>.Nothing, // InRilevazione
+                    Maybe<bool>.Nothing, // ValvoleElettronicheTpms
                     Maybe<PosizioneBulloneAntifurto>.Nothing, // PosizioneBulloneAntifurto
                     Maybe<LivelloConsumoPneumaticiFreni>.Nothing // LivelloConsumoPneumaticiFreni
                 );
@@ -259,16 +259,16 @@ public class ClienteVeicoloCommandService : IClienteVeicoloCommandService
                     tipoAlimentazione,
                     command.Marca.ToMaybe(),
                     command.Modello.ToMaybe(),
-                    Maybe<string>.Nothing, // Telaio 
-                    Maybe<string>.Nothing, // Descrizione
-                    Maybe<int>.Nothing, // AnniSostituzione
+                    Maybe<string>.Nothing, // Motorizzazione
+                    Maybe<string>.Nothing, // NumeroTelaio
+                    Maybe<int>.Nothing, // Cilindrata
                     command.DataProssimaRevisione.ToMaybe(),
                     kilometriAttuali,
-                    Maybe<YearMonth>.Nothing, // DataProssimoCollaudo
+                    Maybe<YearMonth>.Nothing, // DataImmatricolazione
                     kilometriAnnui,
                     Maybe<IntervalloTagliando>.Nothing, // IntervalloTagliando
                     command.RichiamiPerLeInversioni.ToMaybe(),
-                    Maybe<bool>.Nothing, // InRilevazione
+                    Maybe<bool>.Nothing, // ValvoleElettronicheTpms
                     Maybe<PosizioneBulloneAntifurto>.Nothing, // PosizioneBulloneAntifurto
                     Maybe<LivelloConsumoPneumaticiFreni>.Nothing // LivelloConsumoPneumaticiFreni
                 );
@@ -398,16 +398,16 @@ public class ClienteVeicoloCommandService : IClienteVeicoloCommandService
                     tipoAlimentazione,
                     command.Marca.ToMaybe(),
                     command.Modello.ToMaybe(),
-                    Maybe<string>.Nothing, // Telaio 
-                    Maybe<string>.Nothing, // Descrizione
-                    Maybe<int>.Nothing, // AnniSostituzione
+                    Maybe<string>.Nothing, // Motorizzazione
+                    Maybe<string>.Nothing, // NumeroTelaio
+                    Maybe<int>.Nothing, // Cilindrata
                     command.DataProssimaRevisione.ToMaybe(),
                     kilometriAttuali,
-                    Maybe<YearMonth>.Nothing, // DataProssimoCollaudo
+                    Maybe<YearMonth>.Nothing, // DataImmatricolazione
                     kilometriAnnui,
                     Maybe<IntervalloTagliando>.Nothing, // IntervalloTagliando
                     command.RichiamiPerLeInversioni.ToMaybe(),
-                    Maybe<bool>.Nothing, // InRilevazione
+                    Maybe<bool>.Nothing, // ValvoleElettronicheTpms
                     Maybe<PosizioneBulloneAntifurto>.Nothing, // PosizioneBulloneAntifurto
                     Maybe<LivelloConsumoPneumaticiFreni>.Nothing // LivelloConsumoPneumaticiFreni
                 );
@@ -570,16 +570,16 @@ public class ClienteVeicoloCommandService : IClienteVeicoloCommandService
                     tipoAlimentazione,
                     command.Marca.ToMaybe(),
                     command.Modello.ToMaybe(),
-                    Maybe<string>.Nothing, // Telaio 
-                    Maybe<string>.Nothing, // Descrizione
-                    Maybe<int>.Nothing, // AnniSostituzione
+                    Maybe<string>.Nothing, // Motorizzazione
+                    Maybe<string>.Nothing, // NumeroTelaio
+                    Maybe<int>.Nothing, // Cilindrata
                     command.DataProssimaRevisione.ToMaybe(),
                     kilometriAttuali,
-                    Maybe<YearMonth>.Nothing, // DataProssimoCollaudo
+                    Maybe<YearMonth>.Nothing, // DataImmatricolazione
                     kilometriAnnui,
                     Maybe<IntervalloTagliando>.Nothing, // IntervalloTagliando
                     command.RichiamiPerLeInversioni.ToMaybe(),
-                    Maybe<bool>.Nothing, // InRilevazione
+                    Maybe<bool>.Nothing, // ValvoleElettronicheTpms
                     Maybe<PosizioneBulloneAntifurto>.Nothing, // PosizioneBulloneAntifurto
                     Maybe<LivelloConsumoPneumaticiFreni>.Nothing // LivelloConsumoPneumaticiFreni
                 );
