@@ -97,8 +97,7 @@ public class DmcApplicationServiceValidator : ApplicationServiceValidator<DmcApp
             return null!;
         }
 
-        var targaVo = Targa.Parse(targa);
-        return targaVo;
+        return Targa.Parse(targa);
     }
 
     /// <summary>
@@ -249,9 +248,7 @@ public class DmcApplicationServiceValidator : ApplicationServiceValidator<DmcApp
             emailVo = Email.Parse(email);
         }
 
-        var anagraficaGestore = new AnagraficaGestore(ragioneSociale, nome, cognome, emailVo, telefono.ToMaybe(), cellulare.ToMaybe());
-
-        return anagraficaGestore.ToMaybe();
+        return new AnagraficaGestore(ragioneSociale, nome, cognome, emailVo, telefono.ToMaybe(), cellulare.ToMaybe()).ToMaybe();
     }
 
     internal Maybe<AnagraficaPersona> CreaVeicoloAngraficaDriver(
@@ -266,9 +263,7 @@ public class DmcApplicationServiceValidator : ApplicationServiceValidator<DmcApp
             emailVo = Email.Parse(email);
         }
 
-        var anagrafica = new AnagraficaPersona(nome, cognome, emailVo, telefono.ToMaybe());
-
-        return anagrafica.ToMaybe();
+        return new AnagraficaPersona(nome, cognome, emailVo, telefono.ToMaybe()).ToMaybe();
     }
 
     /// <summary>
@@ -282,7 +277,7 @@ public class DmcApplicationServiceValidator : ApplicationServiceValidator<DmcApp
             this.notificationHandler.HandleCampoObbligatorio(context.NotificationContext, nameof(anagrafica.Cognome));
         }
 
-        var anagraficaVo = new AnagraficaClienteB2C(
+        return new AnagraficaClienteB2C(
             anagrafica.Nome.ToMaybe(),
             anagrafica.Cognome ?? string.Empty,
             anagrafica.Cellulare.ToMaybe(),
@@ -293,8 +288,6 @@ public class DmcApplicationServiceValidator : ApplicationServiceValidator<DmcApp
             anagrafica.Comune.ToMaybe(),
             anagrafica.Provincia.ToMaybe(),
             anagrafica.Nazione.ToMaybe());
-
-        return anagraficaVo;
     }
 
     internal AnagraficaClienteB2B CreaAnagraficaB2B(IValidationContext context, CentroServizi.Contracts.QueryModels.AnagraficaClienteB2B anagrafica)
@@ -321,7 +314,7 @@ public class DmcApplicationServiceValidator : ApplicationServiceValidator<DmcApp
             referenteApi.Cellulare.ToMaybe()).ToMaybe();
         }
 
-        var anagraficaVo = new AnagraficaClienteB2B(
+        return new AnagraficaClienteB2B(
             anagrafica.RagioneSociale,
             anagrafica.PartitaIva.ToMaybe(),
             anagrafica.Cellulare.ToMaybe(),
@@ -333,8 +326,6 @@ public class DmcApplicationServiceValidator : ApplicationServiceValidator<DmcApp
             anagrafica.Provincia.ToMaybe(),
             anagrafica.Nazione.ToMaybe(),
             referente);
-
-        return anagraficaVo;
     }
 
     /// <summary>
@@ -692,9 +683,7 @@ public class DmcApplicationServiceValidator : ApplicationServiceValidator<DmcApp
 
     internal async Task<IEnumerable<MarcaPneumatico>> TutteMarchePneumaticoAsync(IValidationContext context)
     {
-        var marchePneumatico = await this.marcaPneumaticoRepository.FindAll();
-
-        return marchePneumatico;
+        return await this.marcaPneumaticoRepository.FindAll();
     }
 
     /// <summary>
@@ -742,9 +731,7 @@ public class DmcApplicationServiceValidator : ApplicationServiceValidator<DmcApp
             return new Nothing<TipoAlimentazione>();
         }
 
-        var tipoAlimentazione = await this.tipoAlimentazioneRepository.FindByCodice(codice);
-
-        return tipoAlimentazione;
+        return await this.tipoAlimentazioneRepository.FindByCodice(codice);
     }
 
     internal async Task<Maybe<TemplateMasterCheck>> TemplateMasterCheckPredefinitoAsync(IValidationContext context, Centro centro, Cliente cliente, Maybe<Veicolo> veicolo)

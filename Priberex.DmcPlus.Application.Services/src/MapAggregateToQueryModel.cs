@@ -226,15 +226,13 @@ namespace Priberex.DmcPlus.Application.Services
             var problemiMasterCheckFreni = problemiRilevati.Where(x => x.TipoModelloControlloMasterCheck == TipoModelloControlloMasterCheck.Freni.Codice);
             foreach (var controllo in masterCheck.ControlloFreni.ControlliFreni)
             {
-                var controlliFreni = MapControlloFreniMasterCheck(controllo, problemiMasterCheckFreni);
-                masterCheckTerminato.ControlliFreni.Add(controlliFreni);
+                masterCheckTerminato.ControlliFreni.Add(MapControlloFreniMasterCheck(controllo, problemiMasterCheckFreni));
             }
 
             var problemiMasterCheckLampade = problemiRilevati.Where(x => x.TipoModelloControlloMasterCheck == TipoModelloControlloMasterCheck.Lampade.Codice);
             foreach (var controllo in masterCheck.ControlloLampade.Lampade)
             {
-                var controlliLampade = MapControlloLampadeMasterCheck(controllo, problemiMasterCheckLampade);
-                masterCheckTerminato.ControlliLampade.Add(controlliLampade);
+                masterCheckTerminato.ControlliLampade.Add(MapControlloLampadeMasterCheck(controllo, problemiMasterCheckLampade));
             }
 
             foreach (var controllo in masterCheck.Controlli.Where(x => x.Tipo == TipoModelloControlloMasterCheck.Custom))
@@ -242,8 +240,7 @@ namespace Priberex.DmcPlus.Application.Services
                 // Custom checks take every problem whose check id equals theirs; a problem with no
                 // check id becomes the default value and can match only a check with that same id.
                 var problemiMasterCheckGenerici = problemiRilevati.Where(x => x.IdControlloMasterCheck.GetValueOrDefault() == controllo.Id.Value);
-                var controlliGenerici = MapControlloGenericoMasterCheck(controllo, problemiMasterCheckGenerici);
-                masterCheckTerminato.ControlliGenerici.Add(controlliGenerici);
+                masterCheckTerminato.ControlliGenerici.Add(MapControlloGenericoMasterCheck(controllo, problemiMasterCheckGenerici));
             }
 
             return masterCheckTerminato;

@@ -143,8 +143,7 @@ namespace Priberex.DmcPlus.Application.Services.CommandServices
                     // appointment date and time are whatever that machine reads at creation, not
                     // the time the command was issued.
                     var now = LocalDateTime.FromDateTime(DateTime.Now);
-                    Appuntamento appuntamento = new Appuntamento(now.Date, now.TimeOfDay.ToMaybe());
-                    schedaDiLavoro.AggiornaAppuntamento(appuntamento);
+                    schedaDiLavoro.AggiornaAppuntamento(new Appuntamento(now.Date, now.TimeOfDay.ToMaybe()));
 
                     await schedaDiLavoroRepository.SaveAsync(schedaDiLavoro);
                     return schedaDiLavoro.Id.Value;
@@ -175,8 +174,7 @@ namespace Priberex.DmcPlus.Application.Services.CommandServices
                         veicolo.ForceGetValue(), cliente.ForceGetValue(), addetto.ForceGetValue(), templateMasterCheckPredefinito.ForceGetValue(), false);
 
                     var now = LocalDateTime.FromDateTime(DateTime.Now);
-                    Appuntamento appuntamento = new Appuntamento(now.Date, now.TimeOfDay.ToMaybe());
-                    schedaDiLavoro.AggiornaAppuntamento(appuntamento);
+                    schedaDiLavoro.AggiornaAppuntamento(new Appuntamento(now.Date, now.TimeOfDay.ToMaybe()));
 
                     await schedaDiLavoroRepository.SaveAsync(schedaDiLavoro);
                     return schedaDiLavoro.Id.Value;

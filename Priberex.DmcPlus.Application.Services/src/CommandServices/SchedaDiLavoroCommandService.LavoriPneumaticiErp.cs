@@ -214,10 +214,8 @@ public partial class SchedaDiLavoroCommandService : ISchedaDiLavoroCommandServic
                 ? lv.Descrizione.Substring(0, 100)
                 : lv.Descrizione;
 
-            var lp = new ApiLavoroErpPneumaticiVenduto(categoria, categoriaErp, codiceArticolo,
-                descrizione, numeroRiga, commento, prezzoUnitario, quantita, addetto, ponte, pneumaticiVenduti);
-
-            lavori.Add(lp);
+            lavori.Add(new ApiLavoroErpPneumaticiVenduto(categoria, categoriaErp, codiceArticolo,
+                descrizione, numeroRiga, commento, prezzoUnitario, quantita, addetto, ponte, pneumaticiVenduti));
         }
 
         return lavori;
@@ -264,13 +262,11 @@ public partial class SchedaDiLavoroCommandService : ISchedaDiLavoroCommandServic
         var indiceCarico = pneumatico.IndiceCarico.ToMaybe(QuantitaIntera.From);
         var indiceVelocita = IndiceVelocita.ParseFromNullable(pneumatico.IndiceVelocita);
 
-        var m = new MisuraPneumatico(larghezza,
+        return new MisuraPneumatico(larghezza,
             rapporto,
             diametro,
             indiceCarico,
             indiceVelocita);
-
-        return m;
     }
 
     private async Task<ApiPneumaticoVenduto> CreaPneumaticoVenduto(PneumaticoBase pneumatico,

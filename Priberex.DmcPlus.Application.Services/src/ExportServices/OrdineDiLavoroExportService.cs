@@ -47,8 +47,7 @@ namespace Priberex.DmcPlus.Application.Services.ExportServices
         /// </summary>
         public async Task AccodaEsportazioneExcel(ExportOrdineDiLavoroQueryParameters parameters)
         {
-            var lro = longRunningOperationFactory.EsportazioneOrdiniDiLavoroExcel(parameters);
-            await longRunningOperationRepository.SaveAsync(lro);
+            await longRunningOperationRepository.SaveAsync(longRunningOperationFactory.EsportazioneOrdiniDiLavoroExcel(parameters));
         }        
 
     }

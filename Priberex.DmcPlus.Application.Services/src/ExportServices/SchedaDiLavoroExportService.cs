@@ -76,24 +76,20 @@ public class SchedaDiLavoroExportService : ISchedaDiLavoroExportService {
     }
 
     public (bool isSuccess, byte[] Document) ExportSchedeDiLavoroToCsv(IEnumerable<ExportSchedaDiLavoroQueryModel> schedeDiLavoro) {
-        var results = WriteCsvFile(schedeDiLavoro);
-        return results;
+        return WriteCsvFile(schedeDiLavoro);
     }
 
     public (bool isSuccess, byte[] Document) ExportControlliSchedeDiLavoroToCsv(IEnumerable<ExportSchedaDiLavoroQueryModel> schedeDiLavoro) {
-        var results = WriteCsvFile(
+        return WriteCsvFile(
             schedeDiLavoro.SelectMany(x => x.Controlli).OrderBy(x => x.IdSchedaDiLavoro));
-        return results;
     }
 
     public (bool isSuccess, byte[] Document) ExportTecniciToCsv(IEnumerable<ExportAddettiCentroQueryModel> tecnici) {
-        var results = WriteCsvFile(tecnici);
-        return results;
+        return WriteCsvFile(tecnici);
     }
 
     public (bool isSuccess, byte[] Document) ExportAccettatoriToCsv(IEnumerable<ExportAddettiCentroQueryModel> accettatori) {
-        var results = WriteCsvFile(accettatori);
-        return results;
+        return WriteCsvFile(accettatori);
     }
 
     /// <summary>
@@ -101,14 +97,12 @@ public class SchedaDiLavoroExportService : ISchedaDiLavoroExportService {
     /// produced here.
     /// </summary>
     public async Task AccodaEsportazioneExcel(ExportSchedaDiLavoroQueryParameters parameters) {
-        var aggregate = longRunningOperationFactory.EsportazioneSchedeExcel(parameters);
-        await longRunningOperationRepository.SaveAsync(aggregate);
+        await longRunningOperationRepository.SaveAsync(longRunningOperationFactory.EsportazioneSchedeExcel(parameters));
     }
 
 
     public async Task AccodaEsportazioneCsv(ExportSchedaDiLavoroQueryParameters parameters) {
-        var aggregate = longRunningOperationFactory.EsportazioneSchedeCsv(parameters);
-        await longRunningOperationRepository.SaveAsync(aggregate);
+        await longRunningOperationRepository.SaveAsync(longRunningOperationFactory.EsportazioneSchedeCsv(parameters));
     }
 
     /// <summary>

@@ -203,9 +203,7 @@ namespace Priberex.DmcPlus.Application.Services.ImageService
 
             // A missing FileService:StoragePath gives null, and Path.Combine then returns the base
             // path itself.
-            var basedir = Path.Combine(basepath, configuration["FileService:StoragePath"]);
-
-            return basedir;
+            return Path.Combine(basepath, configuration["FileService:StoragePath"]);
         }
     }
 }
