@@ -46,7 +46,7 @@ namespace Priberex.DmcPlus.Application.Services.CommandServices
                 // value.
                 Maybe<string> dot = string.IsNullOrWhiteSpace(pneumatico.Dot) ? new Nothing<string>() : pneumatico.Dot.ToMaybe();
                 // The destination of a removed tyre is always Nothing for stored tyres built here.
-                var api = new ApiPneumaticoDeposito(marca, ((PneumaticoBase)pneumatico).Modello.ToMaybe(), categoria, pneumatico.Cai.ToMaybe(), misura, dot, posizione, usura, new Nothing<DestinazionePneumaticoSmontato>(), TipoCerchioPneumatico.ParseFromNullable(pneumatico.TipoCerchio), pneumatico.Ubicazione.ToMaybe());
+                var api = new ApiPneumaticoDeposito(marca, pneumatico.Modello.ToMaybe(), categoria, pneumatico.Cai.ToMaybe(), misura, dot, posizione, usura, new Nothing<DestinazionePneumaticoSmontato>(), TipoCerchioPneumatico.ParseFromNullable(pneumatico.TipoCerchio), pneumatico.Ubicazione.ToMaybe());
                 result.Add(api);
             }
             return result;

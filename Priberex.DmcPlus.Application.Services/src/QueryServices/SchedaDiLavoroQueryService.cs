@@ -263,8 +263,8 @@ namespace Priberex.DmcPlus.Application.Services.QueryServices
                     // Mileage and next inspection date come from the work order, not the vehicle
                     // record, so the values shown match what was entered at check-in. If the work
                     // order has none, they are null.
-                    v.KilometriAttuali = scheda.KilometriAttuali.Match(x => (int?)x.Value, default(int?));
-                    v.DataProssimaRevisione = scheda.DataProssimaRevisione.Match(x => (YearMonth?)x, default(YearMonth?));
+                    v.KilometriAttuali = scheda.KilometriAttuali.Match(x => x.Value, default(int?));
+                    v.DataProssimaRevisione = scheda.DataProssimaRevisione.Match(x => x, default(YearMonth?));
 
                     // The suggestion is the yearly average over the vehicle's last two years of
                     // work orders. It is empty when history is not enough to compute it.
@@ -273,7 +273,7 @@ namespace Priberex.DmcPlus.Application.Services.QueryServices
 
                     // The suggestion is always exposed, even when the centre does not auto-fill
                     // it.
-                    v.KilometriPercorrenzaAnnuiSuggeriti = kilometriPercorrenzaAnnui.Match(x => (int?)x.Value, default(int?));
+                    v.KilometriPercorrenzaAnnuiSuggeriti = kilometriPercorrenzaAnnui.Match(x => x.Value, default(int?));
 
                     // Auto-fill needs both a computed suggestion and the centre flag. Without a
                     // suggestion, the stored annual mileage is left untouched rather than cleared.
