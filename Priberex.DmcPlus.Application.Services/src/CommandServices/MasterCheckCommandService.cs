@@ -341,9 +341,9 @@ namespace Priberex.DmcPlus.Application.Services.CommandServices
                     x.Dot.ToMaybe(),
                     PosizionePneumatico.ParseCodice(PosizionePneumaticoModelLookUp.GetString(x.Posizione)),
                     new UsuraPneumatico(
-                        Quantita.From(x.Nuovo ? 8m : x.UsuraInterno),
-                        Quantita.From(x.Nuovo ? 8m : x.UsuraCentro),
-                        Quantita.From(x.Nuovo ? 8m : x.UsuraEsterno)).ToMaybe())) ?? [];
+                        Quantita.From(x.Nuovo ? ControlloPneumaticoQueryModel.UsuraOttima : x.UsuraInterno),
+                        Quantita.From(x.Nuovo ? ControlloPneumaticoQueryModel.UsuraOttima : x.UsuraCentro),
+                        Quantita.From(x.Nuovo ? ControlloPneumaticoQueryModel.UsuraOttima : x.UsuraEsterno)).ToMaybe())) ?? [];
         }
 
         /// <summary>
@@ -367,9 +367,9 @@ namespace Priberex.DmcPlus.Application.Services.CommandServices
                     x.Dot.ToMaybe(),
                     PosizionePneumatico.ParseCodice(PosizionePneumaticoModelLookUp.GetString(x.Posizione)),
                     new UsuraPneumatico(
-                        Quantita.From(x.Nuovo ? 8m : x.UsuraInterno),
-                        Quantita.From(x.Nuovo ? 8m : x.UsuraCentro),
-                        Quantita.From(x.Nuovo ? 8m : x.UsuraEsterno)).ToMaybe(),
+                        Quantita.From(x.Nuovo ? ControlloPneumaticoQueryModel.UsuraOttima : x.UsuraInterno),
+                        Quantita.From(x.Nuovo ? ControlloPneumaticoQueryModel.UsuraOttima : x.UsuraCentro),
+                        Quantita.From(x.Nuovo ? ControlloPneumaticoQueryModel.UsuraOttima : x.UsuraEsterno)).ToMaybe(),
                     DestinazionePneumaticoSmontato.ParseCodice(x.Destinazione),
                     TipoCerchioPneumatico.ParseFromNullable(x.TipoCerchio),
                     !string.IsNullOrWhiteSpace(x.Ubicazione) ? x.Ubicazione.ToMaybe() : new Nothing<string>())) ?? [];
