@@ -164,7 +164,7 @@ public class ExportSchedaDiLavoroMasterCheckViewQuery : EFQuery<ExportSchedaDiLa
                 IdVeicoloErp = scheda.IdVeicoloErp
             };
 
-            var controlliScheda2 = new List<ExportControlloMasterCheckQueryModel>();
+            var controlliEsportati = new List<ExportControlloMasterCheckQueryModel>();
             // Rows with no outcome set are dropped here. A cabin check whose rows are all unset
             // therefore produces no export row.
             var controlliCabina = controlliScheda.Where(x => x.EsitoControllo.Match(a => a.Tipo, () => TipoEsitoControlloMasterCheck.NonImpostato) != TipoEsitoControlloMasterCheck.NonImpostato);
@@ -185,7 +185,7 @@ public class ExportSchedaDiLavoroMasterCheckViewQuery : EFQuery<ExportSchedaDiLa
                     // among them.
                     var (extraWorksEsitoCabina, validatoDaEsitoCabina) = ExtraWorks(mc.Select(x => (x.RispostaProblemaRilevato, x.ValidatoDa)), esitoControlloCabina);
 
-                    controlliScheda2.Add(new ExportControlloMasterCheckQueryModel
+                    controlliEsportati.Add(new ExportControlloMasterCheckQueryModel
                     {
                         IdSchedaDiLavoro = mcScheda.IdSchedaDiLavoro.Value,
                         CodiceControllo = mcScheda.CodiceControllo,
@@ -228,7 +228,7 @@ public class ExportSchedaDiLavoroMasterCheckViewQuery : EFQuery<ExportSchedaDiLa
                         // The answers for tyres come from the check rows coded "PN".
                         var (extraWorksPneumatici, validatoDaPneumatici) = ExtraWorks(controlliScheda.Where(x => x.CodiceControllo == "PN").Select(x => (x.RispostaProblemaRilevato, x.ValidatoDa)), esitoPneumaticiScheda);
 
-                        controlliScheda2.Add(new ExportControlloMasterCheckQueryModel
+                        controlliEsportati.Add(new ExportControlloMasterCheckQueryModel
                         {
                             IdSchedaDiLavoro = scheda.Id.Value,
                             CodiceControllo = "PN",
@@ -257,7 +257,7 @@ public class ExportSchedaDiLavoroMasterCheckViewQuery : EFQuery<ExportSchedaDiLa
                         // The answers for lamps come from the check rows coded "LA".
                         var (extraWorksLampade, validatoDaLampade) = ExtraWorks(controlliScheda.Where(x => x.CodiceControllo == "LA").Select(x => (x.RispostaProblemaRilevato, x.ValidatoDa)), esitoLampadeScheda);
 
-                        controlliScheda2.Add(new ExportControlloMasterCheckQueryModel
+                        controlliEsportati.Add(new ExportControlloMasterCheckQueryModel
                         {
                             IdSchedaDiLavoro = scheda.Id.Value,
                             CodiceControllo = "LA",
@@ -301,7 +301,7 @@ public class ExportSchedaDiLavoroMasterCheckViewQuery : EFQuery<ExportSchedaDiLa
                         // ValidatoDa.
                         var (extraWorksDiscoFrenoDaAnteriore, validatoDaDiscoFrenoDaAnteriore) = ExtraWorks((cp?.RispostaProblemaRilevato ?? TipoRispostaProblemaRilevato.NonComunicato, cp?.ValidatoDa), esito);
 
-                        controlliScheda2.Add(new ExportControlloMasterCheckQueryModel
+                        controlliEsportati.Add(new ExportControlloMasterCheckQueryModel
                         {
                             IdSchedaDiLavoro = scheda.Id.Value,
                             CodiceControllo = "FRDA",
@@ -333,7 +333,7 @@ public class ExportSchedaDiLavoroMasterCheckViewQuery : EFQuery<ExportSchedaDiLa
 
                         var (extraWorksPastigliaFrenoDaAnteriore, validatoDaPastigliaFrenoDaAnteriore) = ExtraWorks((cp?.RispostaProblemaRilevato ?? TipoRispostaProblemaRilevato.NonComunicato, cp?.ValidatoDa), esito);
 
-                        controlliScheda2.Add(new ExportControlloMasterCheckQueryModel
+                        controlliEsportati.Add(new ExportControlloMasterCheckQueryModel
                         {
                             IdSchedaDiLavoro = scheda.Id.Value,
                             CodiceControllo = "FRPA",
@@ -367,7 +367,7 @@ public class ExportSchedaDiLavoroMasterCheckViewQuery : EFQuery<ExportSchedaDiLa
 
                         var (extraWorksDiscoFrenoDaPosteriori, validatoDaDiscoFrenoDaPosteriori) = ExtraWorks((cp?.RispostaProblemaRilevato ?? TipoRispostaProblemaRilevato.NonComunicato, cp?.ValidatoDa), esito);
 
-                        controlliScheda2.Add(new ExportControlloMasterCheckQueryModel
+                        controlliEsportati.Add(new ExportControlloMasterCheckQueryModel
                         {
                             IdSchedaDiLavoro = scheda.Id.Value,
                             CodiceControllo = "FRDP",
@@ -397,7 +397,7 @@ public class ExportSchedaDiLavoroMasterCheckViewQuery : EFQuery<ExportSchedaDiLa
 
                         var (extraWorksPastigliaFrenoDaPosteriori, validatoDaPastigliaFrenoDaPosteriori) = ExtraWorks((cp?.RispostaProblemaRilevato ?? TipoRispostaProblemaRilevato.NonComunicato, cp?.ValidatoDa), esito);
 
-                        controlliScheda2.Add(new ExportControlloMasterCheckQueryModel
+                        controlliEsportati.Add(new ExportControlloMasterCheckQueryModel
                         {
                             IdSchedaDiLavoro = scheda.Id.Value,
                             CodiceControllo = "FRPP",
@@ -417,7 +417,7 @@ public class ExportSchedaDiLavoroMasterCheckViewQuery : EFQuery<ExportSchedaDiLa
                 }
             }
 
-            resultItem.Controlli = controlliScheda2;
+            resultItem.Controlli = controlliEsportati;
             // Anomalie counts the exported rows of this order whose Esito equals the literal "N".
             // Cabin, tyre, lamp and brake rows all count, while checks that were not exported do
             // not.

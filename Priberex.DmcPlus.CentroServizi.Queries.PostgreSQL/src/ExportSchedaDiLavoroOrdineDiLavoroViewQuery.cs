@@ -65,10 +65,10 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
 		        .Take(parameters.Take > 0 ? parameters.Take : Int32.MaxValue)
 		        .ToListAsync();
 		
-		    var scheduedilavoroids = schede.Select(x => x.Id);
+		    var idsSchede = schede.Select(x => x.Id);
 		    // Jobs for the whole page are fetched in one call, then grouped per order in memory
 		    // below.
-		    var lavorischeda = await exportLavoroSchedaDiLavoroConDatiPneumaticiVendutiViewQuery.ListaLavoriAsync(scheduedilavoroids);
+		    var lavorischeda = await exportLavoroSchedaDiLavoroConDatiPneumaticiVendutiViewQuery.ListaLavoriAsync(idsSchede);
 		
 		    var list = new List<ExportOrdineDiLavoroQueryModel>();
 		    for (var i = 0; i < schede.Count; i++)

@@ -30,18 +30,18 @@ public class LavoroSchedaDiLavoroViewQuery : EFQuery<LavoroSchedaDiLavoroView>, 
             .Where(x => x.IdSchedaDiLavoro == schedaDiLavoro.Id);
         // Materialized once so the header fields and the work-line list come from the same rows
         // and the database is queried only once.
-        var aggregateRoots = await query.ToListAsync();
+        var lavori = await query.ToListAsync();
 
         return new RiepilogoLavoriQueryModel(
-            aggregateRoots.FirstOrDefault()?.Targa,
-            aggregateRoots.FirstOrDefault()?.NoteCliente.Match(x => x.Valore, () => null),
-            aggregateRoots.FirstOrDefault()?.NoteInterne.Match(x => x.Valore, () => null),
-            aggregateRoots.FirstOrDefault()?.DataRestituzione is { } dataRestituzione ? dataRestituzione : null,
-            aggregateRoots.FirstOrDefault()?.OraRestituzione is { } oraRestituzione ? oraRestituzione : null,
-            aggregateRoots.FirstOrDefault()?.DescrizioneVeicolo ?? string.Empty,
-            aggregateRoots.FirstOrDefault()?.TipoVeicolo ?? "A",
-            aggregateRoots.FirstOrDefault()?.TipoCliente ?? TipoCliente.B2C.Codice,
-            aggregateRoots.Select(x => new RiepilogoLavoroQueryModel(
+            lavori.FirstOrDefault()?.Targa,
+            lavori.FirstOrDefault()?.NoteCliente.Match(x => x.Valore, () => null),
+            lavori.FirstOrDefault()?.NoteInterne.Match(x => x.Valore, () => null),
+            lavori.FirstOrDefault()?.DataRestituzione is { } dataRestituzione ? dataRestituzione : null,
+            lavori.FirstOrDefault()?.OraRestituzione is { } oraRestituzione ? oraRestituzione : null,
+            lavori.FirstOrDefault()?.DescrizioneVeicolo ?? string.Empty,
+            lavori.FirstOrDefault()?.TipoVeicolo ?? "A",
+            lavori.FirstOrDefault()?.TipoCliente ?? TipoCliente.B2C.Codice,
+            lavori.Select(x => new RiepilogoLavoroQueryModel(
                 x.Id.Value,
                 x.TipoLavoro,
                 x.NumeroRigaErp.Match(a => (int?)a, () => (int?)null),

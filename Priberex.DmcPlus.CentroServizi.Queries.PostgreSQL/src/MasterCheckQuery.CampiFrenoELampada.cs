@@ -20,7 +20,7 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
         /// </summary>
         private ControlloMasterCheckQueryModel CreateControlloATamburo(ControlloFrenoRuota controlloFreno)
         {
-            var checkAssale = new ControlloMasterCheckQueryModel
+            var controlloATamburo = new ControlloMasterCheckQueryModel
             {
                 Obbligatorio = false,
                 Tipo = TipoControlloMasterCheckQueryModel.BooleanoCompletabileConImmagini,
@@ -44,20 +44,20 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
             {
                 // An outcome is created whenever a brake record exists, even when the brake is not
                 // a drum. In that case TipoEsito keeps its default.
-                checkAssale.Esito = new EsitoControlloMasterCheckQueryModel();
+                controlloATamburo.Esito = new EsitoControlloMasterCheckQueryModel();
 
-                checkAssale.Esito.Valore = TipologiaFrenoLookUp.Parse(controlloFreno.Tipo.Codice) ==
+                controlloATamburo.Esito.Valore = TipologiaFrenoLookUp.Parse(controlloFreno.Tipo.Codice) ==
                                            TipologiaFreno.Tamburo;
 
                 // This reads back the Valore assigned just above, so it must stay after that
                 // assignment. The item is marked Positivo only for a drum brake.
-                if (checkAssale.GetControlValue<bool>())
+                if (controlloATamburo.GetControlValue<bool>())
                 {
-                    checkAssale.Esito.TipoEsito = TipoEsitoControlloMasterCheckQueryModel.Positivo;
+                    controlloATamburo.Esito.TipoEsito = TipoEsitoControlloMasterCheckQueryModel.Positivo;
                 }
             }
 
-            return checkAssale;
+            return controlloATamburo;
         }
 
         /// <summary>
@@ -342,19 +342,19 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
             {
                 // Only the first stored entry with this code is used, so any duplicates are
                 // ignored.
-                var controlloLampadINpm =
+                var esitoControllo =
                     controlloLampada.Controlli.FirstOrDefault(x => x.Codice == codice);
 
                 // A missing entry or a NonImpostato result leaves Esito null, so the lamp shows as
                 // not filled in.
-                if (controlloLampadINpm != null && controlloLampadINpm.TipoEsito !=
+                if (esitoControllo != null && esitoControllo.TipoEsito !=
                     TipoEsitoControlloMasterCheck.NonImpostato)
                 {
                     check.Esito = new EsitoControlloMasterCheckQueryModel();
                     // Every result other than Positivo or Negativo is shown as NonEffettuato.
-                    check.Esito.TipoEsito = controlloLampadINpm.TipoEsito == TipoEsitoControlloMasterCheck.Positivo
+                    check.Esito.TipoEsito = esitoControllo.TipoEsito == TipoEsitoControlloMasterCheck.Positivo
                                                 ? TipoEsitoControlloMasterCheckQueryModel.Positivo
-                                                : controlloLampadINpm.TipoEsito ==
+                                                : esitoControllo.TipoEsito ==
                                                   TipoEsitoControlloMasterCheck.Negativo
                                                     ? TipoEsitoControlloMasterCheckQueryModel.Negativo
                                                     : TipoEsitoControlloMasterCheckQueryModel.NonEffettuato;
@@ -365,13 +365,13 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
                         // empty lists. Reasons are placed in MotivazioniAnteriori.
                         check.Esito.EsitoNegativo = new EsitoNegativoControlloMasterCheckQueryModel
                         {
-                            Commento = controlloLampadINpm.EsitoNegativo.Match(
+                            Commento = esitoControllo.EsitoNegativo.Match(
                                 x => x.Note.Match(m => m.Valore, string.Empty),
                                 string.Empty),
-                            ListaFoto = controlloLampadINpm.EsitoNegativo.Match(
+                            ListaFoto = esitoControllo.EsitoNegativo.Match(
                                 x => x.ListaFoto.ToList(),
                                 new List<Guid>()),
-                            MotivazioniAnteriori = controlloLampadINpm.EsitoNegativo.Match(
+                            MotivazioniAnteriori = esitoControllo.EsitoNegativo.Match(
                                 x => x.Motivazioni.Select(m => m.Testo)
                                       .ToList(),
                                 Enumerable.Empty<string>().ToList()),

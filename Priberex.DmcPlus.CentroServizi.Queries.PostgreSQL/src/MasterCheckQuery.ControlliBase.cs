@@ -33,20 +33,20 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
             var listaControlli = this.masterCheck.Controlli.OrderBy(m => m.Ordine);
             foreach (var controllo in listaControlli)
             {
-                var test = new ControlloMasterCheckQueryModel();
-                test.Obbligatorio = controllo.Obbligatorio;
-                test.Tipo = TipoControlloMasterCheckQueryModelLookUp.Parse(
+                var controlloQueryModel = new ControlloMasterCheckQueryModel();
+                controlloQueryModel.Obbligatorio = controllo.Obbligatorio;
+                controlloQueryModel.Tipo = TipoControlloMasterCheckQueryModelLookUp.Parse(
                     controllo.Tipo.Codice);
                 // A type that matches no case still produces an entry with only Obbligatorio and
                 // Tipo set.
-                switch (test.Tipo)
+                switch (controlloQueryModel.Tipo)
                 {
                     case TipoControlloMasterCheckQueryModel.Generico:
-                        test.Id = controllo.Id.Value;
+                        controlloQueryModel.Id = controllo.Id.Value;
                         // Tipo is set again to the value the switch already matched; it does not
                         // change the result.
-                        test.Tipo = TipoControlloMasterCheckQueryModel.Generico;
-                        test.Titolo = controllo.Testo;
+                        controlloQueryModel.Tipo = TipoControlloMasterCheckQueryModel.Generico;
+                        controlloQueryModel.Titolo = controllo.Testo;
                         if (controllo.CodiceControllo == "03")
                         {
                             if (this.dettaglioVeicolo != null)
@@ -56,7 +56,7 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
                                 // null.
                                 if (this.dettaglioVeicolo.IntervalloTagliando != null)
                                 {
-                                    test.Testo = string.Format(
+                                    controlloQueryModel.Testo = string.Format(
                                     Resources.MasterCheckQuery.IntervalloTagliandoOgniKm,
                                     this.dettaglioVeicolo.IntervalloTagliando.Value);
                                 }
@@ -80,14 +80,14 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
                             }
                         }
 
-                        test.MostraPulsantiSiNo = controllo.MostraPulsantiSiNo;
-                        test.Codice = controllo.CodiceControllo;
-                        test.MostraNonVerificabile = controllo.MostraNonVerificabile;
-                        test.CategoriaControllo = controllo.CategoriaControllo.Codice;
+                        controlloQueryModel.MostraPulsantiSiNo = controllo.MostraPulsantiSiNo;
+                        controlloQueryModel.Codice = controllo.CodiceControllo;
+                        controlloQueryModel.MostraNonVerificabile = controllo.MostraNonVerificabile;
+                        controlloQueryModel.CategoriaControllo = controllo.CategoriaControllo.Codice;
 
                         // A check without a negative-outcome model yields null here, not an empty
                         // model, so consumers must test for null.
-                        test.ModelloEsitoNegativo = controllo.ModelloEsitoNegativo.Match(
+                        controlloQueryModel.ModelloEsitoNegativo = controllo.ModelloEsitoNegativo.Match(
                             x => new ModelloEsitoNegativoControlloCustomMasterCheckQueryModel()
                             {
                                 Motivazioni = x.MotivazioniEsitoNegativo.Select(m => m.Testo),
@@ -106,7 +106,7 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
                             // Select is not materialised, so the control list is enumerated lazily
                             // whenever the query model is read. ValoriScelta is passed through as
                             // the same dictionary, which is why the removal above shows up here.
-                            test.ModelloValore = controllo.ModelloValore.Match(
+                            controlloQueryModel.ModelloValore = controllo.ModelloValore.Match(
                             x =>
                                 new ValoreModelloControlloMasterCheckQueryModel()
                                 {
@@ -128,7 +128,7 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
                         // The recorded outcome is null when the check has not been answered yet.
                         // Its Valore is null both when no value outcome exists and when the value
                         // itself is empty.
-                        test.Esito = controllo.Esito.Match(
+                        controlloQueryModel.Esito = controllo.Esito.Match(
                             x => new EsitoControlloMasterCheckQueryModel()
                         {
                             TipoEsito = TipoEsitoControlloMasterCheckQueryModelLookUp.Parse(
@@ -158,34 +158,34 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
                     // Summary checks carry only identity, title and code; category, outcome and
                     // value models stay unset.
                     case TipoControlloMasterCheckQueryModel.Riassuntivo:
-                        test.Id = controllo.Id.Value;
-                        test.Tipo = TipoControlloMasterCheckQueryModel.Riassuntivo;
-                        test.Titolo = controllo.Testo;
-                        test.Codice = controllo.CodiceControllo;
+                        controlloQueryModel.Id = controllo.Id.Value;
+                        controlloQueryModel.Tipo = TipoControlloMasterCheckQueryModel.Riassuntivo;
+                        controlloQueryModel.Titolo = controllo.Testo;
+                        controlloQueryModel.Codice = controllo.CodiceControllo;
                         break;
                     // Tyre, suspension and bulb checks get a fixed code and category and no Id or
                     // title, because their content is built separately from this list.
                     case TipoControlloMasterCheckQueryModel.ControlloPneumatici:
-                        test.Tipo = TipoControlloMasterCheckQueryModel.ControlloPneumatici;
-                        test.Codice = "PN";
-                        test.CategoriaControllo = CategoriaControlloMasterCheck.Pneumatici.Codice;
+                        controlloQueryModel.Tipo = TipoControlloMasterCheckQueryModel.ControlloPneumatici;
+                        controlloQueryModel.Codice = "PN";
+                        controlloQueryModel.CategoriaControllo = CategoriaControlloMasterCheck.Pneumatici.Codice;
 
                         break;
                     case TipoControlloMasterCheckQueryModel.ControlloSospensioni:
-                        test.Tipo = TipoControlloMasterCheckQueryModel.ControlloSospensioni;
-                        test.Codice = "FR";
-                        test.CategoriaControllo = CategoriaControlloMasterCheck.FrenanteSospensioni.Codice;
+                        controlloQueryModel.Tipo = TipoControlloMasterCheckQueryModel.ControlloSospensioni;
+                        controlloQueryModel.Codice = "FR";
+                        controlloQueryModel.CategoriaControllo = CategoriaControlloMasterCheck.FrenanteSospensioni.Codice;
 
                         break;
                     case TipoControlloMasterCheckQueryModel.ControlloLampadine:
-                        test.Tipo = TipoControlloMasterCheckQueryModel.ControlloLampadine;
-                        test.Codice = "LA";
-                        test.CategoriaControllo = CategoriaControlloMasterCheck.TergiLampade.Codice;
+                        controlloQueryModel.Tipo = TipoControlloMasterCheckQueryModel.ControlloLampadine;
+                        controlloQueryModel.Codice = "LA";
+                        controlloQueryModel.CategoriaControllo = CategoriaControlloMasterCheck.TergiLampade.Codice;
 
                         break;
                 }
 
-                result.Add(test);
+                result.Add(controlloQueryModel);
             }
 
             return result;

@@ -263,14 +263,14 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
         /// </summary>
         private async Task<ControlloMasterCheckQueryModel> CreateControlloTipoAlimentazione(DettaglioVeicolo dettaglioVeicolo)
         {
-            Dictionary<string, string> posizioni = new Dictionary<string, string>();
+            Dictionary<string, string> valoriScelta = new Dictionary<string, string>();
 
             // Guid keys are turned into strings because ValoriScelta is keyed by string; the
             // dictionary's own key order is kept.
             Dictionary<Guid, string> tipiAlimentazione = await tipoAlimentazioneQuery.DropDownTipiAlimentazioneAsync();
 
             foreach (Guid key in tipiAlimentazione.Keys)
-                posizioni.Add(key.ToString(), tipiAlimentazione[key]);
+                valoriScelta.Add(key.ToString(), tipiAlimentazione[key]);
 
             ControlloMasterCheckQueryModel controlloQueryModel = new ControlloMasterCheckQueryModel();
             controlloQueryModel.Obbligatorio = false;
@@ -288,7 +288,7 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
                     {
                         Tipo = TipoControlloValoreModelloControlloMasterCheckQueryModel.Scelta,
                         UnitaMisura = string.Empty,
-                        ValoriScelta = posizioni,
+                        ValoriScelta = valoriScelta,
                         NonInserirePrimaOpzioneVuota = true
                     }
                 }

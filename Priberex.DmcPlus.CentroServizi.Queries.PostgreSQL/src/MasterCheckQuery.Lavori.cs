@@ -112,11 +112,11 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
             // vehicle id, so later calls reuse the first result.
             if (dettaglioVeicolo == null && schedaDiLavoro != null && schedaDiLavoro.IdVeicolo is Just<Identity>)
             {
-                var t = await veicoloQuery.DettaglioVeicolo(schedaDiLavoro.IdVeicolo.ForceGetValue());
+                var dettaglio = await veicoloQuery.DettaglioVeicolo(schedaDiLavoro.IdVeicolo.ForceGetValue());
 
                 // An empty result leaves the detail unset, so a later call will try the read again.
-                if (t is Just<DettaglioVeicolo>)
-                    dettaglioVeicolo = t.ForceGetValue();
+                if (dettaglio is Just<DettaglioVeicolo>)
+                    dettaglioVeicolo = dettaglio.ForceGetValue();
             }
         }
         

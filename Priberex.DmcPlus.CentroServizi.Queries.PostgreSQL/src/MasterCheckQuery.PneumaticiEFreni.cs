@@ -42,8 +42,8 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
 
             // This is a nullable flag. A null value is treated as no electronic valves, so the
             // valve check is left out.
-            var tireExist = dettaglioVeicolo.ValvoleElettronicheTpms;
-            var mostraValvoleElettroniche = tireExist.HasValue && tireExist.Value;
+            var valvoleElettronicheTpms = dettaglioVeicolo.ValvoleElettronicheTpms;
+            var mostraValvoleElettroniche = valvoleElettronicheTpms.HasValue && valvoleElettronicheTpms.Value;
 
             var inSolaLettura = schedaDiLavoro.LavoriEPneumaticiInSolaLettura;
             // Only the first tyre check in the master check is used. If there is none, the whole

@@ -48,7 +48,7 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
                 {
                     // The list is ordered newest first, so First() is the most recent send, shown
                     // as local time in the server's default zone.
-                    ZonedDateTime risKey = notificheInviate.First().DataInvioRichiesta.InZone(timezone);
+                    ZonedDateTime dataOraUltimoInvio = notificheInviate.First().DataInvioRichiesta.InZone(timezone);
                     datiNotificaSms.Add(new DatiNotificaSms(
                             IdSchedaDiLavoro: schedaDiLavoro.Id.Value,
                             CodiceTipoNotifica: configurazioneNotificaSms.TipoNotifica.Codice,
@@ -58,7 +58,7 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
                             Inviabile: configurazioneNotificaSms.NumeroMassimoInviiPerSchedaDiLavoro > notificheInviate.Count(),
                             NumeroInvii: notificheInviate.Count(),
                             Testo: testoDefault,
-                            UltimoInvioDataOra: risKey.LocalDateTime,
+                            UltimoInvioDataOra: dataOraUltimoInvio.LocalDateTime,
                             UltimoInvioAutomatico: notificheInviate.First().InviatoAutomaticamente));
                 }
                 else

@@ -23,11 +23,11 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
             // The filter runs in the database; the mapping below runs in memory after ToListAsync,
             // because the Match calls on optional values cannot be translated to SQL. An unknown
             // work order yields an empty list.
-            var query = await BuildQuery()
+            var problemiRilevati = await BuildQuery()
                 .Where(x => x.IdSchedaDiLavoro == idSchedaDiLavoro)
                 .ToListAsync();
 
-            return query.Select(x => new RiepilogoProblemaRilevatoSchedaDiLavoroApiQueryModel(
+            return problemiRilevati.Select(x => new RiepilogoProblemaRilevatoSchedaDiLavoroApiQueryModel(
                 x.Id.Value,
                 x.IdSchedaDiLavoro.Value,
                 x.TipoModelloControlloMasterCheck.Codice,

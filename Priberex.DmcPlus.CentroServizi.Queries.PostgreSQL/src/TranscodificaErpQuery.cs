@@ -23,12 +23,12 @@ public sealed class TranscodificaErpQuery : EFAggregateRootQuery<TranscodificaEr
         var tipoDato = typeof(T).Name;
         // ILike matches the external value case-insensitively; with several matches, only the
         // first row returned is used.
-        var transcodificaMaybe = await this.BuildBaseQuery(true)
+        var transcodifica = await this.BuildBaseQuery(true)
             .FirstOrDefaultAsync(x => x.NomeErp == nomeErp &&
                                       x.TipoDato == tipoDato &&
                                       EF.Functions.ILike(x.ValoreErp, valoreErp));
 
         // A missing mapping yields Nothing rather than null.
-        return transcodificaMaybe?.ValoreDmc.ToMaybe() ?? new Nothing<string>();
+        return transcodifica?.ValoreDmc.ToMaybe() ?? new Nothing<string>();
     }
 }

@@ -24,13 +24,13 @@ public class UtenteCentriViewQuery : EFQuery<UtenteCentriView>, IUtenteCentriVie
     /// </summary>
     public async Task<Maybe<UtenteCentriQueryModel>> TrovaUtenteAsync(string username)
     {
-        var query = await BuildQuery()
+        var utente = await BuildQuery()
             .FirstOrDefaultAsync(x => x.Username == username);
 
         // The result carries the stored password value and the user's centres; a user with no
         // centres gets an empty list, not Nothing.
-        return query != null
-            ? new UtenteCentriQueryModel(query.Id.Value, query.Username, query.Password, query.Profilo, query.DatiCentri
+        return utente != null
+            ? new UtenteCentriQueryModel(utente.Id.Value, utente.Username, utente.Password, utente.Profilo, utente.DatiCentri
             .Select(x => new DatiCentroUtenteQueryModel(x.Id, x.Nome, x.Codice)).ToImmutableList()).ToMaybe()
             : new Nothing<UtenteCentriQueryModel>();
     }

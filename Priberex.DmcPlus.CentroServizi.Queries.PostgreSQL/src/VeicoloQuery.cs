@@ -135,14 +135,14 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
             // vehicle's own Id is excluded so an update of an existing vehicle does not match
             // itself, while a new vehicle is checked against every other plate on the same
             // property.
-            Veicolo isVeicoloPresente = await this.BuildBaseQuery(true)
+            Veicolo veicoloDuplicato = await this.BuildBaseQuery(true)
                 .FirstOrDefaultAsync(v => v.Id != veicolo.Id
                                      && v.Targa == veicolo.Targa
                                      && v.IdProprieta == veicolo.IdProprieta
                                      && !v.Deleted);
             // When no other vehicle matches, the null-conditional yields null and the coalesce
             // turns it into Nothing, so callers never receive a null Maybe.
-            return isVeicoloPresente?.Id.ToMaybe() ?? new Nothing<Identity>();
+            return veicoloDuplicato?.Id.ToMaybe() ?? new Nothing<Identity>();
         }
     }
 }
