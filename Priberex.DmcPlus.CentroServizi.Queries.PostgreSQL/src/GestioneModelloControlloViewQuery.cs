@@ -65,11 +65,9 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
         {
             // An unknown id yields false, the same as a template that no template master check
             // uses.
-            var numero = await BuildQuery()
+            return await BuildQuery()
                 .Where(x => x.Id == idModelloControllo)
                 .AnyAsync(x => x.NumeroTemplateMasterCheckUtilizzatori > 0);
-
-            return numero;
         }
 
         public async Task<IEnumerable<RiepilogoModelloControlloDisponibilePerTemplateMasterCheck>> ModelliControlloDisponibiliPerTemplateMasterCheckAsync(TemplateMasterCheck templateMasterCheck)

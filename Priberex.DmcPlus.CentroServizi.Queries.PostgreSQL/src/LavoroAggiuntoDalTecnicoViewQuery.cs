@@ -34,10 +34,8 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
             // Optional values are turned into nulls for the model: an absent worker, bay,
             // quantity, note or job change gives null, and the fifth field is always an empty
             // string.
-            var result = await this.QueryAsync(query, parameters, x =>
+            return await this.QueryAsync(query, parameters, x =>
                 new ListaLavoriQueryModel(x.Id.Value, null, x.Categoria.ToString(), x.Categoria.Codice, "", x.Descrizione, x.IdAddettoAssegnato.Match(c => (System.Guid?)c.Value, () => null), x.AddettoAssegnato, x.IdPonteAssegnato.Match(c => (System.Guid?)c.Value, () => null), x.PonteAssegnato, x.Commento.Match(c => c.Valore, () => null), x.PrezzoUnitario, x.Quantita.Match(q => (decimal?)q.Value, () => null), x.PrezzoComplessivo, x.Eseguito, x.AddettoEsecuzione, x.DataEsecuzione, x.CambioLavoro.Match(a => a.Codice, () => null)));
-
-            return result;
         }
     }
 }

@@ -57,16 +57,14 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
             bool useFullScheda = false,
             bool addVeicolo = false)
         {
-            var schedaDiLavoroFull = this.schedaDiLavoroFull;
             // Loads the full job sheet only; the light job sheet below is loaded only when the
             // full one is not requested, so a call gets one kind or the other.
-            if (schedaDiLavoroFull == null && useFullScheda)
+            if (this.schedaDiLavoroFull == null && useFullScheda)
             {
                 this.schedaDiLavoroFull = await this.schedaDiLavoroFullQuery.SchedaDiLavoroByIdAsync(idSchedaDiLavoro);
             }
             
-            var schedaDiLavoro = this.schedaDiLavoro;
-            if (schedaDiLavoro == null && !useFullScheda)
+            if (this.schedaDiLavoro == null && !useFullScheda)
             {
                 this.schedaDiLavoro = await this.schedaDiLavoroQuery.MasterCheckSchedaDiLavoroByIdAsync(idSchedaDiLavoro);
             }
@@ -75,8 +73,7 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
             {
                 // When no check record matches the job sheet, this stays null and LoadData returns
                 // false.
-                var masterCheck = (await this.BuildQuery().FirstOrDefaultAsync(x => x.IdSchedaDiLavoro == idSchedaDiLavoro));
-                this.masterCheck = masterCheck;
+                this.masterCheck = await this.BuildQuery().FirstOrDefaultAsync(x => x.IdSchedaDiLavoro == idSchedaDiLavoro);
             }
 
             if (addVeicolo)

@@ -79,20 +79,18 @@ public class ModelloControlloQuery :
     {
         // Excludes the aggregate's own id so saving an existing template does not count it as its
         // own duplicate; a new aggregate is compared against every stored one.
-        bool res = await BuildQuery()
+        return await BuildQuery()
             .AnyAsync(x => x.Id != aggregate.Id && x.Codice == aggregate.Codice);
-        return res;
     }
 
     public async Task<bool> EsisteModelloControlloStessoTipo(ModelloControlloMasterCheck aggregate)
     {
         // Custom and Etichetta templates may share a type freely; any other type is reported as
         // taken when a different template already uses it.
-        bool res = await BuildQuery()
+        return await BuildQuery()
             .AnyAsync(x => x.Id != aggregate.Id
                         && x.Tipo != TipoModelloControlloMasterCheck.Custom
                         && x.Tipo != TipoModelloControlloMasterCheck.Etichetta
                         && x.Tipo == aggregate.Tipo);
-        return res;
     }
 }

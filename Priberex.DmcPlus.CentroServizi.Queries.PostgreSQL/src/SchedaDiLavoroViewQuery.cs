@@ -354,13 +354,11 @@ public class SchedaDiLavoroViewQuery : EFQuery<SchedaDiLavoroView>, ISchedaDiLav
     {
         // This query is not limited to one centre and does not exclude deleted orders; it returns
         // ids as strings.
-        var res = await BuildQuery()
+        return await BuildQuery()
             .Where(s => s.Stato == StatoSchedaDiLavoro.Terminata &&
                         s.DataTermine.Value.Date == date)
             .Select(s => s.Id.Value.ToString())
             .ToArrayAsync();
-
-        return res;
     }
 
     public async Task<Maybe<Kilometri>> ChilometriMediAnnuiBasatiSuUltimiDueAnniVeicoloAsync(Identity idVeicolo)
@@ -422,7 +420,7 @@ public class SchedaDiLavoroViewQuery : EFQuery<SchedaDiLavoroView>, ISchedaDiLav
     {
         // Returns non-light Inserita orders from the reference date onwards, including future
         // appointments, for the automatic status change of a single centre.
-        var ids = await BuildQuery()
+        return await BuildQuery()
             .Where(s => !s.Deleted &&
                         s.IdCentro == centro.Id &&
                         s.VersioneLight == false &&
@@ -430,35 +428,29 @@ public class SchedaDiLavoroViewQuery : EFQuery<SchedaDiLavoroView>, ISchedaDiLav
                         s.DataAppuntamento >= dataRiferimento)
             .Select(s => s.Id)
             .ToListAsync();
-
-        return ids;
     }
 
     public async Task<IEnumerable<Identity>> IdsSchedeLightInStatoDaFare(Centro centro)
     {
-        var ids = await BuildQuery()
+        return await BuildQuery()
             .Where(s => !s.Deleted &&
                         s.IdCentro == centro.Id &&
                         s.VersioneLight == true &&
                         s.Stato == StatoSchedaDiLavoro.DaFare)
             .Select(s => s.Id)
             .ToListAsync();
-
-        return ids;
     }
 
     public async Task<IEnumerable<Identity>> IdsSchedeInStatoInseritoPerData(LocalDate dataRiferimento)
     {
         // Matches only orders whose appointment falls exactly on the reference date, across all
         // centres; orders without a date are never returned.
-        var ids = await BuildQuery()
+        return await BuildQuery()
             .Where(s => !s.Deleted &&
                         s.Stato == StatoSchedaDiLavoro.Inserita &&
                         s.DataAppuntamento == dataRiferimento)
             .Select(s => s.Id)
             .ToListAsync();
-
-        return ids;
     }
     
     /// <summary>

@@ -34,8 +34,7 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
         {
             var queryWithSoftDeletion = this.BuildQuery();
             // An unknown customer, or one with no vehicles, yields an empty list rather than null.
-            var res = await queryWithSoftDeletion.Where(v => v.IdCliente == idCliente).ToListAsync();
-            return res;
+            return await queryWithSoftDeletion.Where(v => v.IdCliente == idCliente).ToListAsync();
         }
 
         public async Task<Maybe<DettaglioVeicolo>> DettaglioVeicolo(Identity id)
