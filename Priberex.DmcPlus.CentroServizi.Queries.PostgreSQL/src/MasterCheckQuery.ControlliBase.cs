@@ -47,7 +47,7 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
                         // change the result.
                         controlloQueryModel.Tipo = TipoControlloMasterCheckQueryModel.Generico;
                         controlloQueryModel.Titolo = controllo.Testo;
-                        if (controllo.CodiceControllo == "03")
+                        if (controllo.CodiceControllo == ControlloMasterCheckQueryModel.CodiceControlloProssimaManutenzione)
                         {
                             if (this.dettaglioVeicolo != null)
                             {
@@ -101,7 +101,7 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
 
                         // In the light version check "12" gets no ModelloValore at all, so its
                         // expected values and choices are hidden; every other check keeps them.
-                        if (!isLight || (isLight && controllo.CodiceControllo != "12"))
+                        if (!isLight || (isLight && controllo.CodiceControllo != ControlloMasterCheckQueryModel.CodiceControlloClimatizzazione))
                         {
                             // Select is not materialised, so the control list is enumerated lazily
                             // whenever the query model is read. ValoriScelta is passed through as

@@ -45,7 +45,7 @@ public partial class
                     controlloMasterCheckQueryModel.Titolo = c.Testo;
                     // Only check "03" gets extra text, the service interval in km, and only when
                     // the vehicle details carry one; otherwise Testo stays unset.
-                    if (c.CodiceControllo == "03" && dettaglioVeicolo != null)
+                    if (c.CodiceControllo == ControlloMasterCheckQueryModel.CodiceControlloProssimaManutenzione && dettaglioVeicolo != null)
                     {
                         if (dettaglioVeicolo.IntervalloTagliando.HasValue)
                         {

@@ -229,7 +229,7 @@ public partial class MasterCheckQuery : EFAggregateRootQuery<MasterCheck>, IMast
         {
             // The check with code "04" marks the catch-all group. If it is absent, IsAltro is
             // false for every problem.
-            var controlloAltro = masterCheck.Controlli.FirstOrDefault(x => x.CodiceControllo == "04");
+            var controlloAltro = masterCheck.Controlli.FirstOrDefault(x => x.CodiceControllo == ControlloMasterCheckQueryModel.CodiceControlloAltro);
 
             var problemiRilevati = new ListaProblemiRilevatiQueryModel
             {
