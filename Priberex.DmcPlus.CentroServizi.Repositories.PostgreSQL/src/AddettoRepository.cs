@@ -26,13 +26,11 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL
         {
             // The member must belong to the given centre and not be deleted. Otherwise the result
             // is empty even when the id exists.
-            var opc = (await BuildBaseQuery(true)
+            return (await BuildBaseQuery(true)
                 .FirstOrDefaultAsync(x => !x.Deleted
                                      && x.IdCentro == centro.Id
                                      && x.Id == id))
                 .ToMaybe();
-
-            return opc;
         }
 
         /// <summary>
@@ -56,9 +54,7 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL
 
             // This runs only when there is no active clerk. With no active member at all, it gives
             // an empty Maybe.
-            var opc = (await query.FirstOrDefaultAsync()).ToMaybe();
-
-            return opc;
+            return (await query.FirstOrDefaultAsync()).ToMaybe();
         }
 
         /// <summary>

@@ -46,7 +46,6 @@ public class CentroRepository : RaiseEventsAuditedEFRepository<Centro>, ICentroR
     {
         // ToListAsync runs the query here, so callers enumerate an in-memory list and not a live
         // query.
-        IEnumerable<Centro> ret = await BuildBaseQuery(true).ToListAsync();
-        return ret;
+        return await BuildBaseQuery(true).ToListAsync();
     }
 }

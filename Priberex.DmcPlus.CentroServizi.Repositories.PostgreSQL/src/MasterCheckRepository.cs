@@ -66,12 +66,10 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL
             
             // The Include loads every control of each matched checklist, not only the controls
             // that matched.
-            var listaMasterCheck = await dbContextAccess.GetDbSet<MasterCheck>().Include(x => x.Controlli)
+            return await dbContextAccess.GetDbSet<MasterCheck>().Include(x => x.Controlli)
                 .Where(v => v.Controlli.Any(x => EF.Functions.JsonContains(
                     x.Esito, valoreVuoto)))
                 .ToListAsync();
-            
-            return listaMasterCheck;
         }
     }
 }

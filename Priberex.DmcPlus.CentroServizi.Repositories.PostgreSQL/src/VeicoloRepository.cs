@@ -55,10 +55,9 @@ public class VeicoloRepository :
 
     public async Task<Maybe<Veicolo>> FindByTarga(Centro centro, Targa targa)
     {
-        var query = BuildBaseQuery(true);
         // Unlike the CRM and ERP lookups, this one excludes soft-deleted vehicles, so a deleted
         // vehicle with the same plate is not found here.
-        var result = await query.Where(v => v.Targa == targa && v.IdProprieta == centro.IdProprieta && !v.Deleted)
+        var result = await BuildBaseQuery(true).Where(v => v.Targa == targa && v.IdProprieta == centro.IdProprieta && !v.Deleted)
             .FirstOrDefaultAsync();
 
         return result.ToMaybe();
@@ -78,8 +77,7 @@ public class VeicoloRepository :
     /// </summary>
     protected override async Task OnAfterSoftDeleteAsync(Veicolo aggregate)
     {
-        var @event = new VeicoloSoftDeletedEvent();
-        await RaiseEventAsync(@event, aggregate);
+        await RaiseEventAsync(new VeicoloSoftDeletedEvent(), aggregate);
 
         await base.OnAfterSoftDeleteAsync(aggregate);
     }
@@ -88,11 +86,9 @@ public class VeicoloRepository :
     {
         // Soft-deleted vehicles are not filtered here, and the query is not limited to one
         // property.
-        var result = await BuildBaseQuery(true)
+        return await BuildBaseQuery(true)
             .Where(v => v.IdCliente == id)
             .ToListAsync();
-
-        return result;
     }
     
     /// <summary>
