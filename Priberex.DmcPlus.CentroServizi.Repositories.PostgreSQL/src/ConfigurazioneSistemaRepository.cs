@@ -15,8 +15,8 @@ public class ConfigurazioneSistemaRepository : EFRepository<ConfigurazioneSistem
     {
         // FirstOrDefaultAsync yields null when the table has no row. The query sets no ordering,
         // so if several rows exist, which one is returned is not fixed.
-        var sba = await this.BuildBaseQuery().FirstOrDefaultAsync();
+        var configurazione = await this.BuildBaseQuery().FirstOrDefaultAsync();
 
-        return sba.ToMaybe();
+        return configurazione.ToMaybe();
     }
 }

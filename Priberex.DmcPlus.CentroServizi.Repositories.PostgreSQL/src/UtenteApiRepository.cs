@@ -31,8 +31,8 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL
         {
             // The token is wrapped first because the stored reset token is held as a Maybe and is
             // compared against a Maybe.
-            Maybe<ResetPasswordToken> tt = token.ToMaybe();
-            return (await BuildBaseQuery().FirstOrDefaultAsync(u => u.ResetPasswordToken == tt)).ToMaybe();
+            Maybe<ResetPasswordToken> tokenResetPassword = token.ToMaybe();
+            return (await BuildBaseQuery().FirstOrDefaultAsync(u => u.ResetPasswordToken == tokenResetPassword)).ToMaybe();
         }
     }
 }

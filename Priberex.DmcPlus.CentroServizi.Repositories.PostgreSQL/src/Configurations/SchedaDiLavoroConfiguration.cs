@@ -21,7 +21,7 @@ internal class SchedaDiLavoroConfiguration: AuditedAggregateRootConfiguration<Sc
         builder.ToTable("SchedeDiLavoro");
 
         // Value Objects
-        builder.Property(x => x.Stato).HasConversion(receipt => receipt.Codice, s => StatoSchedaDiLavoro.ParseCodice(s)).HasColumnName("Stato").IsRequired(true);
+        builder.Property(x => x.Stato).HasConversion(stato => stato.Codice, s => StatoSchedaDiLavoro.ParseCodice(s)).HasColumnName("Stato").IsRequired(true);
         // Properties marked as jsonb are stored as one JSON document per column, so their inner
         // fields can change shape without a schema migration, but they cannot be constrained by
         // the database.
