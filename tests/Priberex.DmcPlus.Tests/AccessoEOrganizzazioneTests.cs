@@ -19,7 +19,7 @@ using Xunit;
 
 namespace Priberex.DmcPlus.Tests;
 
-/// <summary>Issue 11: sign-in, users, properties, centres, their configuration, staff, lifts and signature devices.</summary>
+/// <summary>Sign-in, users, properties, centres, their configuration, staff, lifts and signature devices.</summary>
 [Collection(CollezioneDatabase.Nome)]
 public class AccessoEOrganizzazioneTests
 {
@@ -35,7 +35,7 @@ public class AccessoEOrganizzazioneTests
 
     private Task<Esito<TR>> Esegui<TS, TR>(Func<TS, Task<TR>> chiamata) where TS : notnull => ambiente.EseguiAsync(chiamata);
 
-    // 1. API-user sign-in
+    // API-user sign-in
 
     private Task PreparaUtenteApiAsync(string username, string password, Guid idCentro, bool abilitato = true) => ambiente.LeggiAsync(async sp =>
     {
@@ -81,7 +81,7 @@ public class AccessoEOrganizzazioneTests
         }
     }
 
-    // 2. External sign-in against the stand-in server
+    // External sign-in against the stand-in server
 
     private async Task<(IEnumerable<Claim>? Claims, IEnumerable<CentroUtenteEsterno>? Centri)> AccessoEsternoAsync<TS>(
         IEnumerable<SignInUser> utenti, Func<TS, Task<(IEnumerable<Claim>?, IEnumerable<CentroUtenteEsterno>?)>> chiamata) where TS : notnull
@@ -141,7 +141,7 @@ public class AccessoEOrganizzazioneTests
         }
     }
 
-    // 3 and 4. Back-office users
+    // Back-office users
 
     private static CreaUtenteCommand NuovoUtente(string username, Guid idCentro, string conferma = "Segreta1") =>
         new("Mario Rossi", "mario.rossi@officina.it", username, "Segreta1", conferma, "CONSULENTE", new List<Guid> { idCentro });
@@ -217,7 +217,7 @@ public class AccessoEOrganizzazioneTests
         Assert.Equal(new[] { "DMCAS-42" }, Codici(await ambiente.EseguiAsync<IUtenteCommandService>(s => s.EliminaUtenteAsync(new EliminaUtenteCommand(ignoto)))));
     }
 
-    // 5. Properties
+    // Properties
 
     [Fact]
     public async Task Una_proprieta_creata_si_modifica_e_compare_in_lista_e_nel_menu()
@@ -235,7 +235,7 @@ public class AccessoEOrganizzazioneTests
         Assert.Contains("Rossi Spa", menu.Risultato[creata.Id]);
     }
 
-    // 6. Centres
+    // Centres
 
     [Fact]
     public async Task Un_centro_creato_ha_configurazione_modelli_servizi_e_primo_addetto_si_modifica_e_compare_in_lista_e_nel_menu()
@@ -306,7 +306,7 @@ public class AccessoEOrganizzazioneTests
         Assert.Equal(new[] { "DMCAS-23" }, Codici((await Esegui<IAddettoQueryService, Dictionary<Guid, string>>(s => s.DropDownAddettiAsync())).Messaggi));
     }
 
-    // 7. Centre configuration
+    // Centre configuration
 
     private Task<(Guid Standard, Guid Light)> IdTemplateAsync() => ambiente.LeggiAsync(async sp =>
     {
@@ -355,7 +355,7 @@ public class AccessoEOrganizzazioneTests
         Assert.Equal(new[] { "DMCAS-38" }, Codici(await ambiente.EseguiAsync<IConfigurazioneCentroCommandService>(s => s.CommutaUtilizzoTemplateMasterCheckPerCentroCorrenteAsync(new CommutaUtilizzoTemplateMasterCheckPerCentroCommand(Guid.NewGuid())))));
     }
 
-    // 8. System settings and SMS macros
+    // System settings and SMS macros
 
     [Fact]
     public async Task La_configurazione_di_sistema_e_le_macro_sms_si_leggono()
@@ -367,7 +367,7 @@ public class AccessoEOrganizzazioneTests
         Assert.Equal(new[] { new DettaglioMacro("[TARGA]", "Targa veicolo"), new DettaglioMacro("[LINKMASTERCHECK]", "Link documento MasterCheck") }, macro.Risultato);
     }
 
-    // 9. Staff
+    // Staff
 
     [Fact]
     public async Task Un_addetto_creato_si_modifica_e_compare_in_lista_nei_menu_e_tra_i_disponibili()
@@ -401,7 +401,7 @@ public class AccessoEOrganizzazioneTests
         Assert.Equal(new[] { "DMCAS-02" }, Codici(await ambiente.EseguiAsync<IPonteCommandService>(s => s.ModificaPonteAsync(new ModificaPonteCommand { Id = idPonte, Nome = "X", Stato = "A" }))));
     }
 
-    // 10. Lifts (create and list: AvvioTests)
+    // Lifts (create and list: AvvioTests)
 
     [Fact]
     public async Task Un_ponte_modificato_compare_col_nuovo_nome_nel_menu()
@@ -416,7 +416,7 @@ public class AccessoEOrganizzazioneTests
         Assert.Equal("Ponte grande", Assert.Single(lista).Nome);
     }
 
-    // 11. Signature-capture devices
+    // Signature-capture devices
 
     [Fact]
     public async Task Un_dispositivo_di_firma_creato_si_legge_si_modifica_e_si_elimina()

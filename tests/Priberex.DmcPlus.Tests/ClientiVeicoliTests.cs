@@ -57,7 +57,7 @@ public class ClientiVeicoliTests
 
     private static string Codici(IEnumerable<DddInfrastructure.Validation.Message> messaggi) => string.Join(",", messaggi.Select(m => m.Code));
 
-    // Job 1: customer sync from the CRM: create, version check, update, keys, data, merge, delete.
+    // Customer sync from the CRM: create, version check, update, keys, data, merge, delete.
     [Fact]
     public async Task Un_cliente_dal_crm_si_crea_aggiorna_aggrega_e_cancella()
     {
@@ -101,7 +101,7 @@ public class ClientiVeicoliTests
         Assert.True((await ambiente.EseguiAsync<IClienteQueryService, Maybe<ClienteDmcQueryModel>>(s => s.DatiCliente(id))).Risultato.IsNothing);
     }
 
-    // Job 2: customer maintenance, B2C and B2B, plain and with the duplicate check; the list.
+    // Customer maintenance, B2C and B2B, plain and with the duplicate check; the list.
     [Fact]
     public async Task Un_cliente_si_crea_e_modifica_b2c_e_b2b_e_compare_nella_lista()
     {
@@ -160,7 +160,7 @@ public class ClientiVeicoliTests
     private Task<Esito<RisultatoOperazione>> CreaAggiornaVeicoloAsync(CreaModificaVeicoloCommand command) =>
         ambiente.EseguiAsync<IVeicoloCommandService, RisultatoOperazione>(s => s.CreaAggiornaVeicoloAsync(command));
 
-    // Job 3: vehicle sync from the CRM: create, update by plate, data, customer's vehicles, keys, merge, delete.
+    // Vehicle sync from the CRM: create, update by plate, data, customer's vehicles, keys, merge, delete.
     [Fact]
     public async Task Un_veicolo_dal_crm_si_crea_aggiorna_aggrega_e_cancella()
     {
@@ -208,7 +208,7 @@ public class ClientiVeicoliTests
         Assert.True((await ambiente.EseguiAsync<IVeicoloQueryService, Maybe<VeicoloDmcQueryModel>>(s => s.DatiVeicolo(id))).Risultato.IsNothing);
     }
 
-    // Job 4: vehicle maintenance: create, modify, change owner, duplicate checks, the list.
+    // Vehicle maintenance: create, modify, change owner, duplicate checks, the list.
     [Fact]
     public async Task Un_veicolo_si_crea_modifica_e_cambia_proprietario()
     {
@@ -267,7 +267,7 @@ public class ClientiVeicoliTests
         return (scheda.Risultato, idCliente);
     }
 
-    // Job 5: quick customer and vehicle, B2C: create, open a work order, modify (same vehicle, then a new one), read back.
+    // Quick customer and vehicle, B2C: create, open a work order, modify (same vehicle, then a new one), read back.
     [Fact]
     public async Task Cliente_e_veicolo_b2c_si_creano_e_modificano_dalla_scheda()
     {
@@ -292,7 +292,7 @@ public class ClientiVeicoliTests
         Assert.Equal((nuovaTarga, "M", "Ducati"), (letto.Targa, letto.TipoVeicolo, letto.Marca));
     }
 
-    // Job 5: quick customer and vehicle, B2B with a driver.
+    // Quick customer and vehicle, B2B with a driver.
     [Fact]
     public async Task Cliente_e_veicolo_b2b_si_creano_e_modificano_dalla_scheda()
     {
@@ -368,7 +368,7 @@ public class ClientiVeicoliTests
         Assert.StartsWith("DMCAS-11", Codici(aggregazione.Messaggi));
     }
 
-    // Jobs 1 and 3 from the ERP: keys and versions of the ERP; the ERP fuel code goes through the centre's transcoding.
+    // Customer and vehicle sync from the ERP: keys and versions of the ERP; the ERP fuel code goes through the centre's transcoding.
     [Fact]
     public async Task Cliente_e_veicolo_dall_erp_usano_chiavi_erp_e_transcodifica_alimentazione()
     {

@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Priberex.DmcPlus.Tests;
 
-/// <summary>Jobs of issue 12: FAQ categories, FAQs and their reads, attachments, images and localisation.</summary>
+/// <summary>Jobs of the FAQ categories, FAQs and their reads, attachments, images and localisation.</summary>
 [Collection(CollezioneDatabase.Nome)]
 public class FaqAllegatiImmaginiTests
 {

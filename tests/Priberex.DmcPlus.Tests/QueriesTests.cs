@@ -17,9 +17,9 @@ using MarcaPneumatico = Priberex.DmcPlus.CentroServizi.Domain.Model.Aggregates.M
 namespace Priberex.DmcPlus.Tests;
 
 /// <summary>
-/// Rules of the read side written in part 004 (FAQ and vehicle views) that the other job tests do not reach: the
+/// Rules of the read side (FAQ and vehicle views) that the other job tests do not reach: the
 /// category filter and the end of publication of the active FAQs, a category in use, the vehicle text search;
-/// and the look-ups of part 004 that the host calls directly (tyres, details of a user, a service model and a
+/// and the look-ups that the host calls directly (tyres, details of a user, a service model and a
 /// check model, the check models of a template).
 /// </summary>
 [Collection(CollezioneDatabase.Nome)]

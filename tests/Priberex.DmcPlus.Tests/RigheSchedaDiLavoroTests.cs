@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Priberex.DmcPlus.Tests;
 
-/// <summary>Jobs of issue 15: work-order lines, tyres, notes, detected problems and signatures.</summary>
+/// <summary>Jobs of the work-order lines, tyres, notes, detected problems and signatures.</summary>
 [Collection(CollezioneDatabase.Nome)]
 public class RigheSchedaDiLavoroTests
 {

@@ -88,7 +88,7 @@ public class SchedeDiLavoroTests
         Assert.Empty(await SchedaAsync(s => s.SpostaSchedDiLavoroInVeicoliTerminatiLightAsync(new SpostaSchedaDiLavoroInVeicoliTerminatiCommand { Id = idScheda })));
     }
 
-    // ---- 1. sync from CRM/ERP ----
+    // ---- sync from CRM/ERP ----
 
     [Fact]
     public async Task Crm_crea_e_poi_aggiorna_la_scheda_e_la_rilegge()
@@ -200,7 +200,7 @@ public class SchedeDiLavoroTests
         Assert.True((await ambiente.EseguiAsync<ISchedaDiLavoroQueryService, Maybe<SchedaLavoroDmcQueryModel>>(s => s.DatiSchedaLavoro(idScheda, true))).Risultato.ForceGetValue().Cancellata);
     }
 
-    // ---- 2. opening, customer and vehicle ----
+    // ---- opening, customer and vehicle ----
 
     [Fact]
     public async Task Scheda_aperta_dal_cliente_ha_il_cliente_e_nessun_veicolo()
@@ -297,7 +297,7 @@ public class SchedeDiLavoroTests
         Assert.Equal(25000, (await LeggiSchedaAsync(idScheda)).KilometriAttuali.ForceGetValue().Value);
     }
 
-    // ---- 3. appointment and reception ----
+    // ---- appointment and reception ----
 
     [Fact]
     public async Task Modifica_appuntamento_e_rilettura()
@@ -377,7 +377,7 @@ public class SchedeDiLavoroTests
         Assert.NotEmpty((await ambiente.EseguiAsync<ISchedaDiLavoroQueryService, DettaglioAppuntamento>(s => s.AppuntamentoAsync(id))).Messaggi);
     }
 
-    // ---- 4. workflow and bin ----
+    // ---- workflow and bin ----
 
     [Fact]
     public async Task Spostata_in_da_fare_la_scheda_riceve_il_master_check()
@@ -465,7 +465,7 @@ public class SchedeDiLavoroTests
         Assert.False(await CestinataAsync());
     }
 
-    // ---- 5. boards and archive ----
+    // ---- boards and archive ----
 
     [Fact]
     public async Task La_scheda_da_fare_compare_tra_le_schede_del_giorno()

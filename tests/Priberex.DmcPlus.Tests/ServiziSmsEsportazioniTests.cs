@@ -25,7 +25,7 @@ using PosizionePneumatico = Priberex.DmcPlus.CentroServizi.Contracts.QueryModels
 
 namespace Priberex.DmcPlus.Tests;
 
-/// <summary>Jobs of issue 17: service models, SMS notifications of a work order, work-order exports.</summary>
+/// <summary>Jobs of the service models, SMS notifications of a work order, work-order exports.</summary>
 [Collection(CollezioneDatabase.Nome)]
 public class ServiziSmsEsportazioniTests
 {
