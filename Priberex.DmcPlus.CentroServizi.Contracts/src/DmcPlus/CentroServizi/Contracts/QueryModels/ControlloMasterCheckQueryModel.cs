@@ -368,7 +368,7 @@ namespace Priberex.DmcPlus.CentroServizi.Contracts.QueryModels
             }
             catch (Exception ex)
             {
-                var dummy = ex.Message;
+                var messaggioErrore = ex.Message;
             }
 
             return convertedValue;
