@@ -1,5 +1,5 @@
 // Stand-in for the external sign-in service that ExternalAuthenticationSecurityService and
-// BraranixFranceExternalAuthenticationSecurityService (001, SecurityServices) call over HTTP at
+// BraranixFranceExternalAuthenticationSecurityService (Application project, SecurityServices) call over HTTP at
 // ExternalAuthenticationService:BaseAddress. It answers, on 127.0.0.1, the login call
 // (AuthMethod:Uri, path "auth") and the user-info call (GetInfoMethod:Uri, path "info") from a
 // user list given at start. The body tells the variant apart: "usernameS" is the standard
