@@ -5,7 +5,7 @@ using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
 namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Configurations
 {
-    internal class PneumaticoInDepositoConfiguration : PnematicoBaseConfiguration<PneumaticoInDeposito>
+    internal class PneumaticoInDepositoConfiguration : PneumaticoBaseConfiguration<PneumaticoInDeposito>
     {
         /// <summary>
         /// Runs the shared tyre mapping before naming the table, so common columns match across

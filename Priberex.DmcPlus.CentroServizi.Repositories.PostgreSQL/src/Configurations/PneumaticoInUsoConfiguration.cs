@@ -6,7 +6,7 @@ using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
 namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Configurations
 {
-    internal class PneumaticoInUsoConfiguration : PnematicoBaseConfiguration<PneumaticoInUso>
+    internal class PneumaticoInUsoConfiguration : PneumaticoBaseConfiguration<PneumaticoInUso>
     {
         /// <summary>
         /// Runs the shared tyre mapping before naming the table and adding mounted-tyre columns.

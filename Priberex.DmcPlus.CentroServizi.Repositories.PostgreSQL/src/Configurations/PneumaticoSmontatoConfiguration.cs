@@ -7,7 +7,7 @@ using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
 namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Configurations
 {
-    internal class PneumaticoSmontatoConfiguration : PnematicoBaseConfiguration<PneumaticoSmontato>
+    internal class PneumaticoSmontatoConfiguration : PneumaticoBaseConfiguration<PneumaticoSmontato>
     {
         /// <summary>
         /// Base mapping runs first, then the table name and the fields specific to removed tyres

@@ -5,7 +5,7 @@ using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
 namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Configurations
 {
-    internal class PneumaticoVendutoConfiguration : PnematicoBaseConfiguration<PneumaticoVenduto>
+    internal class PneumaticoVendutoConfiguration : PneumaticoBaseConfiguration<PneumaticoVenduto>
     {
         public override void Configure(EntityTypeBuilder<PneumaticoVenduto> builder)
         {

@@ -12,7 +12,7 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Configurations
     /// Shared mapping for both tyre kinds; each subclass calls this first and then sets its own
     /// table.
     /// </summary>
-    internal class PnematicoBaseConfiguration<T> : EntityConfiguration<T>
+    internal class PneumaticoBaseConfiguration<T> : EntityConfiguration<T>
         where T : PneumaticoBase
     {
 
