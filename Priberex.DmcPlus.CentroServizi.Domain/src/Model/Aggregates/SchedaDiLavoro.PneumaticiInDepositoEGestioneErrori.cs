@@ -153,9 +153,7 @@ public partial class SchedaDiLavoro : RaiseEventsAuditedAggregateRoot, IGestione
         pneumaticiSmontati.Clear();
         // Positions are handed out from a single queue per call, so no two removed tyres in one
         // call share a position.
-        var queuePosizioni = new QueuePosizioniPneumatico(
-            TipoVeicolo.Match(t => t, defaultValue: ValueObjects.TipoVeicolo.Auto)
-        );
+        var queuePosizioni = new QueuePosizioniPneumatico(TipoVeicolo.Else(ValueObjects.TipoVeicolo.Auto));
 
         foreach (var pneumatico in pneumatici)
         {
