@@ -322,5 +322,12 @@ namespace Priberex.DmcPlus.Application.Services
                 string.Format(DmcApplicationServiceErrorNotificationHandlerLC.DMCAS_43));
             context.AddError(n);
         }
+
+        internal void HandleEmailNonValida(IErrorNotificationContext context, string email)
+        {
+            Message n = new(MessageSeverity.Error, nameof(DmcApplicationServiceErrorNotificationHandler), "DMCAS-44",
+                string.Format(DmcApplicationServiceErrorNotificationHandlerLC.DMCAS_44, email));
+            context.AddError(n);
+        }
     }
 }

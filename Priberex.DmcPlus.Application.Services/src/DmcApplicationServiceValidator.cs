@@ -864,4 +864,11 @@ public class DmcApplicationServiceValidator : ApplicationServiceValidator<DmcApp
 
         return true;
     }
+
+    internal Maybe<Email> ValidaEmail(IValidationContext context, string email)
+    {
+        var emailVo = Email.Parse(email);
+        emailVo.IfHasNotValueDo(() => this.notificationHandler.HandleEmailNonValida(context.NotificationContext, email));
+        return emailVo;
+    }
 }

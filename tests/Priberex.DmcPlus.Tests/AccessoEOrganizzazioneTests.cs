@@ -210,6 +210,12 @@ public class AccessoEOrganizzazioneTests
         var username = Nuovo("utente");
         Assert.Equal(new[] { "DMCAS-43" }, Codici(await ambiente.EseguiAsync<IUtenteCommandService>(s => s.CreaUtenteAsync(NuovoUtente(username, centro.IdCentro, conferma: "Altra")))));
         Assert.Null(await UtenteInListaAsync(username));
+        Assert.Equal(new[] { "DMCAS-44" }, Codici(await ambiente.EseguiAsync<IUtenteCommandService>(s => s.CreaUtenteAsync(NuovoUtente(username, centro.IdCentro) with { Email = "mario.rossi" }))));
+        Assert.Null(await UtenteInListaAsync(username));
+        Assert.Empty(await ambiente.EseguiAsync<IUtenteCommandService>(s => s.CreaUtenteAsync(NuovoUtente(username, centro.IdCentro))));
+        var creato = await UtenteInListaAsync(username);
+        Assert.Equal(new[] { "DMCAS-44" }, Codici(await ambiente.EseguiAsync<IUtenteCommandService>(s => s.ModificaUtenteAsync(new ModificaUtenteCommand(
+            creato!.Id, "Mario Rossi", "", username, "", "", "CONSULENTE", new List<Guid> { centro.IdCentro }, true)))));
 
         var ignoto = Guid.NewGuid();
         Assert.Equal(new[] { "DMCAS-42" }, Codici(await ambiente.EseguiAsync<IUtenteCommandService>(s => s.ModificaUtenteAsync(new ModificaUtenteCommand(

@@ -31,7 +31,7 @@ namespace Priberex.DmcPlus.Application.Services.CommandServices
             using var context = validator.CreateContext();
             HashedString? hashedPassword = null;
             var username = Username.Parse(command.Username);
-            var email = Email.Parse(command.Email);
+            var email = validator.ValidaEmail(context, command.Email);
 
             // Only the hash is kept; the plain password is never passed on to the factory or the
             // repository.
@@ -58,7 +58,7 @@ namespace Priberex.DmcPlus.Application.Services.CommandServices
             var utente = await validator.UtentePerIdAsync(context, Identity.From(command.Id));
             HashedString? hashedPassword = null;
             var username = Username.Parse(command.Username);
-            var email = Email.Parse(command.Email);
+            var email = validator.ValidaEmail(context, command.Email);
             // A blank or whitespace password means the stored password is kept; only a non-blank
             // one is validated against the confirmation and replaces it.
             var modificaPassword = !string.IsNullOrWhiteSpace(command.Password);

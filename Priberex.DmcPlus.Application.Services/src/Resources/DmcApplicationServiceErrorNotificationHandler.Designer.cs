@@ -293,5 +293,11 @@ namespace Priberex.DmcPlus.Application.Services.Resources {
                 return ResourceManager.GetString("DMCAS_43", resourceCulture);
             }
         }
+        
+        internal static string DMCAS_44 {
+            get {
+                return ResourceManager.GetString("DMCAS_44", resourceCulture);
+            }
+        }
     }
 }
