@@ -188,6 +188,13 @@ public class ClientiVeicoliTests
         Assert.Equal((targa, "BENZINA", 20000, "Gialli", "A"), (dati.Targa, dati.Alimentazione, dati.Km, dati.Driver!.Cognome, dati.TipoVeicolo));
         Assert.Equal(crmCliente, dati.Cliente.Identificativo.CrmId);
 
+        // A later sync that leaves out the brand and the kilometres keeps the stored ones.
+        perTarga.Marca = null;
+        perTarga.Km = null;
+        Assert.Empty((await CreaAggiornaVeicoloAsync(perTarga)).Messaggi);
+        dati = (await ambiente.EseguiAsync<IVeicoloQueryService, Maybe<VeicoloDmcQueryModel>>(s => s.DatiVeicolo(id))).Risultato.ForceGetValue();
+        Assert.Equal(("Fiat", 20000), (dati.Marca, dati.Km));
+
         var veicoliCliente = await ambiente.EseguiAsync<IVeicoloQueryService, IEnumerable<VeicoloDmcQueryModel>>(s => s.DatiVeicoliCliente(idCliente));
         Assert.Equal(id.ToString(), Assert.Single(veicoliCliente.Risultato).Identificativo.DmcId);
 

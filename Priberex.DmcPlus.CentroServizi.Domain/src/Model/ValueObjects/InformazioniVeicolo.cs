@@ -152,30 +152,28 @@ public class InformazioniVeicolo : ValueObject<InformazioniVeicolo>
     }
 
     /// <summary>
-    /// Only the fuel type id, Alimentazione, the yearly kilometres and RichiamiPerLeInversioni keep their current
-    /// value when the argument is Nothing. All other fields, including Marca and KilometriAttuali,
-    /// are replaced even by Nothing.
+    /// Every optional field keeps its current value when the argument is Nothing.
     /// </summary>
     internal InformazioniVeicolo AggiornaSenzaReimpostareValoriVuoti(Maybe<Identity> idTipoAlimentazione, Maybe<string> alimentazione, Maybe<string> marca, Maybe<string> modello, Maybe<string> motorizzazione, Maybe<string> numeroTelaio, Maybe<int> cilindrata, Maybe<YearMonth> dataProssimaRevisione, Maybe<Kilometri> kilometriAttuali, Maybe<YearMonth> dataImmatricolazione, Maybe<Kilometri> kilometriPercorrenzaAnnui, Maybe<IntervalloTagliando> intervalloTagliando, Maybe<bool> richiamiPerLeInversioni, Maybe<bool> valvoleElettronicheTpms, PosizioneBulloneAntifurto posizioneBulloneAntifurto, LivelloConsumoPneumaticiFreni livelloConsumoPneumaticiFreni)
     {
         return new InformazioniVeicolo(
                 idTipoAlimentazione is Nothing<Identity> ? IdTipoAlimentazione : idTipoAlimentazione,
-                marca,
-                modello,
-                motorizzazione,
-                numeroTelaio,
-                cilindrata,
-                dataProssimaRevisione,
-                kilometriAttuali,
-                dataImmatricolazione,
+                marca is Nothing<string> ? Marca : marca,
+                modello is Nothing<string> ? Modello : modello,
+                motorizzazione is Nothing<string> ? Motorizzazione : motorizzazione,
+                numeroTelaio is Nothing<string> ? NumeroTelaio : numeroTelaio,
+                cilindrata is Nothing<int> ? Cilindrata : cilindrata,
+                dataProssimaRevisione is Nothing<YearMonth> ? DataProssimaRevisione : dataProssimaRevisione,
+                kilometriAttuali is Nothing<Kilometri> ? KilometriAttuali : kilometriAttuali,
+                dataImmatricolazione is Nothing<YearMonth> ? DataImmatricolazione : dataImmatricolazione,
                 kilometriPercorrenzaAnnui is Nothing<Kilometri>
                     ? KilometriPercorrenzaAnnui
                     : kilometriPercorrenzaAnnui,
-                intervalloTagliando,
+                intervalloTagliando is Nothing<IntervalloTagliando> ? IntervalloTagliando : intervalloTagliando,
                 richiamiPerLeInversioni is Nothing<bool>
                     ? RichiamiPerLeInversioni
                     : richiamiPerLeInversioni,
-                valvoleElettronicheTpms,
+                valvoleElettronicheTpms is Nothing<bool> ? ValvoleElettronicheTpms : valvoleElettronicheTpms,
                 posizioneBulloneAntifurto,
                 livelloConsumoPneumaticiFreni)
         {
