@@ -47,14 +47,14 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
                 if (notificheInviate.Any())
                 {
                     // The list is ordered newest first, so First() is the most recent send, shown
-                    // as local time in the server's default zone.
+                    // as local time in the server's default zone; Inviata means sent today.
                     ZonedDateTime dataOraUltimoInvio = notificheInviate.First().DataInvioRichiesta.InZone(timezone);
                     datiNotificaSms.Add(new DatiNotificaSms(
                             IdSchedaDiLavoro: schedaDiLavoro.Id.Value,
                             CodiceTipoNotifica: configurazioneNotificaSms.TipoNotifica.Codice,
                             DescrizioneTipoNotifica: configurazioneNotificaSms.TipoNotifica.ToString(),
                             UtilizzataAncheNellaVersioneLight: configurazioneNotificaSms.TipoNotifica.UtilizzataAncheNellaVersioneLight,
-                            Inviata: true,
+                            Inviata: dataOraUltimoInvio.Date == SystemClock.Instance.GetCurrentInstant().InZone(timezone).Date,
                             Inviabile: configurazioneNotificaSms.NumeroMassimoInviiPerSchedaDiLavoro > notificheInviate.Count(),
                             NumeroInvii: notificheInviate.Count(),
                             Testo: testoDefault,

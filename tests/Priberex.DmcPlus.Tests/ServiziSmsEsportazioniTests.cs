@@ -206,6 +206,12 @@ public class ServiziSmsEsportazioniTests
         Assert.Equal((id, "RVI"), (inviata.IdSchedaDiLavoro, inviata.CodiceTipoNotifica));
         var dopo = Assert.Single(await NotificheAsync(id));
         Assert.Equal(("RVI", true, false, 1), (dopo.CodiceTipoNotifica, dopo.Inviata, dopo.Inviabile, dopo.NumeroInvii));
+
+        // A send of an earlier day still counts, but the type no longer reads as sent today.
+        await ambiente.LeggiAsync(sp => sp.GetRequiredService<CentroServiziDbContext>().Database.ExecuteSqlAsync(
+            $"""UPDATE "InviiNotificheSms" SET "DataInvioRichiesta" = "DataInvioRichiesta" - interval '1 day' WHERE "AggregateId" = {id}"""));
+        var ieri = Assert.Single(await NotificheAsync(id));
+        Assert.Equal(("RVI", false, false, 1), (ieri.CodiceTipoNotifica, ieri.Inviata, ieri.Inviabile, ieri.NumeroInvii));
     }
 
     [Fact]
