@@ -17,14 +17,14 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            // These jsonb columns are NOT NULL with no default value, so on a table that already
-            // has rows the ALTER can fail unless the provider fills a default; empty Maybe values
-            // are expected rather than NULL.
+            // These jsonb columns are NOT NULL, so rows that already exist get an empty Maybe from
+            // the default; empty Maybe values are expected rather than NULL.
             migrationBuilder.AddColumn<Maybe<CodiceEsterno>>(
                 name: "CodiceErp",
                 table: "Veicoli",
                 type: "jsonb",
-                nullable: false);
+                nullable: false,
+                defaultValueSql: "jsonb_build_object()");
 
             // Driver and Gestore follow the same rule as CodiceErp: absence is an empty Maybe
             // serialised to jsonb, not SQL NULL.
@@ -32,13 +32,15 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
                 name: "Driver",
                 table: "Veicoli",
                 type: "jsonb",
-                nullable: false);
+                nullable: false,
+                defaultValueSql: "jsonb_build_object()");
 
             migrationBuilder.AddColumn<Maybe<AnagraficaGestore>>(
                 name: "Gestore",
                 table: "Veicoli",
                 type: "jsonb",
-                nullable: false);
+                nullable: false,
+                defaultValueSql: "jsonb_build_object()");
 
             // Rows existing before this step get Guid.Empty as IdCliente, meaning no customer
             // recorded.

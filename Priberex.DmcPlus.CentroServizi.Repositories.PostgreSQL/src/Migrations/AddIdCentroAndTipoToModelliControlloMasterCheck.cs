@@ -35,7 +35,8 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
                 name: "IdCentro",
                 table: "ModelliControlloMasterCheck",
                 type: "jsonb",
-                nullable: false);
+                nullable: false,
+                defaultValueSql: "jsonb_build_object()");
 
             // Tipo is added as NOT NULL with an empty-string default so that the ALTER can succeed
             // on a table that already holds rows. Every row that exists when this runs gets "" as

@@ -79,7 +79,8 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
             migrationBuilder.AddColumn<Maybe<string>>(
                 name: "CategoriaErp",
                 table: "Lavori",
-                type: "jsonb");
+                type: "jsonb",
+                defaultValueSql: "jsonb_build_object()");
 
             // Descrizione is capped at 50 characters, the same cap as the dropped Nome. Existing
             // rows get "" from the default, since the column is NOT NULL.
@@ -95,7 +96,8 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
             migrationBuilder.AddColumn<Maybe<Identity>>(
                 name: "IdModelloLavoro",
                 table: "Lavori",
-                type: "jsonb");
+                type: "jsonb",
+                defaultValueSql: "jsonb_build_object()");
 
             // LavoriAddizionali has the same columns and types as the reshaped Lavori, and the
             // target model below declares both identically. A change to one entity's columns

@@ -22,13 +22,12 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
         {
             // The column is added as jsonb and non-nullable, so an absent ERP line number is
             // stored as a serialized empty Maybe rather than SQL NULL. Existing rows in Lavori get
-            // no default here, so on a table that already holds rows PostgreSQL must be able to
-            // fill the NOT NULL column; if it cannot, this step fails and the whole migration
-            // rolls back.
+            // an empty Maybe from the default.
             migrationBuilder.AddColumn<Maybe<int>>(
                 name: "NumeroRigaErp",
                 table: "Lavori",
-                type: "jsonb", nullable: false);
+                type: "jsonb", nullable: false,
+                defaultValueSql: "jsonb_build_object()");
         }
 
         /// <summary>

@@ -28,7 +28,8 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
                 name: "EndDateTime",
                 table: "LongRunningOperations",
                 type: "jsonb",
-                nullable: false);
+                nullable: false,
+                defaultValueSql: "jsonb_build_object()");
 
             // Existing rows get the empty string, which fits within the one-character limit.
             migrationBuilder.AddColumn<string>(
@@ -43,7 +44,8 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
                 name: "StartDateTime",
                 table: "LongRunningOperations",
                 type: "jsonb",
-                nullable: false);
+                nullable: false,
+                defaultValueSql: "jsonb_build_object()");
         }
 
         protected override void Down(MigrationBuilder migrationBuilder)

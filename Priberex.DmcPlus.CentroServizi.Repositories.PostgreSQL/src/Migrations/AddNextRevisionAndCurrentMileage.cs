@@ -31,7 +31,8 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
                 name: "DataProssimaRevisione",
                 table: "SchedeDiLavoro",
                 type: "jsonb",
-                nullable: false);
+                nullable: false,
+                defaultValueSql: "jsonb_build_object()");
 
             // Same pattern as the inspection month: jsonb, NOT NULL, with absence kept inside the
             // Maybe value. The mileage value object is serialised as JSON, so SQL filters or sorts
@@ -40,7 +41,8 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
                 name: "KilometriAttuali",
                 table: "SchedeDiLavoro",
                 type: "jsonb",
-                nullable: false);
+                nullable: false,
+                defaultValueSql: "jsonb_build_object()");
         }
 
         /// <summary>

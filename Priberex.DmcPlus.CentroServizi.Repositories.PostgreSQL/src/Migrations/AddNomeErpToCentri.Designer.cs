@@ -17,7 +17,8 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
                 name: "NomeErp",
                 table: "Centri",
                 type: "jsonb",
-                nullable: false);
+                nullable: false,
+                defaultValueSql: "jsonb_build_object()");
         }
 
         protected override void Down(MigrationBuilder migrationBuilder)
