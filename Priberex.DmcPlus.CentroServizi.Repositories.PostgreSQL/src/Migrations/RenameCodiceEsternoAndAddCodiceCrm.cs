@@ -28,24 +28,28 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
             migrationBuilder.AddColumn<Priberex.DddInfrastructure.Core.Maybe<Domain.Model.ValueObjects.CodiceEsterno>>(
                 "CodiceCrm",
                 "Veicoli",
-                "jsonb");
+                "jsonb",
+                defaultValueSql: "jsonb_build_object()");
 
             migrationBuilder.AddColumn<Priberex.DddInfrastructure.Core.Maybe<Domain.Model.ValueObjects.CodiceEsterno>>(
                 "CodiceCrm",
                 "SchedeDiLavoro",
-                "jsonb");
+                "jsonb",
+                defaultValueSql: "jsonb_build_object()");
 
             // SchedeDiLavoro had no CodiceEsterno column to rename, so its ERP code starts as a
             // new column. Existing work orders get no code from this migration.
             migrationBuilder.AddColumn<Priberex.DddInfrastructure.Core.Maybe<Domain.Model.ValueObjects.CodiceEsterno>>(
                 "CodiceErp",
                 "SchedeDiLavoro",
-                "jsonb");
+                "jsonb",
+                defaultValueSql: "jsonb_build_object()");
 
             migrationBuilder.AddColumn<Priberex.DddInfrastructure.Core.Maybe<Domain.Model.ValueObjects.CodiceEsterno>>(
                 "CodiceCrm",
                 "Clienti",
-                "jsonb");
+                "jsonb",
+                defaultValueSql: "jsonb_build_object()");
         }
 
         /// <summary>

@@ -14,8 +14,8 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
         /// <summary>
         /// Adds CrmVersion and ErpVersion to Veicoli, SchedeDiLavoro and Clienti as non-null jsonb
         /// holding a Maybe&lt;string&gt;, matching the Designer model where absence is a serialized
-        /// empty Maybe rather than SQL null. AddColumn here gives no default value, so on tables
-        /// that already hold rows the NOT NULL constraint needs a value for them.
+        /// empty Maybe rather than SQL null. Rows that already exist get an empty Maybe from the
+        /// default.
         /// </summary>
         protected override void Up(MigrationBuilder migrationBuilder)
         {
@@ -24,42 +24,48 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
                 name: "CrmVersion",
                 table: "Veicoli",
                 type: "jsonb",
-                nullable: false);
+                nullable: false,
+                defaultValueSql: "jsonb_build_object()");
 
             // Versione Obbligatoria per ERP
             migrationBuilder.AddColumn<Maybe<string>>(
                 name: "ErpVersion",
                 table: "Veicoli",
                 type: "jsonb",
-                nullable: false);
+                nullable: false,
+                defaultValueSql: "jsonb_build_object()");
 
             // Versione Obbligatoria per CRM
             migrationBuilder.AddColumn<Maybe<string>>(
                 name: "CrmVersion",
                 table: "SchedeDiLavoro",
                 type: "jsonb",
-                nullable: false);
+                nullable: false,
+                defaultValueSql: "jsonb_build_object()");
 
             // Versione Obbligatoria per ERP
             migrationBuilder.AddColumn<Maybe<string>>(
                 name: "ErpVersion",
                 table: "SchedeDiLavoro",
                 type: "jsonb",
-                nullable: false);
+                nullable: false,
+                defaultValueSql: "jsonb_build_object()");
 
             // Versione Obbligatoria per CRM
             migrationBuilder.AddColumn<Maybe<string>>(
                 name: "CrmVersion",
                 table: "Clienti",
                 type: "jsonb",
-                nullable: false);
+                nullable: false,
+                defaultValueSql: "jsonb_build_object()");
 
             // Versione Obbligatoria per ERP
             migrationBuilder.AddColumn<Maybe<string>>(
                 name: "ErpVersion",
                 table: "Clienti",
                 type: "jsonb",
-                nullable: false);
+                nullable: false,
+                defaultValueSql: "jsonb_build_object()");
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
 
             migrationBuilder.AddColumn<bool>("MostraNonVerificabile", "ModelliControlloMasterCheck", nullable: false, defaultValue: false);
 
-            migrationBuilder.AddColumn<Maybe<ModelloValoreControlloMasterCheck>>("Valore", "ModelliControlloMasterCheck", "jsonb");
+            migrationBuilder.AddColumn<Maybe<ModelloValoreControlloMasterCheck>>("Valore", "ModelliControlloMasterCheck", "jsonb", defaultValueSql: "jsonb_build_object()");
         }
 
         protected override void Down(MigrationBuilder migrationBuilder)

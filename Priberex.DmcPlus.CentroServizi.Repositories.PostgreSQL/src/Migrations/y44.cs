@@ -25,7 +25,8 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
                 name: "AccettazionePrivacy",
                 table: "Clienti",
                 type: "jsonb",
-                nullable: false);
+                nullable: false,
+                defaultValueSql: "jsonb_build_object()");
 
             // The Maybe-typed columns here (deletion data, reset token, centre, owner, last
             // access) are all stored as non-nullable jsonb, so "no value" is always an empty Maybe

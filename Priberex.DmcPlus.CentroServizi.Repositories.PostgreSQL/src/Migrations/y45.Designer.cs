@@ -30,7 +30,8 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
                 name: "Informazioni",
                 table: "Veicoli",
                 type: "jsonb",
-                nullable: false);
+                nullable: false,
+                defaultValueSql: "jsonb_build_object()");
 
             migrationBuilder.AddColumn<string>(
                 name: "Tipo",

@@ -15,7 +15,8 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
                 name : "IdLavoro",
                 table: "PneumaticiSmontati",
                 type: "jsonb",
-                nullable: false);
+                nullable: false,
+                defaultValueSql: "jsonb_build_object()");
         }
         
         /// <summary>
