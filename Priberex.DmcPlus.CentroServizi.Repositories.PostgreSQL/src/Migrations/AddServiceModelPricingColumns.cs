@@ -30,8 +30,13 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
         {
             // Changes the stored type of PrezzoUnitario from a plain numeric to a jsonb document
             // holding a Maybe of Importo. The column stays NOT NULL, so a missing price has to be
-            // written as a non-null jsonb value. SQL NULL is not allowed in the column. Existing
-            // numeric rows must convert to jsonb for the ALTER to succeed on a non-empty table.
+            // written as a non-null jsonb value. SQL NULL is not allowed in the column. PostgreSQL
+            // has no cast from numeric to jsonb, so USING first turns each existing price into a
+            // present amount, {"Value": {"Value": price, "Simbolo": euro sign}}, as the model reads
+            // it; the column change that follows then finds jsonb already.
+            migrationBuilder.Sql(
+                "ALTER TABLE \"ModelliServizio\" ALTER COLUMN \"PrezzoUnitario\" TYPE jsonb " +
+                "USING jsonb_build_object('Value', jsonb_build_object('Value', \"PrezzoUnitario\", 'Simbolo', '\u20AC'));");
             migrationBuilder.AlterColumn<Maybe<Importo>>(
                 name: "PrezzoUnitario",
                 table: "ModelliServizio",
