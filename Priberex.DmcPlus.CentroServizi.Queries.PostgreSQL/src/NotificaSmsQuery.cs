@@ -22,6 +22,7 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
         {
             // Times are shown in the server's system default zone, not a zone tied to the centre.
             DateTimeZone timezone = DateTimeZoneProviders.Tzdb.GetSystemDefault();
+            LocalDate oggi = SystemClock.Instance.GetCurrentInstant().InZone(timezone).Date;
             // All sends for the work order are loaded once, newest first, and split per
             // notification type in memory, so this loop issues no further queries.
             List<InvioNotificaSms> invioNotificaSms = await BuildQuery()
@@ -54,7 +55,7 @@ namespace Priberex.DmcPlus.CentroServizi.Queries.PostgreSQL
                             CodiceTipoNotifica: configurazioneNotificaSms.TipoNotifica.Codice,
                             DescrizioneTipoNotifica: configurazioneNotificaSms.TipoNotifica.ToString(),
                             UtilizzataAncheNellaVersioneLight: configurazioneNotificaSms.TipoNotifica.UtilizzataAncheNellaVersioneLight,
-                            Inviata: dataOraUltimoInvio.Date == SystemClock.Instance.GetCurrentInstant().InZone(timezone).Date,
+                            Inviata: dataOraUltimoInvio.Date == oggi,
                             Inviabile: configurazioneNotificaSms.NumeroMassimoInviiPerSchedaDiLavoro > notificheInviate.Count(),
                             NumeroInvii: notificheInviate.Count(),
                             Testo: testoDefault,
