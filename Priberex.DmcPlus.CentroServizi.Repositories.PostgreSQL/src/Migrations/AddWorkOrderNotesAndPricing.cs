@@ -41,7 +41,8 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
                 name: "NoteCliente",
                 table: "SchedeDiLavoro",
                 type: "jsonb",
-                nullable: false);
+                nullable: false,
+                defaultValueSql: "jsonb_build_object()");
 
             // Quantita on Lavori is stored as jsonb wrapping Maybe<Quantita>, so it is absent or
             // present inside the JSON, never SQL NULL.
@@ -49,7 +50,8 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
                 name: "Quantita",
                 table: "Lavori",
                 type: "jsonb",
-                nullable: false);
+                nullable: false,
+                defaultValueSql: "jsonb_build_object()");
 
             // PrezzoUnitario on Lavori is a jsonb Maybe<Importo>. The same-named column on
             // ModelliServizio is a plain numeric decimal, so the two cannot be compared in SQL
@@ -58,7 +60,8 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
                 name: "PrezzoUnitario",
                 table: "Lavori",
                 type: "jsonb",
-                nullable: false);
+                nullable: false,
+                defaultValueSql: "jsonb_build_object()");
 
             // The Npgsql:IndexMethod annotation makes Npgsql emit CREATE INDEX ... USING gin. On a
             // jsonb column, GIN serves containment (@>) and key-existence queries, which a default

@@ -56,7 +56,8 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
                 name: "IdTemplateMasterCheck",
                 table: "SchedeDiLavoro",
                 type: "jsonb",
-                nullable: false);
+                nullable: false,
+                defaultValueSql: "jsonb_build_object()");
 
             migrationBuilder.AddColumn<ControlloFreni>(
                 name: "ControlloFreni",
@@ -77,7 +78,8 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
                 name: "ModelloValore",
                 table: "ControlliMasterCheck",
                 type: "jsonb",
-                nullable: false);
+                nullable: false,
+                defaultValueSql: "jsonb_build_object()");
 
             // The default of false fills this flag in for every check item that already exists.
             // Each existing row then gets a value for the new non-nullable column.

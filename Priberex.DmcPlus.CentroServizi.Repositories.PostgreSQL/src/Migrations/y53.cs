@@ -24,16 +24,16 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
         /// </summary>
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            // DataTermine is NOT NULL with no default. PostgreSQL rejects adding such a column
-            // while SchedeDiLavoro has rows, so this step only succeeds on an empty table unless a
-            // value is supplied. Maybe<LocalDateTime> is stored as jsonb, so "no due date" is
+            // DataTermine is NOT NULL; rows already in SchedeDiLavoro get the empty value as
+            // default. Maybe<LocalDateTime> is stored as jsonb, so "no due date" is
             // written inside the JSON and never as SQL NULL.
             migrationBuilder.AddColumn<
                 Priberex.DddInfrastructure.Core.Maybe<LocalDateTime>>(
                 name: "DataTermine",
                 table: "SchedeDiLavoro",
                 type: "jsonb",
-                nullable: false);
+                nullable: false,
+                defaultValueSql: "jsonb_build_object()");
 
             // Stato is NOT NULL, and every row that already exists gets the empty string as its
             // status. Code that reads Stato must accept "" for work orders created before this

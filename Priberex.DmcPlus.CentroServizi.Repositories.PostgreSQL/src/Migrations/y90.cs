@@ -42,13 +42,13 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
 
             // The optional signature is stored as jsonb in a non-null column. An absent signature
             // is carried inside the Maybe value rather than by SQL NULL, matching IsRequired on
-            // the same property in the target model. No defaultValue is given here, unlike
-            // Eseguito.
+            // the same property in the target model. Existing rows get the empty value as default.
             migrationBuilder.AddColumn<Maybe<FirmaAddetto>>(
                 name: "FirmaEsecuzione",
                 table: "LavoriAddizionali",
                 type: "jsonb",
-                nullable: false);
+                nullable: false,
+                defaultValueSql: "jsonb_build_object()");
         }
 
         /// <summary>

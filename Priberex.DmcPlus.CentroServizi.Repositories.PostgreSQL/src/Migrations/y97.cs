@@ -66,13 +66,15 @@ namespace Priberex.DmcPlus.CentroServizi.Repositories.PostgreSQL.Migrations
                 name: "CategoriaErp",
                 table: "LavoriAddizionali",
                 type: "jsonb",
-                nullable: false);
+                nullable: false,
+                defaultValueSql: "jsonb_build_object()");
 
             migrationBuilder.AddColumn<Priberex.DddInfrastructure.Core.Maybe<Priberex.DmcPlus.CentroServizi.Domain.Model.ValueObjects.CodiceEsterno>>(
                 name: "CodiceArticolo",
                 table: "LavoriAddizionali",
                 type: "jsonb",
-                nullable: false);
+                nullable: false,
+                defaultValueSql: "jsonb_build_object()");
 
             // This GIN index can only be created after CodiceArticolo is added again above.
             migrationBuilder.CreateIndex(
